@@ -199,7 +199,7 @@ namespace Welririx.Core.DataOutput
 		/// <summary>
 		/// Data access property.
 		/// </summary>
-		public virtual Welririx.Core.KeywordDataType DataType
+		public virtual KeywordDataType DataType
 		{
 			get
 			{
@@ -211,7 +211,7 @@ namespace Welririx.Core.DataOutput
 
 				//---------- Done getting property around your code... -----------
 
- 				return (Welririx.Core.KeywordDataType)_ruleParameterBaseData.DATATYPE; 
+ 				return (KeywordDataType)_ruleParameterBaseData.DATATYPE; 
 			}
 			set
 			{
@@ -225,7 +225,7 @@ namespace Welririx.Core.DataOutput
 					changedFromDefault = true;
 				}
 
-				if ( (Welririx.Core.KeywordDataType)value == Welririx.Core.KeywordDataType.UNKNOWN )
+				if ( (KeywordDataType)value == KeywordDataType.UNKNOWN )
 				{
 					_ruleParameterBaseData.SetNull("DATATYPE");
 					_ruleParameterBaseData.DATATYPE = Welririx.Core.Business.NullDefault.IntDefault;

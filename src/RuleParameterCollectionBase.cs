@@ -15,6 +15,8 @@ using Welririx.Core.Utils;
 using Welririx.Core.Interfaces;
 using Welririx.Core.Query;
 using Welririx.Core.Attributes;
+using Component = Welririx.Core.Business.Component;
+using ComponentCollection = Welririx.Core.Business.ComponentCollection;
 namespace Welririx.Core.DataOutput
 {
 	[System.CodeDom.Compiler.GeneratedCode("Fabrikam Codegen Rev 8.4.0.0", "8.4.0.0")]

@@ -1,0 +1,149 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Runtime.Serialization;
+using Welririx.Core.Data;
+
+namespace Welririx.Core.Business
+{
+	/// <summary>
+	/// The rows of the element's table that match the collection's filter: the columns set on the
+	/// collection's own data store (the parent's key, set by GetChild). It loads lazily, on first
+	/// use, when a filter is set.
+	/// </summary>
+	[Serializable]
+	public abstract class ComponentCollection : Component, IComponentCollection
+	{
+		private readonly List<IComponent> m_Items = new List<IComponent>();
+		private readonly List<string> m_OrderBy = new List<string>();
+
+		protected ComponentCollection() { }
+
+		protected ComponentCollection(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
+		/// <summary>The full type name of the element component.</summary>
+		protected abstract string ChildMoniker { get; }
+
+		protected override bool CanAutoLoad(string columnName)
+		{
+			return false;
+		}
+
+		#region Items
+
+		public int Count
+		{
+			get { EnsureLoaded(); return m_Items.Count; }
+		}
+
+		public IComponent this[int index]
+		{
+			get { EnsureLoaded(); return m_Items[index]; }
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			EnsureLoaded();
+			return new List<IComponent>(m_Items).GetEnumerator();
+		}
+
+		public Result Add(IComponent component)
+		{
+			m_Items.Add(component);
+			return Result.Success;
+		}
+
+		public override Result Clear()
+		{
+			m_Items.Clear();
+			IsLoaded = false;
+			return Result.Success;
+		}
+
+		private void EnsureLoaded()
+		{
+			if (!IsLoaded && m_Items.Count == 0 && Filter().Count > 0) Load();
+		}
+
+		#endregion
+
+		#region Loading
+
+		/// <summary>The columns of the collection's data store that are set, with their values.</summary>
+		private Dictionary<string, object> Filter()
+		{
+			Dictionary<string, object> filter = new Dictionary<string, object>();
+			IComponentData d = UnderlyingDataStore;
+			foreach (string col in d.ColumnNames)
+				if (!d.IsNull(col)) filter[col] = d.GetValue(col);
+			return filter;
+		}
+
+		/// <summary>Loads the rows that match the filter; all rows when no filter is set.</summary>
+		public override Result Load()
+		{
+			List<string> terms = new List<string>();
+			List<object> values = new List<object>();
+			foreach (KeyValuePair<string, object> f in Filter())
+			{
+				terms.Add(f.Key + " = @p" + values.Count);
+				values.Add(f.Value);
+			}
+			string sql = "SELECT * FROM " + m_sTableName + (terms.Count > 0 ? " WHERE " + string.Join(" AND ", terms) : string.Empty)
+				+ " ORDER BY " + (m_OrderBy.Count > 0 ? string.Join(", ", m_OrderBy) + ", " : string.Empty) + KeyColumnName;
+			try
+			{
+				return TakeRows(Provider.Fill(sql, values));
+			}
+			catch (Exception ex)
+			{
+				return new Result(this, 2034, ResultSeverity.Error, LoadLocalString("Component_ErrorLoad", MonikerName, ex.Message), ex);
+			}
+		}
+
+		public override Result LoadByKey()
+		{
+			return Load();
+		}
+
+		/// <summary>Replaces the items with one element per row.</summary>
+		protected override Result TakeRows(DataTable table)
+		{
+			m_Items.Clear();
+			foreach (DataRow row in table.Rows)
+			{
+				Component c = ServerApplication.NewComponent(ChildMoniker, UserInfo) as Component;
+				if (c == null)
+					return new Result(this, ComponentErrorList.Component_ErrorUnknownColumn, ResultSeverity.Error, LoadLocalString("Component_ErrorUnknownMoniker", ChildMoniker));
+				c.FillFrom(row);
+				m_Items.Add(c);
+			}
+			IsLoaded = true;
+			Result r = Result.Success;
+			r.IsNoDataFound = m_Items.Count == 0;
+			return r;
+		}
+
+		/// <summary>
+		/// Orders the collection by properties: pairs of a property's common ID and an
+		/// OrderByDirection. A collection with a filter reloads in the new order.
+		/// </summary>
+		public Result SetOrderBy(params object[] args)
+		{
+			m_OrderBy.Clear();
+			for (int i = 0; i < args.Length; i++)
+			{
+				SchemaColumn col = Schema.ColumnByCommonID(Converter.CastToString(args[i]));
+				if (col == null)
+					return new Result(this, ComponentErrorList.Component_ErrorUnknownColumn, ResultSeverity.Error, LoadLocalString("Component_ErrorUnknownColumn", Converter.CastToString(args[i]), MonikerName));
+				bool descending = i + 1 < args.Length && args[i + 1] is OrderByDirection && (OrderByDirection)args[++i] == OrderByDirection.Descending;
+				m_OrderBy.Add(col.Name + (descending ? " DESC" : string.Empty));
+			}
+			IsLoaded = false;
+			return Filter().Count > 0 ? Load() : Result.Success;
+		}
+
+		#endregion
+	}
+}
