@@ -21,7 +21,7 @@ namespace Welririx.Core.DataOutput
     /// <seealso cref="Welririx.Core.DataOutput.KeywordRuleBase" />
     /// <seealso cref="IKeywordRule" />
     [Serializable]
-    public class KeywordRule : KeywordRuleBase, IKeywordRule
+    public partial class KeywordRule : KeywordRuleBase, IKeywordRule
     {
         #region Constructors
 
@@ -466,12 +466,13 @@ namespace Welririx.Core.DataOutput
                     }
                     // oResult collects results across all rows. An error in one row stays in the
                     // returned result even when later rows succeed.
-                    oResult += this.CreateRule();
-                    if (!oResult.IsSuccess)
+                    Result oRowResult = this.CreateRule();
+                    oResult += oRowResult;
+                    if (!oRowResult.IsSuccess)
                     {
-                        // Only the 6928999 duplicate code records the name. Other failures go into
-                        // oResult alone.
-                        if (oResult.Code == 6928999L)
+                        // Only the 6928999 duplicate code of this row records the name. Other
+                        // failures go into oResult alone.
+                        if (oRowResult.Code == 6928999L)
                         {
                             drDuplicates.Add(Name);
                         }

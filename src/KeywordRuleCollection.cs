@@ -18,7 +18,7 @@ namespace Welririx.Core.DataOutput
 	/// The Collection Class which holds all the KeywordRules.
 	/// </summary>
 	[System.Serializable]
-	public class KeywordRuleCollection : KeywordRuleCollectionBase
+	public class KeywordRuleCollection : KeywordRuleCollectionBase, IKeywordRuleCollection
 	{
 	#region Class Methods
 
@@ -366,13 +366,13 @@ namespace Welririx.Core.DataOutput
 			dbcKeywordRuleSelectFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.Main.KeywordRuleTableID));
 
 			//Search Creteria
-			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.Name.KEYWORDRULE_NAME,ComparisonOperator.Like,p_strKeyword));
+			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.Name",ComparisonOperator.Like,p_strKeyword));
 		
 			//Order By
-			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.ProductFamily.KEYWORDRULE_PRODUCTFAMILY, OrderByDirection.Ascending));
+			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.ProductFamily", OrderByDirection.Ascending));
 			// Results are sorted by product family, then business object, then name.
-			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.BusinessObject.KEYWORDRULE_BUSINESSOBJECT, OrderByDirection.Ascending));
-			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.Name.KEYWORDRULE_NAME, OrderByDirection.Ascending));
+			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.BusinessObject", OrderByDirection.Ascending));
+			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.Name", OrderByDirection.Ascending));
 
 			// The schema starts as null and is built only by AddToSchemaByCommonID through the ref
 			// parameter.
@@ -429,7 +429,7 @@ namespace Welririx.Core.DataOutput
                         dbcKeywordRuleSelectFields.Add(new IDOperative(Welririx.Core.DataOutput.Tables.ProductFamily, "RULES"));
 
 			//Search Creteria
-			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(Tables.ProductFamily, KeywordRule.Name.KEYWORDRULE_NAME,ComparisonOperator.Like,p_strSearchKeywordName));
+			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(Tables.ProductFamily, "KeywordRule.Name",ComparisonOperator.Like,p_strSearchKeywordName));
 
 			CDBSchema dbKeywordRuleSchema = null;
 			DataSource dsKeywordRule = new DataSource();		
@@ -481,15 +481,15 @@ namespace Welririx.Core.DataOutput
 			//Select Criteria
 			dbcKeywordRuleSelectFields.IsDistinctSelection = true;
 			// The distinct selection on the category column alone yields one row per category.
-			dbcKeywordRuleSelectFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.Category.KEYWORDRULE_CATEGORY));
+			dbcKeywordRuleSelectFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.Category"));
 
 			//Search Creteria
-			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.ProductFamily.KEYWORDRULE_PRODUCTFAMILY,ComparisonOperator.Equal,p_sProductFamily));
+			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.ProductFamily",ComparisonOperator.Equal,p_sProductFamily));
 			// Product family and business object are both exact-equal conditions.
-			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.BusinessObject.KEYWORDRULE_BUSINESSOBJECT,ComparisonOperator.Equal,p_sBusinessObject));
+			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.BusinessObject",ComparisonOperator.Equal,p_sBusinessObject));
 		
 			//Order By
-			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.Category.KEYWORDRULE_CATEGORY, OrderByDirection.Ascending));
+			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.Category", OrderByDirection.Ascending));
 
 			CDBSchema dbKeywordRuleSchema = null;
 			DataSource dsKeywordRule = new DataSource();		
@@ -562,22 +562,22 @@ namespace Welririx.Core.DataOutput
 			dbcKeywordRuleSelectFields.IsDistinctSelection = true;
 			// The distinct selection is over the (family, object, category) triple, so the same
 			// family can appear on several rows.
-			dbcKeywordRuleSelectFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.ProductFamily.KEYWORDRULE_PRODUCTFAMILY));
-			dbcKeywordRuleSelectFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.BusinessObject.KEYWORDRULE_BUSINESSOBJECT));
-			dbcKeywordRuleSelectFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.Category.KEYWORDRULE_CATEGORY));
+			dbcKeywordRuleSelectFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.ProductFamily"));
+			dbcKeywordRuleSelectFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.BusinessObject"));
+			dbcKeywordRuleSelectFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.Category"));
 
 			//Search Creteria
-			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.BusinessObject.KEYWORDRULE_BUSINESSOBJECT,ComparisonOperator.Equal,BusinessEntity.MAIN_KEYWORDRULE_ALIAS));
+			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.BusinessObject",ComparisonOperator.Equal,BusinessEntity.MAIN_KEYWORDRULE_ALIAS));
 			// A null or empty product family leaves the filter out, so objects for every family
 			// are returned.
 			if (p_sProductFamily != null && p_sProductFamily != "")
 			{
-				dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.ProductFamily.KEYWORDRULE_PRODUCTFAMILY,ComparisonOperator.Equal,p_sProductFamily));
+				dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.ProductFamily",ComparisonOperator.Equal,p_sProductFamily));
 			}
 			//Order By
-			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.ProductFamily.KEYWORDRULE_PRODUCTFAMILY, OrderByDirection.Ascending));
-			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.BusinessObject.KEYWORDRULE_BUSINESSOBJECT, OrderByDirection.Ascending));
-			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.Category.KEYWORDRULE_CATEGORY, OrderByDirection.Ascending));
+			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.ProductFamily", OrderByDirection.Ascending));
+			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.BusinessObject", OrderByDirection.Ascending));
+			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.Category", OrderByDirection.Ascending));
 
 			CDBSchema dbKeywordRuleSchema = null;
 			DataSource dsKeywordRule = new DataSource();		
@@ -636,19 +636,19 @@ namespace Welririx.Core.DataOutput
 
 			// The distinct selection on the family column returns each matching family once,
 			// sorted ascending.
-			dbcKeywordRuleSelectFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.ProductFamily.KEYWORDRULE_PRODUCTFAMILY));
+			dbcKeywordRuleSelectFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.ProductFamily"));
 
 			//Search Creteria
-			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.ProductFamily.KEYWORDRULE_PRODUCTFAMILY, ComparisonOperator.Like, p_sCurrentProdFamily+"%"));
+			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.ProductFamily", ComparisonOperator.Like, p_sCurrentProdFamily+"%"));
 			//BO#49178 - Procedure Error
-			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.ProductFamily.KEYWORDRULE_PRODUCTFAMILY, ComparisonOperator.NotEqual, p_sCurrentProdFamily));
+			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.ProductFamily", ComparisonOperator.NotEqual, p_sCurrentProdFamily));
 
 			// As in LoadRuleObjects, only rows for BusinessEntity.MAIN_KEYWORDRULE_ALIAS are
 			// considered.
-			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.BusinessObject.KEYWORDRULE_BUSINESSOBJECT,ComparisonOperator.Equal,BusinessEntity.MAIN_KEYWORDRULE_ALIAS));
+			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.BusinessObject",ComparisonOperator.Equal,BusinessEntity.MAIN_KEYWORDRULE_ALIAS));
 
 			//Order By
-			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, KeywordRule.ProductFamily.KEYWORDRULE_PRODUCTFAMILY, OrderByDirection.Ascending));
+			dbcKeywordRuleOrderByFields.Add(new IDOperativeByCommonID(base.TablesProductFamily, "KeywordRule.ProductFamily", OrderByDirection.Ascending));
 
 			CDBSchema dbKeywordRuleSchema = null;
 			DataSource dsKeywordRule = new DataSource();		

@@ -11,3 +11,6 @@ namespace Welririx.Core.Common { }
 namespace Welririx.Core.ExceptionManagement { }
 namespace Welririx.Core.Logging { }
 namespace Welririx.Core.Utilities { }
+namespace Welririx.Core.Data.Query { }
+namespace Welririx.Core.Data.Update { }
+namespace Welririx.Core.Exceptions { }

@@ -66,6 +66,15 @@ namespace Welririx.Tests
 		}
 
 		[Fact]
+		public void AddWithUnstoredRuleFailsItsReferenceCheck()
+		{
+			Result r = NewParameter(987654321, "Orphan", 1).Add();
+			Assert.False(r.IsSuccess);
+			Assert.Equal(6932004, r.Code);
+			Assert.Equal(0, Count("RULEPARAMETER", "RULEKEY = @p0", 987654321));
+		}
+
+		[Fact]
 		public void GetParameterObjectConvertsTextByDataType()
 		{
 			RuleParameter p = new RuleParameter();
@@ -111,6 +120,20 @@ namespace Welririx.Tests
 			Assert.Equal(3, Count("RULEPARAMETER", "RULEKEY = @p0", rule));
 			Assert.True(first.RollBackTransaction("Outer").IsSuccess);
 			Assert.Equal(0, Count("RULEPARAMETER", "RULEKEY = @p0", rule));
+		}
+
+		[Fact]
+		public void InnerRollbackUndoesOnlyItsOwnScope()
+		{
+			int rule = InsertRule(Unique("R"));
+			RuleParameter first = NewParameter(rule, "One", 1);
+			Assert.True(first.BeginTransaction("Outer").IsSuccess);
+			Assert.True(first.Add().IsSuccess);
+			Assert.True(first.BeginTransaction("Inner").IsSuccess);
+			Assert.True(NewParameter(rule, "Two", 2).Add().IsSuccess);
+			Assert.True(first.RollBackTransaction("Inner").IsSuccess);
+			Assert.True(first.CommitTransaction("Outer").IsSuccess);
+			Assert.Equal(1, Count("RULEPARAMETER", "RULEKEY = @p0", rule));
 		}
 	}
 }

@@ -25,6 +25,12 @@ namespace Welririx.Core.Business
 		/// <summary>The full type name of the element component.</summary>
 		protected abstract string ChildMoniker { get; }
 
+		/// <summary>The product family of the collection's table.</summary>
+		public string TablesProductFamily
+		{
+			get { return Schema.ProductFamily; }
+		}
+
 		protected override bool CanAutoLoad(string columnName)
 		{
 			return false;
@@ -48,8 +54,10 @@ namespace Welririx.Core.Business
 			return new List<IComponent>(m_Items).GetEnumerator();
 		}
 
+		/// <summary>Adds a component after the stored rows, which load first when a filter is set.</summary>
 		public Result Add(IComponent component)
 		{
+			EnsureLoaded();
 			m_Items.Add(component);
 			return Result.Success;
 		}
