@@ -203,7 +203,7 @@ namespace Welririx.Core.DataOutput
         Result result = Result.Success;
 
         string strFileName = ServerApplication.Path +
-        "\\KeywordBusinessObjectProperties.xml";
+        "/KeywordBusinessObjectProperties.xml";
         try
         {
             // load the xml data

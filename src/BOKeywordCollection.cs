@@ -14,7 +14,7 @@ namespace Welririx.Core.DataOutput
 	/// Collection of business object keywords.
 	/// </summary>
 	[Serializable()]
-	public class BOKeywordCollection : BOKeywordCollectionBase
+	public class BOKeywordCollection : BOKeywordCollectionBase, IBOKeywordCollection
 	{
 		#region Constructors
 		

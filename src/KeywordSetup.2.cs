@@ -18,27 +18,8 @@ namespace Welririx.Core.DataOutput
 	/// This is our KeywordSetup component class
 	/// </summary>
 	[Serializable()]
-	public class KeywordSetup: KeywordSetupBase, IKeywordSetup
+	public partial class KeywordSetup: KeywordSetupBase, IKeywordSetup
 	{
-		#region Class Constructors
-		/// <summary>
-		/// Class Constructor
-		/// </summary>
-		public KeywordSetup() : base()
-		{
-		}
-
-		/// <summary>
-		/// Class Constructor
-		/// </summary>
-		/// <param name="info">SerializationInfo</param>
-		/// <param name="context">StreamingContext</param>
-		public KeywordSetup(SerializationInfo info, StreamingContext context) : base(info, context)
-		{
-		}
-
-		#endregion Class Constructors
-
 		#region IKeywordSetup Implemented Methods
 
 		/// <summary>

@@ -35,5 +35,26 @@ namespace Welririx.Core
 			double d;
 			return double.TryParse(s.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : NullDefault.DoubleDefault;
 		}
+	
+		/// <summary>"TRUE", "YES" and "1" (any case) are true; anything else is false.</summary>
+		public static bool StringToBoolean(string value)
+		{
+			string s = CastToString(value).Trim().ToUpperInvariant();
+			return s == "TRUE" || s == "YES" || s == "1";
+		}
+
+		/// <summary>The exception's type and message, with those of its inner exceptions.</summary>
+		public static string ExceptionToString(Exception ex)
+		{
+			string s = string.Empty;
+			for (; ex != null; ex = ex.InnerException)
+				s += (s.Length > 0 ? " / " : string.Empty) + ex.GetType().FullName + ": " + ex.Message;
+			return s;
+		}
+
+		public static string ResultToString(Result result)
+		{
+			return result == null ? NullDefault.StringDefault : result.Description;
+		}
 	}
 }

@@ -14,3 +14,6 @@ namespace Welririx.Core.Utilities { }
 namespace Welririx.Core.Data.Query { }
 namespace Welririx.Core.Data.Update { }
 namespace Welririx.Core.Exceptions { }
+namespace Welririx.Core.ConfigurationBroker { }
+namespace Welririx.Core.UserSecurity.UserInfo { }
+namespace Welririx.Core.Utilities.InformerPS { }

@@ -41,6 +41,21 @@ namespace Welririx.Core
 			return null;
 		}
 
+		public const string PathSetting = "WELRIRIX_PATH";
+
+		/// <summary>
+		/// The folder of the product's data files: the WELRIRIX_PATH setting, by default the
+		/// AppData folder beside the assembly.
+		/// </summary>
+		public static string Path
+		{
+			get
+			{
+				string path = Environment.GetEnvironmentVariable(PathSetting);
+				return string.IsNullOrEmpty(path) ? System.IO.Path.Combine(AppContext.BaseDirectory, "AppData") : path;
+			}
+		}
+
 		public static StringTable Strings
 		{
 			get { return s_Strings; }
@@ -71,6 +86,13 @@ namespace Welririx.Core
 					if (eq > 0 && !line.StartsWith("#")) m_Strings[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
 				}
 			}
+		}
+
+		/// <summary>Gives the string of that key of the product family's resource file.</summary>
+		public Result LoadStringFromResourceFile(ref string text, string key, string productFamily, object culture)
+		{
+			text = Format(key);
+			return Result.Success;
 		}
 
 		/// <summary>The string of that key formatted with the arguments; an unknown key gives the key and its arguments.</summary>

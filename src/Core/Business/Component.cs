@@ -307,6 +307,32 @@ namespace Welririx.Core.Business
 			return Result.Success;
 		}
 
+		public ComponentChildren Children
+		{
+			get { return new ComponentChildren(m_Children, m_ChildKeys); }
+		}
+
+		/// <summary>
+		/// Creates the agency object of that moniker and loads the record (or, for a collection,
+		/// the records) whose foreign key refers to this component's key.
+		/// </summary>
+		public Result LoadPersonalizedComponent(string moniker, ref IEnhancedComponent component)
+		{
+			component = ServerApplication.NewComponent(moniker, UserInfo) as IEnhancedComponent;
+			Component c = component as Component;
+			if (c == null)
+				return new Result(this, 2035, ResultSeverity.Error, LoadLocalString("Component_ErrorUnknownMoniker", moniker));
+			SchemaTable mine = Schema;
+			foreach (SchemaColumn col in c.Schema.Columns.Values)
+			{
+				if (!string.Equals(col.FKey, mine.ProductFamily + "." + mine.Name, StringComparison.OrdinalIgnoreCase)) continue;
+				DBOperativeCollection where = new DBOperativeCollection();
+				where.Add(new IDOperativeByCommonID(c.Schema.ProductFamily, c.Schema.CommonID + "." + col.CommonID, ComparisonOperator.Equal, PrimaryKey));
+				return c.Load(null, where, null);
+			}
+			return new Result(this, 2035, ResultSeverity.Error, LoadLocalString("Component_ErrorNoLink", moniker, MonikerName));
+		}
+
 		private void DropChildCollections()
 		{
 			foreach (KeyValuePair<string, IComponent> c in new List<KeyValuePair<string, IComponent>>(m_Children))
@@ -341,12 +367,17 @@ namespace Welririx.Core.Business
 			try
 			{
 				QueryBuilder q = new QueryBuilder(Schema);
-				return TakeRows(q.Fill(Provider, q.Statement(true, "T0.*", where, order, "T0." + KeyColumnName)));
+				return LoadSql(q.Statement(true, "T0.*", where, order, "T0." + KeyColumnName), q.Values);
 			}
 			catch (Exception ex)
 			{
 				return new Result(this, 2034, ResultSeverity.Error, LoadLocalString("Component_ErrorLoad", MonikerName, ex.Message), ex);
 			}
+		}
+
+		protected virtual Result LoadSql(string sql, List<object> values)
+		{
+			return TakeRows(Provider.Fill(sql, values));
 		}
 
 		internal Result MapRows(DataTable table)

@@ -102,13 +102,59 @@ namespace Welririx.Core.Business
 				+ " ORDER BY " + (m_OrderBy.Count > 0 ? string.Join(", ", m_OrderBy) + ", " : string.Empty) + KeyColumnName;
 			try
 			{
-				return TakeRows(Provider.Fill(sql, values));
+				return LoadSql(sql, values);
 			}
 			catch (Exception ex)
 			{
 				return new Result(this, 2034, ResultSeverity.Error, LoadLocalString("Component_ErrorLoad", MonikerName, ex.Message), ex);
 			}
 		}
+
+		#region Paging
+
+		private string m_sLastSql;
+		private List<object> m_LastValues;
+		private int m_iPage;
+
+		public bool IsPagingEnabled { get; set; }
+		public int PageSize { get; set; }
+		public bool HasMoreRecords { get; private set; }
+
+		/// <summary>Runs a load from its first page.</summary>
+		protected override Result LoadSql(string sql, List<object> values)
+		{
+			m_sLastSql = sql;
+			m_LastValues = values;
+			m_iPage = 0;
+			return LoadPage();
+		}
+
+		/// <summary>Replaces the loaded page with the next one.</summary>
+		public Result PageNext()
+		{
+			if (!HasMoreRecords) return Result.NoDataFound;
+			m_iPage++;
+			return LoadPage();
+		}
+
+		private Result LoadPage()
+		{
+			bool paged = IsPagingEnabled && PageSize > 0;
+			List<object> values = new List<object>(m_LastValues);
+			string sql = m_sLastSql;
+			if (paged)
+			{
+				values.Add(PageSize + 1);
+				values.Add(PageSize * m_iPage);
+				sql += " LIMIT @p" + (values.Count - 2) + " OFFSET @p" + (values.Count - 1);
+			}
+			DataTable table = Provider.Fill(sql, values);
+			HasMoreRecords = paged && table.Rows.Count > PageSize;
+			if (HasMoreRecords) table.Rows.RemoveAt(PageSize);
+			return TakeRows(table);
+		}
+
+		#endregion
 
 		public override Result LoadByKey()
 		{

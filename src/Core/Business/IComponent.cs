@@ -35,6 +35,9 @@ namespace Welririx.Core.Business
 		Result SetDataValue(string name, object value);
 		object GetProperty(string name);
 		Result SetProperty(string name, object value);
+		/// <summary>Loads the agency object of that moniker whose foreign key points at this component.</summary>
+		Result LoadPersonalizedComponent(string moniker, ref IEnhancedComponent component);
+		ComponentChildren Children { get; }
 	}
 
 	/// <summary>
@@ -48,5 +51,20 @@ namespace Welririx.Core.Business
 		Result Load(DBOperativeCollection select, DBOperativeCollection where);
 		Result Load(DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection order);
 		Result SetOrderBy(params object[] args);
+		/// <summary>When set with a PageSize, a load reads one page at a time.</summary>
+		bool IsPagingEnabled { get; set; }
+		int PageSize { get; set; }
+		bool HasMoreRecords { get; }
+		Result PageNext();
+	}
+}
+
+namespace Welririx.Core.Business
+{
+	/// <summary>
+	/// An agency (personalized) object: the agency's own record linked to a business object.
+	/// </summary>
+	public interface IEnhancedComponent : IComponent
+	{
 	}
 }
