@@ -83,6 +83,7 @@ namespace Welririx.Core.Business
 		private readonly Dictionary<string, object> m_ChildKeys = new Dictionary<string, object>();
 		[NonSerialized] private IAccessUser m_User;
 		private bool m_bLoading;
+		private object m_oLoadedKey;
 
 		protected Component() { }
 
@@ -94,8 +95,9 @@ namespace Welririx.Core.Business
 		public List<DBRef> IDColumns { get { return m_IDColumns; } }
 		public List<DBParentLinkage> ParentLinkages { get { return m_ParentLinkages; } }
 
-		/// <summary>False until the row of the current key was looked up; a key change resets it.</summary>
+		/// <summary>False once the key or an ID column changed since the row was loaded or stored.</summary>
 		public bool IsValid { get; protected set; }
+		/// <summary>True while the fields hold a stored row; a key change resets it.</summary>
 		public bool IsLoaded { get; protected set; }
 
 		/// <summary>The component's user; the process's current user unless NewComponent gave one.</summary>
@@ -206,10 +208,12 @@ namespace Welririx.Core.Business
 			return new Result(this, ComponentErrorList.Component_ErrorUnknownColumn, ResultSeverity.Error, LoadLocalString("Component_ErrorUnknownColumn", name, MonikerName));
 		}
 
-		/// <summary>True when a column is read or written before the row of a set key was loaded.</summary>
+		/// <summary>
+		/// True when a column is read or written before the row of a newly set key was looked up.
+		/// </summary>
 		protected virtual bool CanAutoLoad(string columnName)
 		{
-			return !m_bLoading && !IsValid && !IsEmptyValue(PrimaryKey);
+			return !m_bLoading && !IsLoaded && !IsEmptyValue(PrimaryKey) && !Equals(m_oLoadedKey, PrimaryKey);
 		}
 
 		protected void InternalOnPropertyChanged(string columnName, object newValue)
@@ -416,7 +420,7 @@ namespace Welririx.Core.Business
 		private Result LoadWhere(string where, IList<object> values)
 		{
 			m_bLoading = true;
-			IsValid = true;
+			m_oLoadedKey = PrimaryKey;
 			try
 			{
 				DataTable t = Provider.Fill("SELECT * FROM " + m_sTableName + " WHERE " + where, values);
@@ -460,6 +464,7 @@ namespace Welririx.Core.Business
 			}
 			IsLoaded = true;
 			IsValid = true;
+			m_oLoadedKey = PrimaryKey;
 			if (!Equals(oldKey, PrimaryKey)) DropChildCollections();
 		}
 
@@ -472,6 +477,7 @@ namespace Welririx.Core.Business
 			m_ChildKeys.Clear();
 			IsLoaded = false;
 			IsValid = false;
+			m_oLoadedKey = null;
 			return Result.Success;
 		}
 
@@ -578,6 +584,7 @@ namespace Welririx.Core.Business
 			d.ClearDirty();
 			IsLoaded = true;
 			IsValid = true;
+			m_oLoadedKey = PrimaryKey;
 			return r;
 		}
 
