@@ -8,6 +8,7 @@ using Welririx.Core.Business;
 using Welririx.Core.ERService;
 using Welririx.Core.Attributes;
 using Welririx.Core.Data.Paging;
+using ComponentCollection = Welririx.Core.Business.ComponentCollection;
 
 namespace Welririx.Core.DataOutput
 {

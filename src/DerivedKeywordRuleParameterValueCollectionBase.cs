@@ -9,6 +9,8 @@ using System.Data.Common;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using System.ComponentModel;
+using Component = Welririx.Core.Business.Component;
+using ComponentCollection = Welririx.Core.Business.ComponentCollection;
 
 
 namespace Welririx.Core.DataOutput

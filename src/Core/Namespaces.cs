@@ -17,3 +17,8 @@ namespace Welririx.Core.Exceptions { }
 namespace Welririx.Core.ConfigurationBroker { }
 namespace Welririx.Core.UserSecurity.UserInfo { }
 namespace Welririx.Core.Utilities.InformerPS { }
+namespace Welririx.Core.UserServices { }
+namespace Welririx.Core.Business.ValidationService { }
+namespace Welririx.Core.Policies.Support { }
+namespace Welririx.Core.ERService { }
+namespace Welririx.Core.Messaging { }

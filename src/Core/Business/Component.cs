@@ -218,7 +218,36 @@ namespace Welririx.Core.Business
 
 		protected void InternalOnPropertyChanged(string columnName, object newValue)
 		{
-			if (!m_bLoading) UnderlyingDataStore.SetDirty(columnName);
+			if (m_bLoading) return;
+			UnderlyingDataStore.SetDirty(columnName);
+			OnColumnChanged(columnName);
+		}
+
+		/// <summary>Called after a column's value was changed by a setter.</summary>
+		protected virtual void OnColumnChanged(string columnName) { }
+
+		/// <summary>Reads a column, loading the row of a newly set key first.</summary>
+		protected T GetColumn<T>(string column)
+		{
+			if (CanAutoLoad(column)) LoadByKey();
+			return (T)UnderlyingDataStore.GetValue(column);
+		}
+
+		/// <summary>Writes a column with its dirty and null flags; a key column resets the loaded row.</summary>
+		protected void SetColumn(string column, object value)
+		{
+			bool isKey = column == KeyColumnName;
+			if (!isKey && CanAutoLoad(column)) LoadByKey();
+			IComponentData d = UnderlyingDataStore;
+			if (Equals(d.GetValue(column), value)) return;
+			d.SetValue(column, value);
+			if (IsEmptyValue(value)) d.SetNull(column); else d.SetNotNull(column);
+			if (isKey)
+			{
+				IsValid = false;
+				IsLoaded = false;
+			}
+			InternalOnPropertyChanged(column, value);
 		}
 
 		protected void NotifyParent() { }

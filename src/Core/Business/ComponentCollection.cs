@@ -69,6 +69,13 @@ namespace Welririx.Core.Business
 			return Result.Success;
 		}
 
+		/// <summary>A changed filter selects other rows: they load on next use.</summary>
+		protected override void OnColumnChanged(string columnName)
+		{
+			m_Items.Clear();
+			IsLoaded = false;
+		}
+
 		private void EnsureLoaded()
 		{
 			if (!IsLoaded && m_Items.Count == 0 && Filter().Count > 0) Load();

@@ -30,6 +30,29 @@ namespace Welririx.Core.Data
 		public List<string> PrimaryKeyColl = new List<string>();
 		public List<string> UniqueConstraintColl = new List<string>();
 
+		/// <summary>Adds a column; a key column also gets its sequence, ZEQ_ and the table name.</summary>
+		public SchemaColumn AddColumn(string name, string commonId, string dataType, int length, string defaultValue, string key = null)
+		{
+			SchemaColumn c = new SchemaColumn { Name = name, CommonID = commonId, DataType = dataType, Length = length, DefaultValue = defaultValue, ParentObject = this, Key = key };
+			if (key == "PRIMARY")
+			{
+				c.RefTable = "ZEQ_" + Name;
+				PrimaryKeyColl.Add(name);
+			}
+			Columns.Add(name, c);
+			return c;
+		}
+
+		/// <summary>Adds a foreign key column to the key column of a parent table.</summary>
+		public SchemaColumn AddForeignKey(string name, string commonId, SchemaTable parent)
+		{
+			SchemaColumn c = AddColumn(name, commonId, "I", 0, "1");
+			c.FKey = parent.ProductFamily + "." + parent.Name;
+			c.FKeyAsCommonID = parent.ProductFamily + "." + parent.CommonID;
+			c.FKeyColName = parent.PrimaryKeyColl[0];
+			return c;
+		}
+
 		/// <summary>The column whose CommonID is the given name (ignoring case), or null.</summary>
 		public SchemaColumn ColumnByCommonID(string commonId)
 		{
