@@ -54,12 +54,23 @@ namespace Welririx.Core.Business
 			return new List<IComponent>(m_Items).GetEnumerator();
 		}
 
-		/// <summary>Adds a component after the stored rows, which load first when a filter is set.</summary>
+		/// <summary>
+		/// Adds a component after the stored rows, which load first when a filter is set. A
+		/// component whose parent link is unset joins the parent that the filter names.
+		/// </summary>
 		public Result Add(IComponent component)
 		{
 			EnsureLoaded();
 			m_Items.Add(component);
-			return Result.Success;
+			Dictionary<string, object> filter = Filter();
+			Result r = Result.Success;
+			foreach (DBParentLinkage link in ParentLinkages)
+			{
+				object key = component.GetDataValue(link.LocalColumn);
+				if (filter.ContainsKey(link.LocalColumn) && (IsEmptyValue(key) || Equals(key, 1)))
+					r += component.SetDataValue(link.LocalColumn, filter[link.LocalColumn]);
+			}
+			return r;
 		}
 
 		public override Result Clear()
