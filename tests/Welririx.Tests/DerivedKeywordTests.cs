@@ -209,21 +209,26 @@ namespace Welririx.Tests
 			ArrayList dups;
 			string fam = "Welririx." + Unique("Fam");
 			Assert.True(new BOKeyword().CreateBOKeywords(KeywordLookupTests.Properties(fam + ";Bill;Total"), out dups).IsSuccess);
+			Assert.True(new AgencyKeyword().CreateAgencyKeywords(KeywordLookupTests.Properties(fam + ";Parcel;Acres"), out dups).IsSuccess);
 			BOKeyword bo = new BOKeyword();
 			bo.BOKeywordKey = Convert.ToInt32(Provider.ExecuteScalar("SELECT BOKEYWORDKEY FROM BOKEYWORD WHERE PRODUCTFAMILY = @p0", fam));
-			string name = bo.Keyword.Name;
+			AgencyKeyword agency = new AgencyKeyword();
+			agency.AgencyKeywordKey = Convert.ToInt32(Provider.ExecuteScalar("SELECT AGENCYKEYWORDKEY FROM AGENCYKEYWORD WHERE PRODUCTFAMILY = @p0", fam));
 
 			DerivedKeyword dk = new DerivedKeyword();
 			dk.Category = m_Category;
-			dk.Usage = "uses " + name;
-			dk.DerivedKeywordRules.Add(NewRule(m_Concat, 1, name, "!"));
+			dk.Usage = "uses both";
+			dk.DerivedKeywordRules.Add(NewRule(m_Concat, 1, bo.Keyword.Name, agency.Keyword.Name));
 			Assert.True(dk.CreateDerivedKeyword(Unique("KW_DERIVED")).IsSuccess);
 			Assert.Equal(6922997, bo.RemoveBOKeyword().Code);
+			Assert.Equal(6922997, agency.RemoveAgencyKeyword().Code);
 
 			Assert.True(Load(dk.DerivedKeywordKey).RemoveDerivedKeyword().IsSuccess);
 			Assert.True(bo.RemoveBOKeyword().IsSuccess);
+			Assert.True(agency.RemoveAgencyKeyword().IsSuccess);
 			Assert.Equal(0, Count("BOKEYWORD", "PRODUCTFAMILY = @p0", fam));
-			Assert.Equal(0, Count("KEYWORD", "NAME = @p0", name));
+			Assert.Equal(0, Count("AGENCYKEYWORD", "PRODUCTFAMILY = @p0", fam));
+			Assert.Equal(0, Count("KEYWORD", "NAME LIKE @p0", "KW_" + fam + "%"));
 		}
 	}
 }
