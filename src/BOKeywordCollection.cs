@@ -154,7 +154,7 @@ namespace Welririx.Core.DataOutput
 
 			dboc.Add(new IDOperative("Core.DataOutput", "BOKEYWORD"));
 
-			dbocWhere.Add(new IDOperativeByCommonID("Core.DataOutput", "BOKeyword.ProductFamily", ComparisonOperator.IsNotNull, p_strProductFamily));
+			dbocWhere.Add(new IDOperativeByCommonID("Core.DataOutput", "BOKeyword.ProductFamily", ComparisonOperator.Equals, p_strProductFamily));
 
 			dbocOrder.Add(new IDOperativeByCommonID("Core.DataOutput", "BOKeyword.ProductFamily"));
 			dbocOrder.Add(new IDOperativeByCommonID("Core.DataOutput", "BOKeyword.Property"));
@@ -238,7 +238,7 @@ namespace Welririx.Core.DataOutput
 			dbocFields.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.BusinessObject"));
 
 
-			dbocWhere.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.BOKeywordKey", ComparisonOperator.EqualTo, (object)1));
+			dbocWhere.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.BOKeywordKey", ComparisonOperator.NotEqualTo, (object)1));
 
 			dbocOrder.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.ProductFamily", OrderByDirection.Ascending));
 			dbocOrder.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.BusinessObject", OrderByDirection.Ascending));
@@ -310,8 +310,8 @@ namespace Welririx.Core.DataOutput
             // Both null and empty leave the where clause empty, giving the full distinct list.
             if (p_sExistingProdFamily != null && p_sExistingProdFamily != "")
             {
-                dbocWhere.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.ProductFamily", ComparisonOperator.IsNotNull, p_sExistingProdFamily + "%"));
-                dbocWhere.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.ProductFamily", ComparisonOperator.IsNull, p_sExistingProdFamily));
+                dbocWhere.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.ProductFamily", ComparisonOperator.Like, p_sExistingProdFamily + "%"));
+                dbocWhere.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.ProductFamily", ComparisonOperator.NotEqualTo, p_sExistingProdFamily));
             }
                
 
