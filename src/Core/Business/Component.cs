@@ -432,7 +432,7 @@ namespace Welririx.Core.Business
 			return LoadWhere(KeyColumnName + " = @p0", new object[] { PrimaryKey });
 		}
 
-		/// <summary>Loads the row of the ID columns' current values (KEYWORD.NAME, for example).</summary>
+		/// <summary>Loads the row of the ID columns' current values (KEYWORD.NAME, for example), ignoring case.</summary>
 		public virtual Result LoadByID()
 		{
 			if (m_IDColumns.Count == 0) return LoadByKey();
@@ -440,8 +440,10 @@ namespace Welririx.Core.Business
 			List<object> values = new List<object>();
 			foreach (DBRef r in m_IDColumns)
 			{
-				terms.Add(r.Column + " = @p" + values.Count);
-				values.Add(UnderlyingDataStore.GetValue(r.Column));
+				object value = UnderlyingDataStore.GetValue(r.Column);
+				// IDs are names: they match without regard to case, as the product's SQL Server did.
+				terms.Add(value is string ? "UPPER(" + r.Column + ") = UPPER(@p" + values.Count + ")" : r.Column + " = @p" + values.Count);
+				values.Add(value);
 			}
 			return LoadWhere(string.Join(" AND ", terms), values);
 		}
