@@ -534,7 +534,8 @@ namespace Welririx.Core.DataOutput
 									this.m_DataWriter.Write("<EXPORTEDMETERS>");
 								}
 
-								result += OutputExportedHeader(this.m_DataWriter, objRoute);
+								if (blnFirstTimeForThisRoute)
+									result += OutputExportedHeader(this.m_DataWriter, objRoute);
 
 								if (result.IsSuccess)
 								{
@@ -777,7 +778,8 @@ namespace Welririx.Core.DataOutput
 				}
 
 				//Write the closing tags for complete xml file.
-				m_DataWriter.Write("</ROUTE>");
+				if (this.m_nLastRouteKey != NullDefault.IntDefault)
+					m_DataWriter.Write("</ROUTE>");
 				m_DataWriter.Write("</ROUTES>");
 				m_DataWriter.Write("</WELRIRIX>");
 				//Close Writer
@@ -868,7 +870,7 @@ namespace Welririx.Core.DataOutput
 						currentResult += bill.LoadByKey();
  
 				
-						if (currentResult.IsSuccess)
+						if (currentResult.IsSuccess && !currentResult.IsNoDataFound)
 						{
 							try
 							{
@@ -1128,7 +1130,7 @@ namespace Welririx.Core.DataOutput
 					objPaymentBatch.BatchKey = p_nPaymentBatchKey;
 
 					result += objPaymentBatch.LoadByKey();
-					if (result.IsSuccess)
+					if (result.IsSuccess && !result.IsNoDataFound)
 					{
 						// The batch amount goes into the file total as soon as the batch loads.
 						// That includes payments skipped below because they are on hold.
@@ -1189,6 +1191,13 @@ namespace Welririx.Core.DataOutput
 							}
 						}
 						m_nTotalEntriesCount += iLineCount;
+						this.m_ACHFileDataWriter.Write("<BATCHFOOTER>");
+						this.m_ACHFileDataWriter.Write("<ENTRYCOUNT>" + iLineCount + "</ENTRYCOUNT>");
+						this.m_ACHFileDataWriter.Write("<ENTRYHASH>" + dblRouteSum + "</ENTRYHASH>");
+						this.m_ACHFileDataWriter.Write("<BATCHAMOUNT>" + objPaymentBatch.BatchAmount + "</BATCHAMOUNT>");
+						this.m_ACHFileDataWriter.Write("<BATCHNUMBER>" + m_nTotalBatchCount + "</BATCHNUMBER>");
+						this.m_ACHFileDataWriter.Write("</BATCHFOOTER>");
+						this.m_ACHFileDataWriter.Write("</DIRECTDEBIT>");
 					}
 
 					else
@@ -1196,16 +1205,6 @@ namespace Welririx.Core.DataOutput
 						this.m_ACHFileDataWriter.Write("<!-- Unable to load and process PaymentBatchKey  :" + p_nPaymentBatchKey + ": -->");
 						result += new Result(this, 6922999, ResultSeverity.Warning, "Unable to load PaymentBatch  :" + p_nPaymentBatchKey + ": in DDBillsACHOutput().");
 					}
-
-					// The footer is written even when the batch failed to load. In that case
-					// objPaymentBatch.BatchAmount is read from an unloaded object.
-					this.m_ACHFileDataWriter.Write("<BATCHFOOTER>");
-					this.m_ACHFileDataWriter.Write("<ENTRYCOUNT>" + iLineCount + "</ENTRYCOUNT>");
-					this.m_ACHFileDataWriter.Write("<ENTRYHASH>" + dblRouteSum + "</ENTRYHASH>");
-					this.m_ACHFileDataWriter.Write("<BATCHAMOUNT>" + objPaymentBatch.BatchAmount + "</BATCHAMOUNT>");
-					this.m_ACHFileDataWriter.Write("<BATCHNUMBER>" + m_nTotalBatchCount + "</BATCHNUMBER>");
-					this.m_ACHFileDataWriter.Write("</BATCHFOOTER>");
-					this.m_ACHFileDataWriter.Write("</DIRECTDEBIT>");
 				}
 				catch(Exception e)
 				{
@@ -1494,16 +1493,12 @@ namespace Welririx.Core.DataOutput
 					// create output process
 					m_objMEOTL = new OutputTemplateProcess(p_sXMLOutputTemplateFile, this.UserInfo);
 					result += m_objMEOTL.LoadOutputTemplate();
-					result += m_objMEOTL.DoOutputStart();
+					if (result.IsSuccess) result += m_objMEOTL.DoOutputStart();
 					if (result.IsSuccess)
 					{
 						if (p_objComponentCollection != null)
 						{
-							// The root element name is read from the template once and cached on
-							// the instance. A later call with another template reuses the first
-							// name.
-							if(m_sRootNode == NullDefault.StringDefault)
-								result += m_objMEOTL.GetRootNode(ref m_sRootNode);
+							result += m_objMEOTL.GetRootNode(ref m_sRootNode);
 
 							if(m_sRootNode != NullDefault.StringDefault)
 							{
@@ -1613,6 +1608,7 @@ namespace Welririx.Core.DataOutput
 				{
 					// get the xslt to use from the config file if
 					// one wasnt specified in the method call.
+					m_sFormatterXSL = NullDefault.StringDefault;
 					if(m_sFormatterXSL == NullDefault.StringDefault)
 					{
 						result +=  m_objMEOTL.GetXsltPath(ref m_sFormatterXSL);
@@ -1709,13 +1705,12 @@ namespace Welririx.Core.DataOutput
 					// create output process
 					m_objMEOTL = new OutputTemplateProcess(p_sXMLOutputTemplateFile, this.UserInfo);
 					result += m_objMEOTL.LoadOutputTemplate();
-					result += m_objMEOTL.DoOutputStart();
+					if (result.IsSuccess) result += m_objMEOTL.DoOutputStart();
 					if (result.IsSuccess)
 					{
 						if (p_objComponent != null)
 						{
-							if(m_sRootNode == NullDefault.StringDefault)
-								result += m_objMEOTL.GetRootNode(ref m_sRootNode);
+							result += m_objMEOTL.GetRootNode(ref m_sRootNode);
 
 							if(m_sRootNode != NullDefault.StringDefault)
 							{
@@ -1839,6 +1834,7 @@ namespace Welririx.Core.DataOutput
 				{
 					// get the xslt to use from the config file if
 					// one wasnt specified in the method call.
+					m_sFormatterXSL = NullDefault.StringDefault;
 					if(m_sFormatterXSL == NullDefault.StringDefault)
 					{
 						result +=  m_objMEOTL.GetXsltPath(ref m_sFormatterXSL);
@@ -1933,7 +1929,7 @@ namespace Welririx.Core.DataOutput
 						// create output process
 						m_objMEOTL = new OutputTemplateProcess(p_sXMLOutputTemplateFile, this.UserInfo);
 						result += m_objMEOTL.LoadOutputTemplate();
-						result += m_objMEOTL.DoOutputStart();
+						if (result.IsSuccess) result += m_objMEOTL.DoOutputStart();
 						if (result.IsSuccess)
 						{
 							if (p_objComponent != null)

@@ -927,7 +927,7 @@ namespace Welririx.Core.DataOutput
 					if (objParentActor != null)
 					{
 						objIteratorActor.Parent = objParentActor.Id;
-						objIteratorActor.Relationship = p_sIteratesKeywordValue;
+						objIteratorActor.Relationship = sKeywordName.Length > 0 ? sKeywordName : p_sIteratesKeywordValue;
 					}
 
 					// This moves the index from -1 to 0, so that UnderlyingBusinessObject returns
@@ -2224,6 +2224,7 @@ namespace Welririx.Core.DataOutput
 
 			bool bNoCloseTag      = false;
 			bool bResolved        = false;
+			string sRequiredTag   = null;
 			
 			string sNodeTag = p_Node.Name.Trim().ToUpper();
 			p_sOpenNodeTag  = "<" + sNodeTag + ">";
@@ -2323,7 +2324,7 @@ namespace Welririx.Core.DataOutput
 							p_bIterate      = true;
 							// A failed iterator keeps its attribute in the output and suppresses
 							// the children.
-							objResult = this.ProcessBeginIteration(sAttributeValue);
+							objResult += this.ProcessBeginIteration(sAttributeValue);
 							if (objResult.HasFailed)
 							{
 								p_bProcessChildNodes = false;
@@ -2334,7 +2335,7 @@ namespace Welririx.Core.DataOutput
 						else if (sAttributeValue.StartsWith("KW_") || sAttributeValue.IndexOf(".") > 0)
 						{
 							string resolvedValue = "";
-							objResult = this.ProcessKeywordForText(sAttributeValue,ref bResolved,ref resolvedValue);
+							objResult += this.ProcessKeywordForText(sAttributeValue,ref bResolved,ref resolvedValue);
 							if (objResult.IsSuccess && bResolved != false)
 							{
 								p_sOpenNodeTag += " " + sAttributeKeyName + "=\"" + resolvedValue + "\"";
@@ -2371,7 +2372,7 @@ namespace Welririx.Core.DataOutput
 								{
 									objResult += new Result(6923000L, ResultSeverity.SEVERITY_INFORMATION, setTag);
 								}
-								p_sOpenNodeTag = "<" + m_sNONREQUIREDKWTag + ">" + sNodeTag + "</" + m_sNONREQUIREDKWTag + ">";
+								sRequiredTag = "<" + m_sNONREQUIREDKWTag + ">" + sNodeTag + "</" + m_sNONREQUIREDKWTag + ">";
 								p_sCloseNodeTag = "";
 							}
 						}
@@ -2388,7 +2389,7 @@ namespace Welririx.Core.DataOutput
 
 				if (p_sOpenNodeTag.Length > 0)
 				{
-					p_sOpenNodeTag += ">";
+					p_sOpenNodeTag = sRequiredTag ?? p_sOpenNodeTag + ">";
 				}
 			}
 

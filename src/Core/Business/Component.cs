@@ -319,6 +319,55 @@ namespace Welririx.Core.Business
 			return new Result(this, ResultCode.ComponentEmpty, ResultSeverity.SEVERITY_INFORMATION, string.Empty);
 		}
 
+		/// <summary>
+		/// The parent component that a foreign key column refers to (the null record while unset),
+		/// as the generated reference properties hand it out.
+		/// </summary>
+		protected IComponent GetReference(string moniker, string childName, string fkColumn)
+		{
+			IComponentData d = UnderlyingDataStore;
+			if (CanAutoLoad(fkColumn)) LoadByKey();
+			if (Equals(d.GetValue(fkColumn), NullDefault.IntDefault))
+			{
+				d.SetValue(fkColumn, 1);
+				d.SetNotNull(fkColumn);
+			}
+			IComponent child = null;
+			Result r = GetChild(moniker, childName, ref child, true);
+			Component c = child as Component;
+			if (c == null) return child;
+			if (r[0].Code == ResultCode.ComponentEmpty)
+				c.SetColumn(c.KeyColumnName, d.GetValue(fkColumn));
+			else
+				SetColumn(fkColumn, c.PrimaryKey);
+			return child;
+		}
+
+		/// <summary>Points a foreign key at a parent component; null points it at the null record.</summary>
+		protected void SetReference(string moniker, string childName, string fkColumn, IComponent value)
+		{
+			if (value == null || IsEmptyValue(value.PrimaryKey))
+			{
+				RemoveChild(moniker, childName);
+				SetColumn(fkColumn, 1);
+			}
+			else
+			{
+				SetChild(moniker, childName, value);
+				SetColumn(fkColumn, value.PrimaryKey);
+			}
+		}
+
+		/// <summary>The child collection of the rows whose foreign key column holds this component's key.</summary>
+		protected IComponentCollection GetCollection(string moniker, string childName, string fkColumn)
+		{
+			IComponent child = null;
+			Result r = GetChild(moniker, childName, ref child);
+			Component c = child as Component;
+			if (c != null && r[0].Code == ResultCode.ComponentEmpty) c.SetColumn(fkColumn, PrimaryKey);
+			return child as IComponentCollection;
+		}
+
 		private object ForeignKeyOf(string childName)
 		{
 			SchemaColumn col = Schema.ColumnByCommonID(childName);

@@ -1,0 +1,184 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Xml;
+using Welririx.Billing;
+using Welririx.Core;
+using Welririx.Core.Data;
+using Welririx.Core.DataOutput;
+using Welririx.Core.Security;
+using Xunit;
+
+namespace Welririx.Tests
+{
+	/// <summary>
+	/// Bills and collection letters written through output templates whose BO keywords read the
+	/// Billing components.
+	/// </summary>
+	public class BillOutputTests : DbTest
+	{
+		private const string BillTemplate =
+			"<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
+			"<BILLTEMPLATE><BILL><_ACTORS>" +
+			"<_DEFAULT _ID=\"MAIN\" _MONIKER=\"Welririx.Billing.Bill\"/>" +
+			"<_ACTOR _ID=\"ACCT\" _MONIKER=\"Welririx.Billing.Account\" _RELATIONSHIP=\"MAIN.KW_Welririx.Billing_Bill_Account\"/>" +
+			"</_ACTORS>" +
+			"<NUMBER><MAIN.KW_Welririx.Billing_Bill_BillNumber/></NUMBER>" +
+			"<DUEDATE><MAIN.KW_Welririx.Billing_Bill_DueDate/></DUEDATE>" +
+			"<AMOUNT><MAIN.KW_Welririx.Billing_Bill_Amount/></AMOUNT>" +
+			"<ACCOUNT NUMBER=\"ACCT.KW_Welririx.Billing_Account_AccountNumber\"><ACCT.KW_Welririx.Billing_Account_Name/></ACCOUNT>" +
+			"</BILL></BILLTEMPLATE>";
+
+		private const string CollectionsTemplate =
+			"<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
+			"<LETTERS><COLLECTIONS><_ACTORS>" +
+			"<_DEFAULT _ID=\"DLQ\" _MONIKER=\"Welririx.Billing.AccountDelinquency\"/>" +
+			"<_ACTOR _ID=\"ACCT\" _MONIKER=\"Welririx.Billing.Account\" _RELATIONSHIP=\"DLQ.KW_Welririx.Billing_AccountDelinquency_Account\"/>" +
+			"</_ACTORS>" +
+			"<ACCOUNT><ACCT.KW_Welririx.Billing_Account_AccountNumber/></ACCOUNT>" +
+			"<NAME><ACCT.KW_Welririx.Billing_Account_Name/></NAME>" +
+			"<AMOUNTDUE><DLQ.KW_Welririx.Billing_AccountDelinquency_AmountDue/></AMOUNTDUE>" +
+			"<DAYSPASTDUE><DLQ.KW_Welririx.Billing_AccountDelinquency_DaysPastDue/></DAYSPASTDUE>" +
+			"</COLLECTIONS></LETTERS>";
+
+		/// <summary>The BO keywords that the templates read; those stored by an earlier run stay.</summary>
+		private static void DefineKeywords()
+		{
+			DataTable t = new DataTable();
+			t.Columns.Add("Property");
+			t.Columns.Add("DataType");
+			t.Columns.Add("Comments");
+			t.Rows.Add("Welririx.Billing;Bill;BillNumber", "String", "Number of a bill");
+			t.Rows.Add("Welririx.Billing;Bill;DueDate", "DateTime", "Due date of a bill");
+			t.Rows.Add("Welririx.Billing;Bill;Amount", "Currency", "Amount of a bill");
+			t.Rows.Add("Welririx.Billing;Bill;Account", "BUSINESSOBJECT", "Account of a bill");
+			t.Rows.Add("Welririx.Billing;Account;AccountNumber", "String", "Number of a customer account");
+			t.Rows.Add("Welririx.Billing;Account;Name", "String", "Name of a customer account");
+			t.Rows.Add("Welririx.Billing;AccountDelinquency;AmountDue", "Currency", "Amount past due");
+			t.Rows.Add("Welririx.Billing;AccountDelinquency;DaysPastDue", "Integer", "Days past due");
+			t.Rows.Add("Welririx.Billing;AccountDelinquency;Account", "BUSINESSOBJECT", "Delinquent account");
+			ArrayList existing;
+			Assert.True(new BOKeyword().CreateBOKeywords(t, out existing).IsSuccess);
+		}
+
+		private static KeywordSetup Setup()
+		{
+			return (KeywordSetup)ServerApplication.NewComponent("Welririx.Core.DataOutput.KeywordSetup", UserSecurityService.CurrentUser);
+		}
+
+		private static string Temp(string name, string text = null)
+		{
+			string path = Path.Combine(Path.GetTempPath(), Unique("bill") + name);
+			if (text != null) File.WriteAllText(path, text);
+			return path;
+		}
+
+		private static Account NewAccount(string number, string name)
+		{
+			Account a = new Account();
+			a.AccountNumber = number;
+			a.Name = name;
+			Assert.True(a.Add().IsSuccess);
+			return a;
+		}
+
+		private static Bill NewBill(Account account, string number, DateTime due, decimal amount)
+		{
+			Bill b = new Bill();
+			b.Account = account;
+			b.BillNumber = number;
+			b.BillDate = due.AddDays(-30);
+			b.DueDate = due;
+			b.Amount = amount;
+			Assert.True(b.Add().IsSuccess);
+			return b;
+		}
+
+		[Fact]
+		public void DoBillOutputWritesEachStoredBillAndACommentForAMissingOne()
+		{
+			DefineKeywords();
+			string tag = Unique("");
+			Account a1 = NewAccount("A1-" + tag, "Smith & Sons " + tag);
+			Account a2 = NewAccount("A2-" + tag, "Jones " + tag);
+			int k1 = NewBill(a1, "B1-" + tag, new DateTime(2025, 3, 31), 123.45m).BillKey;
+			int k2 = NewBill(a2, "B2-" + tag, new DateTime(2025, 4, 30), 67.8m).BillKey;
+			const int missing = int.MaxValue;
+
+			string data = Temp("bills.xml");
+			Result r = Setup().DoBillOutput(new ArrayList { k1, missing, k2 }, Temp("BillTemplate.xml", BillTemplate), data);
+			Assert.True(r.IsSuccess, r.Description);
+			Assert.Contains("Unable to load Bill :" + missing + ":", r.Description);
+
+			XmlDocument doc = new XmlDocument();
+			doc.Load(data);
+			Assert.Equal("WELRIRIX", doc.DocumentElement.Name);
+			Assert.Equal(3, doc.SelectNodes("/WELRIRIX/BILL").Count);
+
+			// Each stored bill holds its own values, read back from the database.
+			foreach (object[] expected in new[] {
+				new object[] { k1, "B1-" + tag, "123.45", "A1-" + tag, "Smith & Sons " + tag },
+				new object[] { k2, "B2-" + tag, "67.80", "A2-" + tag, "Jones " + tag } })
+			{
+				XmlNode bill = doc.SelectSingleNode("/WELRIRIX/BILL[@ID='" + expected[0] + "']");
+				Assert.NotNull(bill);
+				Assert.Equal((string)expected[1], bill.SelectSingleNode("NUMBER").InnerText);
+				Assert.Equal((string)expected[2], bill.SelectSingleNode("AMOUNT").InnerText);
+				Assert.Equal((string)expected[3], bill.SelectSingleNode("ACCOUNT/@NUMBER").Value);
+				Assert.Equal((string)expected[4], bill.SelectSingleNode("ACCOUNT").InnerText);
+			}
+			Assert.Equal(new DateTime(2025, 3, 31), DateTime.Parse(doc.SelectSingleNode("/WELRIRIX/BILL[@ID='" + k1 + "']/DUEDATE").InnerText, System.Globalization.CultureInfo.InvariantCulture));
+
+			// The missing bill holds only its comment, not the values of the bill before it.
+			XmlNode gone = doc.SelectSingleNode("/WELRIRIX/BILL[@ID='" + missing + "']");
+			Assert.Equal(1, gone.ChildNodes.Count);
+			Assert.Equal(XmlNodeType.Comment, gone.FirstChild.NodeType);
+			Assert.Equal(" Unable to load and process Bill :" + missing + ": ", gone.FirstChild.Value);
+		}
+
+		[Fact]
+		public void DoDelinquencyCollectionsOutputWritesOneRecordPerDelinquency()
+		{
+			DefineKeywords();
+			string tag = Unique("");
+			Account a1 = NewAccount("D1-" + tag, "Brown " + tag);
+			Account a2 = NewAccount("D2-" + tag, "Green " + tag);
+			foreach (object[] d in new[] { new object[] { a1, 250.5m, 45 }, new object[] { a2, 80m, 90 } })
+			{
+				AccountDelinquency delinquency = new AccountDelinquency();
+				delinquency.Account = (Account)d[0];
+				delinquency.AmountDue = (decimal)d[1];
+				delinquency.DaysPastDue = (int)d[2];
+				Assert.True(delinquency.Add().IsSuccess);
+			}
+
+			// The delinquencies of this test's accounts, loaded from the database through the account.
+			AccountDelinquencyCollection delinquencies = new AccountDelinquencyCollection();
+			DBOperativeCollection where = new DBOperativeCollection();
+			where.Add(new IDOperativeByCommonID("Billing", "AccountDelinquency.Account.AccountNumber", ComparisonOperator.Contains, "-" + tag));
+			Assert.True(delinquencies.Load(where).IsSuccess);
+			Assert.Equal(2, delinquencies.Count);
+
+			string data = Temp("collections.xml");
+			Result r = Setup().DoDelinquencyCollectionsOutput(delinquencies, Temp("CollectionsTemplate.xml", CollectionsTemplate), data);
+			Assert.True(r.IsSuccess, r.Description);
+
+			XmlDocument doc = new XmlDocument();
+			doc.Load(data);
+			XmlNodeList records = doc.SelectNodes("/WELRIRIX/COLLECTIONS");
+			Assert.Equal(2, records.Count);
+			string[][] expected = {
+				new[] { Convert.ToString(((AccountDelinquency)delinquencies[0]).AccountDelinquencyKey), "D1-" + tag, "Brown " + tag, "250.50", "45" },
+				new[] { Convert.ToString(((AccountDelinquency)delinquencies[1]).AccountDelinquencyKey), "D2-" + tag, "Green " + tag, "80.00", "90" } };
+			for (int i = 0; i < 2; i++)
+			{
+				Assert.Equal(expected[i][0], records[i].Attributes["ID"].Value);
+				Assert.Equal(expected[i][1], records[i].SelectSingleNode("ACCOUNT").InnerText);
+				Assert.Equal(expected[i][2], records[i].SelectSingleNode("NAME").InnerText);
+				Assert.Equal(expected[i][3], records[i].SelectSingleNode("AMOUNTDUE").InnerText);
+				Assert.Equal(expected[i][4], records[i].SelectSingleNode("DAYSPASTDUE").InnerText);
+			}
+		}
+	}
+}
