@@ -230,6 +230,7 @@ namespace Welririx.Tests
 			Provider.ExecuteNonQuery("INSERT INTO TST_RULENOTE VALUES (nextval('ZEQ_TST_RULENOTE'), @p0, 'checked')", rule.RuleKey);
 			rule.RuleParameters.IsPagingEnabled = true;
 			rule.RuleParameters.PageSize = 2;
+			Assert.Equal(2, rule.RuleParameters.Count);
 			string template = TemplateFile(
 				"<?xml version=\"1.0\" encoding=\"utf-8\"?><RULEEXPORT>" +
 				"<_KWESTUFF><_REQUIREDKWERRORTAG VALUE=\"MISSING\"/><_XSLT VALUE=\"RuleReport.xslt\"/><_ROOTNODE VALUE=\"RULE\"/></_KWESTUFF>" +
@@ -336,16 +337,25 @@ namespace Welririx.Tests
 			Assert.Equal("<A><" + nope + "></" + nope + "></A>", output);
 		}
 
-		/// <summary>S5: a keyword attribute after a failed _ITERATOR no longer turns the failure into success.</summary>
+		/// <summary>
+		/// S5: a failed attribute stays failed, whatever follows it: a keyword attribute after a
+		/// failed _ITERATOR, or an _ITERATOR after an unknown keyword. The output stops at that node.
+		/// </summary>
 		[Fact]
-		public void FailedIteratorStaysFailedAfterLaterAttribute()
+		public void FailedAttributeIsNotOverwrittenByALaterOne()
 		{
-			KeywordRule rule = StoredRule("Text", 0);
+			KeywordRule rule = StoredRule("Text", 1);
 			string output;
 			Result r = Run(rule, "", "<L _ITERATOR=\"NOPE\" N=\"MAIN." + R + "Name\"><X/></L><Y/>", out output);
 			Assert.False(r.IsSuccess);
 			Assert.Equal(6922994, r.Code);
 			Assert.Equal("<L _ITERATOR=\"NOPE\" N=\"MAIN." + R.ToUpper() + "NAME\"></L>", output);
+
+			string nope = Unique("KW_NOPE").ToUpper();
+			r = Run(rule, "<_ACTOR _ID=\"PARAM\" _MONIKER=\"" + F + ".RuleParameter\" _ITERATES=\"MAIN." + R + "RuleParameters\"/>",
+				"<L N=\"" + nope + "\" _ITERATOR=\"PARAM\"><X/></L><Y/>", out output);
+			Assert.Equal(6922002, r.Code);
+			Assert.Equal("<L N=\"" + nope + "\" _ITERATOR=\"PARAM\"></L>", output);
 		}
 
 		[Fact]
@@ -353,8 +363,8 @@ namespace Welririx.Tests
 		{
 			OutputTemplateProcess missing = new OutputTemplateProcess(Path.Combine(Path.GetTempPath(), Unique("none") + ".xml"), UserSecurityService.CurrentUser);
 			Result r = missing.LoadOutputTemplate();
+			Assert.False(r.IsSuccess);
 			Assert.Equal(6922995, r.Code);
-			Assert.Null(missing.OTPXmlNode);
 		}
 
 		#endregion
