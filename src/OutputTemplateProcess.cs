@@ -2340,9 +2340,8 @@ namespace Welririx.Core.DataOutput
 							{
 								p_sOpenNodeTag += " " + sAttributeKeyName + "=\"" + resolvedValue + "\"";
 								
-								// _SHOW set to false drops the whole node and its children. The
-								// attribute is resolved in order, so attributes processed before
-								// it are discarded as well.
+								// _SHOW set to false drops the whole node and its children, with
+								// the attributes before and after it.
 								if (sAttributeKeyName.Equals("_SHOW"))
 								{
 									p_bProcessChildNodes = p_bProcessChildNodes && Welririx.Core.Converter.StringToBoolean(resolvedValue);
@@ -2351,6 +2350,7 @@ namespace Welririx.Core.DataOutput
 										bNoCloseTag = true;
 										p_sOpenNodeTag  = "";
 										p_sCloseNodeTag = "";
+										break;
 									}
 								}
 							}

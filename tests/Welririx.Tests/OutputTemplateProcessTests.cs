@@ -309,7 +309,7 @@ namespace Welririx.Tests
 			string output;
 			Result r = Run(rule, "",
 				"<A _SHOW=\"MAIN." + R + "IsLoaded\" k=\"v\"><ZZ." + R + "Name/></A>" +
-				"<B _SHOW=\"MAIN." + R + "IsNullRec\"><C/></B>" +
+				"<B _SHOW=\"MAIN." + R + "IsNullRec\" z=\"lit\"><C/></B>" +
 				"<_ERRORREPORTER _CAUSEDBY=\"MAIN." + R + "Category\" _CAUSEDBYTAG=\"rule\"/>" +
 				"<DESC _REQUIRED=\"Y\" N=\"MAIN." + R + "Name\"/>" +
 				"<BR _NOCLOSETAG=\"Y\"/>", out output);
