@@ -32,7 +32,7 @@ namespace Welririx.Tests
 
 		private const string CollectionsTemplate =
 			"<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
-			"<LETTERS><COLLECTIONS><_ACTORS>" +
+			"<LETTERS><_KWESTUFF><_XSLT VALUE=\"{XSLT}\"/></_KWESTUFF><COLLECTIONS><_ACTORS>" +
 			"<_DEFAULT _ID=\"DLQ\" _MONIKER=\"Welririx.Billing.AccountDelinquency\"/>" +
 			"<_ACTOR _ID=\"ACCT\" _MONIKER=\"Welririx.Billing.Account\" _RELATIONSHIP=\"DLQ.KW_Welririx.Billing_AccountDelinquency_Account\"/>" +
 			"</_ACTORS>" +
@@ -161,8 +161,22 @@ namespace Welririx.Tests
 			Assert.Equal(2, delinquencies.Count);
 
 			string data = Temp("collections.xml");
-			Result r = Setup().DoDelinquencyCollectionsOutput(delinquencies, Temp("CollectionsTemplate.xml", CollectionsTemplate), data);
+			string xslt = Temp("Letters.xslt", "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"><xsl:output method=\"text\"/>" +
+				"<xsl:template match=\"/\"><xsl:for-each select=\"//COLLECTIONS\">Dear <xsl:value-of select=\"NAME\"/>: <xsl:value-of select=\"AMOUNTDUE\"/> is <xsl:value-of select=\"DAYSPASTDUE\"/> days past due.|</xsl:for-each></xsl:template></xsl:stylesheet>");
+			string template = Temp("CollectionsTemplate.xml", CollectionsTemplate.Replace("{XSLT}", xslt));
+			Result r = Setup().DoDelinquencyCollectionsOutput(delinquencies, template, data);
 			Assert.True(r.IsSuccess, r.Description);
+
+			// Then the stylesheet that the template names, as a caller applies it.
+			OutputTemplateProcess process = new OutputTemplateProcess(template, UserSecurityService.CurrentUser);
+			Assert.True((process.LoadOutputTemplate() + process.DoOutputStart()).IsSuccess);
+			string named = null;
+			process.GetXsltPath(ref named);
+			System.Xml.Xsl.XslCompiledTransform transform = new System.Xml.Xsl.XslCompiledTransform();
+			transform.Load(named);
+			StringWriter letters = new StringWriter();
+			transform.Transform(data, null, letters);
+			Assert.Equal("Dear Brown " + tag + ": 250.50 is 45 days past due.|Dear Green " + tag + ": 80.00 is 90 days past due.|", letters.ToString());
 
 			XmlDocument doc = new XmlDocument();
 			doc.Load(data);
