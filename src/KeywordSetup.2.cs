@@ -2039,7 +2039,7 @@ namespace Welririx.Core.DataOutput
 				catch (Exception exc)
 				{
 					result += RollBackTransaction(transactionName);
-					result += new Result((long)2031, ResultSeverity.Warning, exc);					
+					result += new Result((long)2031, ResultSeverity.Error, exc);					
 				}
 			}			
 			return result;
@@ -2077,7 +2077,7 @@ namespace Welririx.Core.DataOutput
 				catch (Exception exc)
 				{
 					result += RollBackTransaction(transactionName);
-					result += new Result((long)2032, ResultSeverity.Warning, exc);
+					result += new Result((long)2032, ResultSeverity.Error, exc);
 				}
 			}
 			return result;
@@ -2115,7 +2115,7 @@ namespace Welririx.Core.DataOutput
 				catch (Exception exc)
 				{
 					result += RollBackTransaction(transactionName);
-					result += new Result((long)2033, ResultSeverity.Warning, exc);
+					result += new Result((long)2033, ResultSeverity.Error, exc);
 				}
 			}
 			return result;

@@ -61,6 +61,17 @@ namespace Welririx.Tests
 		}
 
 		[Fact]
+		public void AddThatTheDatabaseRefusesFailsAndRollsBack()
+		{
+			string name = Unique("KW_");
+			Assert.True(NewKeyword(name, KewordType.BusinessObject, 1).Add().IsSuccess);
+			Result r = NewKeyword(name, KewordType.BusinessObject, 1).Add();
+			Assert.False(r.IsSuccess);
+			Assert.Equal(2031, r.Code);
+			Assert.Equal(0, Provider.TransactionDepth);
+		}
+
+		[Fact]
 		public void IsDuplicateIgnoresTheSameRecord()
 		{
 			string name = Unique("KW_");

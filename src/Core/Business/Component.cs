@@ -313,7 +313,7 @@ namespace Welririx.Core.Business
 			}
 			child = ServerApplication.NewComponent(moniker, UserInfo);
 			if (child == null)
-				return new Result(this, ComponentErrorList.Component_ErrorUnknownColumn, ResultSeverity.Error, LoadLocalString("Component_ErrorUnknownMoniker", moniker));
+				return new Result(this, ComponentErrorList.Component_ErrorUnknownMoniker, ResultSeverity.Error, LoadLocalString("Component_ErrorUnknownMoniker", moniker));
 			m_Children[childName] = child;
 			m_ChildKeys[childName] = fk;
 			return new Result(this, ResultCode.ComponentEmpty, ResultSeverity.SEVERITY_INFORMATION, string.Empty);
@@ -403,7 +403,7 @@ namespace Welririx.Core.Business
 			component = ServerApplication.NewComponent(moniker, UserInfo) as IEnhancedComponent;
 			Component c = component as Component;
 			if (c == null)
-				return new Result(this, 2035, ResultSeverity.Error, LoadLocalString("Component_ErrorUnknownMoniker", moniker));
+				return new Result(this, ComponentErrorList.Component_ErrorUnknownMoniker, ResultSeverity.Error, LoadLocalString("Component_ErrorUnknownMoniker", moniker));
 			SchemaTable mine = Schema;
 			foreach (SchemaColumn col in c.Schema.Columns.Values)
 			{

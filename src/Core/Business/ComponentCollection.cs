@@ -187,7 +187,7 @@ namespace Welririx.Core.Business
 			{
 				Component c = ServerApplication.NewComponent(ChildMoniker, UserInfo) as Component;
 				if (c == null)
-					return new Result(this, ComponentErrorList.Component_ErrorUnknownColumn, ResultSeverity.Error, LoadLocalString("Component_ErrorUnknownMoniker", ChildMoniker));
+					return new Result(this, ComponentErrorList.Component_ErrorUnknownMoniker, ResultSeverity.Error, LoadLocalString("Component_ErrorUnknownMoniker", ChildMoniker));
 				c.FillFrom(row);
 				m_Items.Add(c);
 			}

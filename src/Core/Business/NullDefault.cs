@@ -23,5 +23,6 @@ namespace Welririx.Core.Business
 		public const long Component_ErrorUnknownColumn = 28012;
 		public const long Component_ErrorRecordNotFound = 28013;
 		public const long Component_ErrorRequiredID = 28014;
+		public const long Component_ErrorUnknownMoniker = 28015;
 	}
 }
