@@ -11,14 +11,12 @@ namespace Welririx.Core
 	{
 		Success = 0,
 		SEVERITY_INFORMATION = 1,
-		Information = SEVERITY_INFORMATION,
 		Warning = 2,
 		Error = 3,
 		Severe = 4,
 		Critical = 5,
 		Failure = 6,
-		SEVERITY_FATAL = 7,
-		Fatal = SEVERITY_FATAL
+		SEVERITY_FATAL = 7
 	}
 
 	/// <summary>

@@ -117,11 +117,6 @@ namespace Welririx.Core.Business
 			get { return GetType().FullName; }
 		}
 
-		public string TableName
-		{
-			get { return m_sTableName; }
-		}
-
 		protected string KeyColumnName
 		{
 			get { return m_KeyColumns.Count > 0 ? m_KeyColumns[0].Column : null; }

@@ -16,11 +16,6 @@ namespace Welririx.Core.Business
 			m_Keys = keys;
 		}
 
-		public int Count
-		{
-			get { return m_Children.Count; }
-		}
-
 		/// <summary>Releases the loaded children; they load again when next used.</summary>
 		public Result Clear()
 		{

@@ -43,14 +43,6 @@ namespace Welririx.Core.Business
 
 		protected abstract void Copy(T from, T to);
 
-		/// <summary>Copies every value and flag of this store into another of the same type.</summary>
-		public void CopyTo(T to)
-		{
-			Copy((T)this, to);
-			Array.Copy(m_Null, ((ComponentData<T>)to).m_Null, m_Null.Length);
-			Array.Copy(m_Dirty, ((ComponentData<T>)to).m_Dirty, m_Dirty.Length);
-		}
-
 		public IEnumerable<string> ColumnNames
 		{
 			get

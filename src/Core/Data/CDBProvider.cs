@@ -33,11 +33,6 @@ namespace Welririx.Core.Data
 			get { return OpenConnection(); }
 		}
 
-		public IDbTransaction Transaction
-		{
-			get { return m_Transaction; }
-		}
-
 		public int TransactionDepth
 		{
 			get { return m_Scopes.Count; }

@@ -20,8 +20,7 @@ namespace Welririx.Core.Data
 	{
 		public enum ParameterDestination
 		{
-			Data,
-			Output
+			Data
 		}
 
 		public string Name;
