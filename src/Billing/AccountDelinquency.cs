@@ -78,32 +78,8 @@ namespace Welririx.Billing
 		/// <summary>The delinquent account; the null record's account while none is set.</summary>
 		public virtual Account Account
 		{
-			get
-			{
-				if (CanAutoLoad("ACCOUNTKEY")) LoadByKey();
-				if (_accountDelinquencyData.ACCOUNTKEY == NullDefault.IntDefault)
-				{
-					_accountDelinquencyData.ACCOUNTKEY = 1;
-					_accountDelinquencyData.SetNotNull("ACCOUNTKEY");
-				}
-				IComponent child = null;
-				Result r = GetChild("Welririx.Billing.Account", "Account", ref child, true);
-				if (r[0].Code == 30) ((Account)child).AccountKey = _accountDelinquencyData.ACCOUNTKEY;
-				return (Account)child;
-			}
-			set
-			{
-				if (value == null || value.AccountKey == 0)
-				{
-					RemoveChild("Welririx.Billing.Account", "Account");
-					SetColumn("ACCOUNTKEY", 1);
-				}
-				else
-				{
-					SetChild("Welririx.Billing.Account", "Account", value);
-					SetColumn("ACCOUNTKEY", value.AccountKey);
-				}
-			}
+			get { return (Account)GetReference("Welririx.Billing.Account", "Account", "ACCOUNTKEY"); }
+			set { SetReference("Welririx.Billing.Account", "Account", "ACCOUNTKEY", value); }
 		}
 
 		public virtual decimal AmountDue

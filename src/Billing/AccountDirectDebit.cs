@@ -81,37 +81,13 @@ namespace Welririx.Billing
 		/// <summary>The debited account; the null record's account while none is set.</summary>
 		public virtual Account Account
 		{
-			get
-			{
-				if (CanAutoLoad("ACCOUNTKEY")) LoadByKey();
-				if (_accountDirectDebitData.ACCOUNTKEY == NullDefault.IntDefault)
-				{
-					_accountDirectDebitData.ACCOUNTKEY = 1;
-					_accountDirectDebitData.SetNotNull("ACCOUNTKEY");
-				}
-				IComponent child = null;
-				Result r = GetChild("Welririx.Billing.Account", "Account", ref child, true);
-				if (r[0].Code == 30) ((Account)child).AccountKey = _accountDirectDebitData.ACCOUNTKEY;
-				return (Account)child;
-			}
+			get { return (Account)GetReference("Welririx.Billing.Account", "Account", "ACCOUNTKEY"); }
 		}
 
 		/// <summary>The bank account that is debited; the null record while none is set.</summary>
 		public virtual IIdentityBanking IdentityBankingInformation
 		{
-			get
-			{
-				if (CanAutoLoad("IDENTITYBANKINGKEY")) LoadByKey();
-				if (_accountDirectDebitData.IDENTITYBANKINGKEY == NullDefault.IntDefault)
-				{
-					_accountDirectDebitData.IDENTITYBANKINGKEY = 1;
-					_accountDirectDebitData.SetNotNull("IDENTITYBANKINGKEY");
-				}
-				IComponent child = null;
-				Result r = GetChild("Welririx.Resources.IdentityBanking", "IdentityBankingInformation", ref child, true);
-				if (r[0].Code == 30) ((IIdentityBanking)child).IdentityBankingKey = _accountDirectDebitData.IDENTITYBANKINGKEY;
-				return (IIdentityBanking)child;
-			}
+			get { return (IIdentityBanking)GetReference("Welririx.Resources.IdentityBanking", "IdentityBankingInformation", "IDENTITYBANKINGKEY"); }
 		}
 
 		/// <summary>True while the account's debits are not to be sent to the bank.</summary>

@@ -83,32 +83,8 @@ namespace Welririx.Billing
 		/// <summary>The billed account; the null record's account while none is set.</summary>
 		public virtual Account Account
 		{
-			get
-			{
-				if (CanAutoLoad("ACCOUNTKEY")) LoadByKey();
-				if (_billData.ACCOUNTKEY == NullDefault.IntDefault)
-				{
-					_billData.ACCOUNTKEY = 1;
-					_billData.SetNotNull("ACCOUNTKEY");
-				}
-				IComponent child = null;
-				Result r = GetChild("Welririx.Billing.Account", "Account", ref child, true);
-				if (r[0].Code == 30) ((Account)child).AccountKey = _billData.ACCOUNTKEY;
-				return (Account)child;
-			}
-			set
-			{
-				if (value == null || value.AccountKey == 0)
-				{
-					RemoveChild("Welririx.Billing.Account", "Account");
-					SetColumn("ACCOUNTKEY", 1);
-				}
-				else
-				{
-					SetChild("Welririx.Billing.Account", "Account", value);
-					SetColumn("ACCOUNTKEY", value.AccountKey);
-				}
-			}
+			get { return (Account)GetReference("Welririx.Billing.Account", "Account", "ACCOUNTKEY"); }
+			set { SetReference("Welririx.Billing.Account", "Account", "ACCOUNTKEY", value); }
 		}
 
 		public virtual string BillNumber

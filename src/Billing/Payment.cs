@@ -90,19 +90,7 @@ namespace Welririx.Billing
 		/// <summary>The direct debit the payment is drawn from; the null record while none is set.</summary>
 		public virtual IAccountDirectDebit AccountDirectDebit
 		{
-			get
-			{
-				if (CanAutoLoad("ACCOUNTDIRECTDEBITKEY")) LoadByKey();
-				if (_paymentData.ACCOUNTDIRECTDEBITKEY == NullDefault.IntDefault)
-				{
-					_paymentData.ACCOUNTDIRECTDEBITKEY = 1;
-					_paymentData.SetNotNull("ACCOUNTDIRECTDEBITKEY");
-				}
-				IComponent child = null;
-				Result r = GetChild("Welririx.Billing.AccountDirectDebit", "AccountDirectDebit", ref child, true);
-				if (r[0].Code == 30) ((AccountDirectDebit)child).AccountDirectDebitKey = _paymentData.ACCOUNTDIRECTDEBITKEY;
-				return (IAccountDirectDebit)child;
-			}
+			get { return (IAccountDirectDebit)GetReference("Welririx.Billing.AccountDirectDebit", "AccountDirectDebit", "ACCOUNTDIRECTDEBITKEY"); }
 		}
 
 		/// <summary>The amount debited, read by the ACH template for the entry.</summary>

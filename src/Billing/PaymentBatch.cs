@@ -86,13 +86,7 @@ namespace Welririx.Billing
 		/// <summary>The payments of the batch.</summary>
 		public virtual IComponentCollection Payments
 		{
-			get
-			{
-				IComponent child = null;
-				Result r = GetChild("Welririx.Billing.PaymentCollection", "Payments", ref child);
-				if (r[0].Code == 30) ((PaymentCollection)child).PaymentBatch = _paymentBatchData.PAYMENTBATCHKEY;
-				return (IComponentCollection)child;
-			}
+			get { return GetCollection("Welririx.Billing.PaymentCollection", "Payments", "PAYMENTBATCHKEY"); }
 		}
 
 		public override string SystemLicense { get { return ""; } }
