@@ -430,6 +430,8 @@ namespace Welririx.Core.DataOutput
 
 			//Search Creteria
 			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(Tables.ProductFamily, "KeywordRule.Name",ComparisonOperator.Like,p_strSearchKeywordName));
+			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(Tables.ProductFamily, "KeywordRule.ProductFamily", ComparisonOperator.Equal, p_strProductFamily));
+			dbcKeywordRuleSearchFields.Add(new IDOperativeByCommonID(Tables.ProductFamily, "KeywordRule.BusinessObject", ComparisonOperator.Equal, p_strBusinessObject));
 
 			CDBSchema dbKeywordRuleSchema = null;
 			DataSource dsKeywordRule = new DataSource();		

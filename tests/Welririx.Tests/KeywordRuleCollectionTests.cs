@@ -97,8 +97,7 @@ namespace Welririx.Tests
 
 			DataSetPager pager;
 			Assert.True(c.SearchBORules("%a" + T, F, "Main", out pager).IsSuccess);
-			Assert.Equal(4, pager.Table.Rows.Count);
-			Assert.Equal(F, Column(pager.Table, "ProductFamily").First(n => n == F));
+			Assert.Equal(new[] { "Alpha" + T, "Beta" + T }, Column(pager.Table, "Name").OrderBy(n => n));
 
 			DataSetPager categories = null;
 			Assert.True(c.LoadRulesCategory(ref categories).IsSuccess);
