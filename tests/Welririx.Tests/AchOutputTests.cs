@@ -107,22 +107,16 @@ namespace Welririx.Tests
 
 		private static void DefineKeywords()
 		{
-			DataTable t = new DataTable();
-			t.Columns.Add("Property");
-			t.Columns.Add("DataType");
-			t.Columns.Add("Comments");
-			t.Rows.Add("Welririx.Resources;IdentityBanking;BankRoutingNumber", "String", "routing number");
-			t.Rows.Add("Welririx.Resources;IdentityBanking;BankAccountNumber", "String", "bank account number");
-			t.Rows.Add("Welririx.Resources;IdentityBanking;Name", "String", "account holder");
-			t.Rows.Add("Welririx.Billing;Payment;Amount", "Currency", "payment amount");
-			t.Rows.Add("Welririx.Billing;Payment;AccountDirectDebit", "BUSINESSOBJECT", "direct debit of a payment");
-			t.Rows.Add("Welririx.Billing;AccountDirectDebit;IdentityBankingInformation", "BUSINESSOBJECT", "debited bank account");
-			t.Rows.Add("Welririx.Billing;AccountDirectDebit;Account", "BUSINESSOBJECT", "debited customer account");
-			t.Rows.Add("Welririx.Billing;Account;AccountNumber", "String", "account number");
-			t.Rows.Add("Welririx.Billing;Account;Name", "String", "account name");
-			ArrayList dups;
-			Result r = new BOKeyword().CreateBOKeywords(t, out dups);
-			Assert.True(r.IsSuccess, r.Description);
+			DefineBOKeywords(
+				("Welririx.Resources;IdentityBanking;BankRoutingNumber", "String"),
+				("Welririx.Resources;IdentityBanking;BankAccountNumber", "String"),
+				("Welririx.Resources;IdentityBanking;Name", "String"),
+				("Welririx.Billing;Payment;Amount", "Currency"),
+				("Welririx.Billing;Payment;AccountDirectDebit", "BUSINESSOBJECT"),
+				("Welririx.Billing;AccountDirectDebit;IdentityBankingInformation", "BUSINESSOBJECT"),
+				("Welririx.Billing;AccountDirectDebit;Account", "BUSINESSOBJECT"),
+				("Welririx.Billing;Account;AccountNumber", "String"),
+				("Welririx.Billing;Account;Name", "String"));
 		}
 
 		private static IdentityBanking Bank(DirectDebitAcctType type, string routing, string account, string name)

@@ -45,21 +45,16 @@ namespace Welririx.Tests
 		/// <summary>The BO keywords that the templates read; those stored by an earlier run stay.</summary>
 		private static void DefineKeywords()
 		{
-			DataTable t = new DataTable();
-			t.Columns.Add("Property");
-			t.Columns.Add("DataType");
-			t.Columns.Add("Comments");
-			t.Rows.Add("Welririx.Billing;Bill;BillNumber", "String", "Number of a bill");
-			t.Rows.Add("Welririx.Billing;Bill;DueDate", "DateTime", "Due date of a bill");
-			t.Rows.Add("Welririx.Billing;Bill;Amount", "Currency", "Amount of a bill");
-			t.Rows.Add("Welririx.Billing;Bill;Account", "BUSINESSOBJECT", "Account of a bill");
-			t.Rows.Add("Welririx.Billing;Account;AccountNumber", "String", "Number of a customer account");
-			t.Rows.Add("Welririx.Billing;Account;Name", "String", "Name of a customer account");
-			t.Rows.Add("Welririx.Billing;AccountDelinquency;AmountDue", "Currency", "Amount past due");
-			t.Rows.Add("Welririx.Billing;AccountDelinquency;DaysPastDue", "Integer", "Days past due");
-			t.Rows.Add("Welririx.Billing;AccountDelinquency;Account", "BUSINESSOBJECT", "Delinquent account");
-			ArrayList existing;
-			Assert.True(new BOKeyword().CreateBOKeywords(t, out existing).IsSuccess);
+			DefineBOKeywords(
+				("Welririx.Billing;Bill;BillNumber", "String"),
+				("Welririx.Billing;Bill;DueDate", "DateTime"),
+				("Welririx.Billing;Bill;Amount", "Currency"),
+				("Welririx.Billing;Bill;Account", "BUSINESSOBJECT"),
+				("Welririx.Billing;Account;AccountNumber", "String"),
+				("Welririx.Billing;Account;Name", "String"),
+				("Welririx.Billing;AccountDelinquency;AmountDue", "Currency"),
+				("Welririx.Billing;AccountDelinquency;DaysPastDue", "Integer"),
+				("Welririx.Billing;AccountDelinquency;Account", "BUSINESSOBJECT"));
 		}
 
 		private static KeywordSetup Setup()

@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Data;
+using Welririx.Core.DataOutput;
 using Welririx.Core.AccessControl;
 using Welririx.Core.Data;
 using Welririx.Core.Security;
@@ -32,6 +35,21 @@ namespace Welririx.Tests
 		protected static long Count(string table, string where, params object[] values)
 		{
 			return Convert.ToInt64(Provider.ExecuteScalar("SELECT count(*) FROM " + table + " WHERE " + where, values));
+		}
+
+		/// <summary>
+		/// Creates the BO keywords of ("family;object;property", KeywordDataType name) pairs; those
+		/// stored by an earlier run stay as they are.
+		/// </summary>
+		protected static void DefineBOKeywords(params (string Property, string DataType)[] properties)
+		{
+			DataTable t = new DataTable();
+			t.Columns.Add("Property");
+			t.Columns.Add("DataType");
+			t.Columns.Add("Comments");
+			foreach ((string Property, string DataType) p in properties) t.Rows.Add(p.Property, p.DataType, "test");
+			ArrayList existing;
+			new BOKeyword().CreateBOKeywords(t, out existing).Assert();
 		}
 
 		/// <summary>Stores a RULES row by SQL and returns its key.</summary>

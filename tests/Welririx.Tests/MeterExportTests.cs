@@ -23,13 +23,10 @@ namespace Welririx.Tests
 		public MeterExportTests()
 		{
 			Directory.CreateDirectory(m_Dir);
-			ArrayList existing;
-			new BOKeyword().CreateBOKeywords(KeywordLookupTests.Properties(
-				Water + ";Route;Name", Water + ";Route;Meters", Water + ";ReadingExportRouteDetail;MeterCount",
-				Water + ";ReadingExportMeterDetail;UnHandledExceptionDesc", Water + ";ReadingExportMeterDetail;WaterMeter",
-				Asset + ";WaterMeter;MeterNumber", Asset + ";WaterMeter;MinReading", Asset + ";WaterMeter;MaxReading"), out existing).Assert();
-			Provider.ExecuteNonQuery("UPDATE KEYWORD SET DATATYPE = @p0 WHERE NAME = @p1", (int)KeywordDataType.BUSINESSOBJECTCOLLECTION, "KW_" + Water + "_Route_Meters");
-			Provider.ExecuteNonQuery("UPDATE KEYWORD SET DATATYPE = @p0 WHERE NAME = @p1", (int)KeywordDataType.BUSINESSOBJECT, "KW_" + Water + "_ReadingExportMeterDetail_WaterMeter");
+			DefineBOKeywords((Water + ";Route;Name", "String"), (Water + ";Route;Meters", "BUSINESSOBJECTCOLLECTION"),
+				(Water + ";ReadingExportRouteDetail;MeterCount", "Integer"), (Water + ";ReadingExportMeterDetail;UnHandledExceptionDesc", "String"),
+				(Water + ";ReadingExportMeterDetail;WaterMeter", "BUSINESSOBJECT"), (Asset + ";WaterMeter;MeterNumber", "String"),
+				(Asset + ";WaterMeter;MinReading", "Double"), (Asset + ";WaterMeter;MaxReading", "Double"));
 		}
 
 		private string Template()
