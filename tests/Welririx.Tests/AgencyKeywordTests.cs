@@ -223,7 +223,7 @@ namespace Welririx.Tests
 
 			r = c.LoadAllAgencyKeywords();
 			Assert.True(r.IsSuccess, r.Description);
-			Assert.Equal(Count("AGENCYKEYWORD", "true"), c.Count);
+			Assert.Equal(Count("AGENCYKEYWORD", "AGENCYKEYWORDKEY <> 1"), c.Count);
 			List<int> keys = c.Cast<IAgencyKeyword>().Select(k => k.AgencyKeywordKey).ToList();
 			Assert.Equal(keys.OrderBy(k => k), keys);
 			Assert.Equal(6, Properties(c).Count(p => p.StartsWith(F)));

@@ -5,6 +5,7 @@ using System.Linq;
 using Welririx.Core;
 using Welririx.Core.Data.Paging;
 using Welririx.Core.DataOutput;
+using Welririx.Core.Security;
 using Xunit;
 
 namespace Welririx.Tests
@@ -52,8 +53,6 @@ namespace Welririx.Tests
 			Assert.Equal(new[] { "Alpha" + T, "Beta" + T }, Names(c));
 			c.LoadRulesByCategory(F, "Main", "CatA" + T);
 			Assert.Equal(new[] { "Alpha" + T }, Names(c));
-			c.LoadAllRules();
-			Assert.True(c.Count >= 4);
 			Assert.True(c.LoadRulesByProductFamily(Unique("None")).IsNoDataFound);
 		}
 
@@ -104,6 +103,23 @@ namespace Welririx.Tests
 			List<string> cats = Column(categories.Table, "Category");
 			Assert.Equal(cats.Count, cats.Distinct().Count());
 			Assert.Contains("CatC" + T, cats);
+		}
+
+		[Fact]
+		public void TheNullRecordIsNoRuleCategoryOrKeyword()
+		{
+			KeywordRuleCollection c = new KeywordRuleCollection();
+			Assert.True(c.LoadAllRules().IsSuccess);
+			Assert.Equal(Count("RULES", "RULEKEY <> 1"), c.Count);
+			Assert.DoesNotContain(c.Cast<IKeywordRule>(), r => r.RuleKey == 1);
+
+			DataSetPager categories = null;
+			Assert.True(c.LoadRulesCategory(ref categories).IsSuccess);
+			Assert.DoesNotContain(string.Empty, Column(categories.Table, "Category"));
+
+			IKeywordSetup setup;
+			Assert.Equal(6922002, KeywordCache.LoadedKeywordSetups.TryGetValue(string.Empty, UserSecurityService.CurrentUser, out setup).Code);
+			Assert.False(KeywordCache.LoadedKeywordSetups.ContainsKey(string.Empty));
 		}
 
 		[Fact]

@@ -485,6 +485,7 @@ namespace Welririx.Core.Business
 			foreach (DBRef r in m_IDColumns)
 			{
 				object value = UnderlyingDataStore.GetValue(r.Column);
+				if (IsEmptyValue(value)) return Result.NoDataFound;
 				// IDs are names: they match without regard to case, as the product's SQL Server did.
 				terms.Add(value is string ? "UPPER(" + r.Column + ") = UPPER(@p" + values.Count + ")" : r.Column + " = @p" + values.Count);
 				values.Add(value);

@@ -111,6 +111,7 @@ namespace Welririx.Core.Business
 		{
 			List<string> terms = new List<string>();
 			List<object> values = new List<object>();
+			if (Schema.HasNullRec) terms.Add(KeyColumnName + " <> 1");
 			foreach (KeyValuePair<string, object> f in Filter())
 			{
 				terms.Add(f.Key + " = @p" + values.Count);

@@ -119,6 +119,8 @@ namespace Welririx.Core.Data
 		public string Where(DBOperativeCollection where)
 		{
 			List<string> terms = new List<string>();
+			// The null record (key 1) is a placeholder, not data.
+			if (m_Root.HasNullRec) terms.Add("T0." + m_Root.PrimaryKeyColl[0] + " <> 1");
 			if (where != null)
 				foreach (DBOperative op in where)
 				{
