@@ -5,7 +5,8 @@ using Welririx.Core.Business;
 namespace Welririx.Core
 {
 	/// <summary>
-	/// Lenient conversions: null, DBNull and unreadable text give the NullDefault of the target type.
+	/// Conversions in the invariant culture: null and DBNull give the NullDefault of the target type,
+	/// and malformed text throws, as Convert does.
 	/// </summary>
 	public static class Converter
 	{
@@ -18,22 +19,13 @@ namespace Welririx.Core
 		public static int CastToInt(object value)
 		{
 			if (value == null || value is DBNull) return NullDefault.IntDefault;
-			string s = value as string;
-			if (s == null) return Convert.ToInt32(value, CultureInfo.InvariantCulture);
-			int i;
-			if (int.TryParse(s.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) return i;
-			double d;
-			if (double.TryParse(s.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out d)) return Convert.ToInt32(d);
-			return NullDefault.IntDefault;
+			return Convert.ToInt32(value, CultureInfo.InvariantCulture);
 		}
 
 		public static double CastToDouble(object value)
 		{
 			if (value == null || value is DBNull) return NullDefault.DoubleDefault;
-			string s = value as string;
-			if (s == null) return Convert.ToDouble(value, CultureInfo.InvariantCulture);
-			double d;
-			return double.TryParse(s.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : NullDefault.DoubleDefault;
+			return Convert.ToDouble(value, CultureInfo.InvariantCulture);
 		}
 	
 		/// <summary>"TRUE", "YES" and "1" (any case) are true; anything else is false.</summary>

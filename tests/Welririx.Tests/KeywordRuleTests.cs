@@ -82,12 +82,22 @@ namespace Welririx.Tests
 			added.DataType = KeywordDataType.DateTime;
 			added.Order = 3;
 			rule.RuleParameters.Add(added);
+			rule.RuleParameters.Remove(second);
 			Result r = rule.ModifyRule(new ArrayList { second.RuleParameterKey });
 			Assert.True(r.IsSuccess, r.Description);
 
 			Assert.Equal(0, Count("RULEPARAMETER", "RULEPARAMETERKEY = @p0", second.RuleParameterKey));
 			Assert.Equal(1, Count("RULEPARAMETER", "RULEKEY = @p0 AND NAME = 'Text'", rule.RuleKey));
 			Assert.Equal(1, Count("RULEPARAMETER", "RULEKEY = @p0 AND NAME = 'When'", rule.RuleKey));
+			Assert.Equal("String Mix( String Text, DateTime When )", Load(rule.RuleKey).Signature);
+
+			// Dropping When makes it Mix(String), which another stored rule already is.
+			Assert.True(NewRule(fam, "Account", "Mix", "Text", KeywordDataType.String, KeywordDataType.String).CreateRule().IsSuccess);
+			KeywordRule again = Load(rule.RuleKey);
+			IRuleParameter when = (IRuleParameter)again.RuleParameters[1];
+			again.RuleParameters.Remove(when);
+			Assert.Equal(6928999, again.ModifyRule(new ArrayList { when.RuleParameterKey }).Code);
+			Assert.Equal(2, Count("RULEPARAMETER", "RULEKEY = @p0", rule.RuleKey));
 
 			// A key that is not stored fails the whole modification.
 			Result missing = Load(rule.RuleKey).ModifyRule(new ArrayList { 987654321 });

@@ -80,6 +80,7 @@ namespace Welririx.Tests
 			RuleParameter p = new RuleParameter();
 			p.DataType = KeywordDataType.Long;
 			Assert.Equal(42, p.GetParameterObject("42"));
+			Assert.Throws<FormatException>(() => p.GetParameterObject("forty-two"));
 			p.DataType = KeywordDataType.DateTime;
 			Assert.Equal(new DateTime(2026, 3, 1), p.GetParameterObject("2026-03-01"));
 			p.DataType = KeywordDataType.Money;

@@ -73,6 +73,14 @@ namespace Welririx.Core.Business
 			return r;
 		}
 
+		/// <summary>Takes a component out of the list; the stored row stays.</summary>
+		public Result Remove(IComponent component)
+		{
+			EnsureLoaded();
+			m_Items.Remove(component);
+			return Result.Success;
+		}
+
 		public override Result Clear()
 		{
 			m_Items.Clear();

@@ -48,6 +48,7 @@ namespace Welririx.Core.Business
 		int Count { get; }
 		IComponent this[int index] { get; }
 		Result Add(IComponent component);
+		Result Remove(IComponent component);
 		Result Load(DBOperativeCollection select, DBOperativeCollection where);
 		Result Load(DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection order);
 		Result SetOrderBy(params object[] args);
