@@ -108,15 +108,15 @@ namespace Welririx.Tests
 		private static void DefineKeywords()
 		{
 			DefineBOKeywords(
-				("Welririx.Resources;IdentityBanking;BankRoutingNumber", "String"),
-				("Welririx.Resources;IdentityBanking;BankAccountNumber", "String"),
-				("Welririx.Resources;IdentityBanking;Name", "String"),
-				("Welririx.Billing;Payment;Amount", "Currency"),
-				("Welririx.Billing;Payment;AccountDirectDebit", "BUSINESSOBJECT"),
-				("Welririx.Billing;AccountDirectDebit;IdentityBankingInformation", "BUSINESSOBJECT"),
-				("Welririx.Billing;AccountDirectDebit;Account", "BUSINESSOBJECT"),
-				("Welririx.Billing;Account;AccountNumber", "String"),
-				("Welririx.Billing;Account;Name", "String"));
+				"Welririx.Resources;IdentityBanking;BankRoutingNumber",
+				"Welririx.Resources;IdentityBanking;BankAccountNumber",
+				"Welririx.Resources;IdentityBanking;Name",
+				"Welririx.Billing;Payment;Amount",
+				"Welririx.Billing;Payment;AccountDirectDebit",
+				"Welririx.Billing;AccountDirectDebit;IdentityBankingInformation",
+				"Welririx.Billing;AccountDirectDebit;Account",
+				"Welririx.Billing;Account;AccountNumber",
+				"Welririx.Billing;Account;Name");
 		}
 
 		private static IdentityBanking Bank(DirectDebitAcctType type, string routing, string account, string name)

@@ -46,15 +46,15 @@ namespace Welririx.Tests
 		private static void DefineKeywords()
 		{
 			DefineBOKeywords(
-				("Welririx.Billing;Bill;BillNumber", "String"),
-				("Welririx.Billing;Bill;DueDate", "DateTime"),
-				("Welririx.Billing;Bill;Amount", "Currency"),
-				("Welririx.Billing;Bill;Account", "BUSINESSOBJECT"),
-				("Welririx.Billing;Account;AccountNumber", "String"),
-				("Welririx.Billing;Account;Name", "String"),
-				("Welririx.Billing;AccountDelinquency;AmountDue", "Currency"),
-				("Welririx.Billing;AccountDelinquency;DaysPastDue", "Integer"),
-				("Welririx.Billing;AccountDelinquency;Account", "BUSINESSOBJECT"));
+				"Welririx.Billing;Bill;BillNumber",
+				"Welririx.Billing;Bill;DueDate",
+				"Welririx.Billing;Bill;Amount",
+				"Welririx.Billing;Bill;Account",
+				"Welririx.Billing;Account;AccountNumber",
+				"Welririx.Billing;Account;Name",
+				"Welririx.Billing;AccountDelinquency;AmountDue",
+				"Welririx.Billing;AccountDelinquency;DaysPastDue",
+				"Welririx.Billing;AccountDelinquency;Account");
 		}
 
 		private static KeywordSetup Setup()

@@ -38,16 +38,17 @@ namespace Welririx.Tests
 		}
 
 		/// <summary>
-		/// Creates the BO keywords of ("family;object;property", KeywordDataType name) pairs; those
-		/// stored by an earlier run stay as they are.
+		/// Creates the BO keywords of the shipped property list's rows that are named
+		/// ("family;object;property"), as a user picks them; those stored by an earlier run stay.
 		/// </summary>
-		protected static void DefineBOKeywords(params (string Property, string DataType)[] properties)
+		protected static void DefineBOKeywords(params string[] properties)
 		{
-			DataTable t = new DataTable();
-			t.Columns.Add("Property");
-			t.Columns.Add("DataType");
-			t.Columns.Add("Comments");
-			foreach ((string Property, string DataType) p in properties) t.Rows.Add(p.Property, p.DataType, "test");
+			DataSet ds;
+			new BOKeyword().ReadBOPropertiesFromXML(out ds).Assert();
+			DataTable t = ds.Tables[0].Clone();
+			foreach (DataRow row in ds.Tables[0].Rows)
+				if (Array.IndexOf(properties, row["Property"]) >= 0) t.ImportRow(row);
+			Assert.Equal(properties.Length, t.Rows.Count);
 			ArrayList existing;
 			new BOKeyword().CreateBOKeywords(t, out existing).Assert();
 		}

@@ -23,10 +23,10 @@ namespace Welririx.Tests
 		public MeterExportTests()
 		{
 			Directory.CreateDirectory(m_Dir);
-			DefineBOKeywords((Water + ";Route;Name", "String"), (Water + ";Route;Meters", "BUSINESSOBJECTCOLLECTION"),
-				(Water + ";ReadingExportRouteDetail;MeterCount", "Integer"), (Water + ";ReadingExportMeterDetail;UnHandledExceptionDesc", "String"),
-				(Water + ";ReadingExportMeterDetail;WaterMeter", "BUSINESSOBJECT"), (Asset + ";WaterMeter;MeterNumber", "String"),
-				(Asset + ";WaterMeter;MinReading", "Double"), (Asset + ";WaterMeter;MaxReading", "Double"));
+			DefineBOKeywords(Water + ";Route;Name", Water + ";Route;Meters",
+				Water + ";ReadingExportRouteDetail;MeterCount", Water + ";ReadingExportMeterDetail;UnHandledExceptionDesc",
+				Water + ";ReadingExportMeterDetail;WaterMeter", Asset + ";WaterMeter;MeterNumber",
+				Asset + ";WaterMeter;MinReading", Asset + ";WaterMeter;MaxReading");
 		}
 
 		private string Template()
