@@ -188,14 +188,15 @@ namespace Welririx.Core.DataOutput
 						// Parents are looked up only after the duplicate check, so duplicates
 						// never hit the metadata query.
 						r += GetLinkedBusinessObjectMonikers (out arr );
-						if( r.IsSuccess) 
+						// As in CreateAgencyKeywordsAllParentBO, an object with no linked parent
+						// gets no keyword.
+						if( r.IsSuccess && arr.Count > 0 )
 						{
 							string transactionName = "CreateAgencyKeyword";
 							r += this.BeginTransaction( transactionName );
 							if( r.IsSuccess )
 							{
-								// Only the first linked parent is used. With no linked parents arr
-								// is empty and arr[0] throws.
+								// Only the first linked parent is used.
 								this.ParentBOMoniker = Converter.CastToString(arr[0]);
 								this.Keyword.DataType	= (KeywordDataType) Enum.Parse( typeof(KeywordDataType), Converter.CastToString( dr_Property["DataType"] ) );
 								this.Keyword.Comments = Converter.CastToString( dr_Property["Comments"] );

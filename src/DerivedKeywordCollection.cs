@@ -52,9 +52,8 @@ namespace Welririx.Core.DataOutput
 			dbSelectionCollection.Add(new IDOperativeByCommonID(TablesProductFamily, "DerivedKeyword.Category"));
 			
 			dbSelectionCollection.IsDistinctSelection = true;
-			// The postfix null criterion works on the category column; its result decides which
-			// rows come back.
-			dbCriteriaCollection.Add(new IDOperativeByCommonID(TablesProductFamily, "DerivedKeyword.Category", ComparisonOperator.PostfixOperator, "null"));
+			// Keywords without a category give no row.
+			dbCriteriaCollection.Add(new IDOperativeByCommonID(TablesProductFamily, "DerivedKeyword.Category", ComparisonOperator.IsNotNull, "null"));
 
 			dbOrderByCollection.Add(new IDOperativeByCommonID(TablesProductFamily, "DerivedKeyword.Category", OrderByDirection.Ascending));
 

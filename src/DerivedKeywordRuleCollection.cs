@@ -36,8 +36,8 @@ namespace Welririx.Core.DataOutput
                 if (p_arrListEditedRule.Count > 0 && p_arrListEditedRule.Contains(derivedKeywordRule.DerivedKeywordRuleKey))
                 {
                     returnValue += derivedKeywordRule.ModifyDerivedKeywordRule();
-                    // The first failure stops the loop over the collection, but the deletions
-                    // below still run.
+                    // The first failure stops the loop over the collection, and the deletions
+                    // below are then skipped too; ModifyDerivedKeyword rolls back the whole change.
                     if (!returnValue.IsSuccess) break;
                 }
                 else if (derivedKeywordRule.DerivedKeywordRuleKey.Equals(0))

@@ -1571,9 +1571,8 @@ namespace Welririx.Core.DataOutput
             // The array holds one slot per business day, and the last slot is the answer. A
             // daysToAdd of 0 creates an empty array, and indexing slot -1 throws.
             DateTime[] date = new DateTime[Math.Abs(daysToAdd)];
-            // The result of GetBusinessDays is not checked. If it fails, the slot read below may
-            // still hold default(DateTime).
-            Welririx.Core.DateUtils.GetBusinessDays(ref date, startDate, 0, daysToAdd, false, UserInfo);
+            // A failed GetBusinessDays throws, so no default(DateTime) is returned as a date.
+            Welririx.Core.DateUtils.GetBusinessDays(ref date, startDate, 0, daysToAdd, false, UserInfo).Assert();
             rtnDate = date[Math.Abs(daysToAdd) - 1];
             return rtnDate;
         }
@@ -1729,9 +1728,10 @@ namespace Welririx.Core.DataOutput
                     newList.Add(m_patternSplit[h]);
                 }
             }
-            else if (m_patternSplit.Length == accountLen)
+            else
             {
-                for (int i = 0; i < m_patternSplit.Length; i++)
+                // A longer pattern is cut to the account number's length.
+                for (int i = 0; i < accountLen; i++)
                 {
                     newList.Add(m_patternSplit[i]);
                 }
@@ -2789,14 +2789,15 @@ namespace Welririx.Core.DataOutput
                 DBParameterCollection sqlParams = new DBParameterCollection();
                 sqlParams.Add(new DBParameter(parameterName, parameterValue));
 
-                IDbCommand sqlCmd = userProvider.CreateCommand(storedProcedureName);
+                using IDbCommand sqlCmd = userProvider.CreateCommand(storedProcedureName);
                 sqlCmd.CommandType = CommandType.StoredProcedure;
                 sqlCmd.Connection = userProvider.Connection;
 
                 IDataReader reader = null;
 
 
-                result += engine.CreateDataReader(sqlCmd, sqlParams, out reader);
+                if (result.IsSuccess)
+                    result += engine.CreateDataReader(sqlCmd, sqlParams, out reader);
 
                 if (result.IsSuccess)
                 {

@@ -323,6 +323,7 @@ namespace Welririx.Core.DataOutput
 				//Open the writer
 				this.m_sOutputDataXML = p_sOutputXMLDataFile;
 				this.m_sFormattedOutputDataFile = p_sFormattedOutputDataFile;
+				this.m_nLastRouteKey = NullDefault.IntDefault;
 				this.m_DataWriter = new StreamWriter(this.m_sOutputDataXML, false);
 
 				//Open the xml template file with the data
@@ -397,6 +398,12 @@ namespace Welririx.Core.DataOutput
 			}
 			catch (Exception e)
 			{
+				if (this.m_DataWriter != null)
+					this.m_DataWriter.Close();
+				this.m_DataWriter = null;
+				this.m_objMEOTL = null;
+				if (System.IO.File.Exists(this.m_sOutputDataXML))
+					System.IO.File.Delete(this.m_sOutputDataXML);
 				result += new Result(this, 6922995, ResultSeverity.Warning, "Unhandled Exception in DoMeterOutputStart" + e.Message , e );
 			}
 			return result;
@@ -815,7 +822,7 @@ namespace Welririx.Core.DataOutput
 						// embedded script in the stylesheet.
 						objXSLTCompiledTransformer.Load(this.m_sFormatterXSL,new XsltSettings(false,true), new System.Xml.XmlUrlResolver());
 						//Create Output stream for write
-						FileStream objfsOutPutFile = new FileStream(m_sFormattedOutputDataFile, FileMode.Create);
+						using FileStream objfsOutPutFile = new FileStream(m_sFormattedOutputDataFile, FileMode.Create);
 
 						//transform the xml file to the output file. 
 						objXSLTCompiledTransformer.Transform((IXPathNavigable)objDataXmldocument, null, objfsOutPutFile);
@@ -845,7 +852,7 @@ namespace Welririx.Core.DataOutput
 		public Result DoBillOutput(ArrayList p_alBillKeys, string p_sInputXML, string p_sOutputXML)
 		{
 			Result result = Result.Success;
-			StreamWriter dataWriter = new StreamWriter(p_sOutputXML, false);
+			using StreamWriter dataWriter = new StreamWriter(p_sOutputXML, false);
  
 			dataWriter.Write("<WELRIRIX>");
 
@@ -927,6 +934,9 @@ namespace Welririx.Core.DataOutput
 			{
 				m_sACHFileOutputXML = p_sOutputXMLDataFile;
 				m_sFormattedACHOutputFile = p_sFormattedACHOutputFile;
+				m_nTotalBatchCount = m_nTotalEntriesCount = NullDefault.IntDefault;
+				m_dEntryHash = NullDefault.DoubleDefault;
+				m_dTotalSum = NullDefault.DecimalDefault;
 				m_ACHFileDataWriter = new StreamWriter(m_sACHFileOutputXML, false);
 
 				// The formatted ACH file is created empty up front so the path exists before the
@@ -1051,6 +1061,7 @@ namespace Welririx.Core.DataOutput
 							catch (Exception exc)
 							{
 								m_ACHFileDataWriter.Write("<!-- Unable to output for PreNoteBankAccount :" + iIDKey + ": due to exception :" + Converter.ExceptionToString(exc) + ": -->");
+								currentResult += new Result(this, 6922995, ResultSeverity.Error, "Exception: " + exc.Message + ": in PreNoteACHFileOutput().", exc);
 							}
 						}
 						else
@@ -1111,7 +1122,7 @@ namespace Welririx.Core.DataOutput
 		}
 		/// <summary>
 		/// Writes one DIRECTDEBIT batch: a header, one EXTRACTDATE per payment that is not on hold,
-		/// and a footer with the entry count, the routing-number hash and the batch amount.
+		/// and a footer with the entry count, the routing-number hash and the amount of its entries.
 		/// ACHFileOutputStart must have run first so the template and writer exist.
 		/// </summary>
 		public Result DDBillsACHOutput(int p_nPaymentBatchKey, ArrayList p_alPaymentKeys)
@@ -1120,6 +1131,7 @@ namespace Welririx.Core.DataOutput
 
 			double dblRouteSum = NullDefault.DoubleDefault;
 			int iLineCount = NullDefault.IntDefault;
+			decimal dBatchAmount = NullDefault.DecimalDefault;
 
 			if (m_objACHFileOTL != null)
 			{
@@ -1132,9 +1144,6 @@ namespace Welririx.Core.DataOutput
 					result += objPaymentBatch.LoadByKey();
 					if (result.IsSuccess && !result.IsNoDataFound)
 					{
-						// The batch amount goes into the file total as soon as the batch loads.
-						// That includes payments skipped below because they are on hold.
-						m_dTotalSum += objPaymentBatch.BatchAmount;
 						m_nTotalBatchCount += 1;
 
 						this.m_ACHFileDataWriter.Write("<DIRECTDEBIT>");
@@ -1152,6 +1161,7 @@ namespace Welririx.Core.DataOutput
 							// get no EXTRACTDATE element.
 							if (objPayment.AccountDirectDebit.IsTransmitOnHold == false)
 							{
+								Result currentResult = Result.Success;
 								try
 								{
 									this.m_ACHFileDataWriter.Write("<EXTRACTDATE ID= '" + objPaymentBatch.PostedDateTime.ToShortDateString() + "'>");
@@ -1167,34 +1177,38 @@ namespace Welririx.Core.DataOutput
 									m_ACHFileDataWriter.Write("<ROUTINGCHECKDIGIT>" + this.CalculateCheckDigit(objPayment.AccountDirectDebit.IdentityBankingInformation.BankRoutingNumber, true) + "</ROUTINGCHECKDIGIT>");
 
 									//Calculate Route Summation
-									result += this.CalculateRouteSum(objPayment.AccountDirectDebit.IdentityBankingInformation.BankRoutingNumber, ref dblRouteSum);
+									currentResult += this.CalculateRouteSum(objPayment.AccountDirectDebit.IdentityBankingInformation.BankRoutingNumber, ref dblRouteSum);
 
 									//Output the full XML
-									result += m_objACHFileOTL.DoOutput(objPayment, "DIRECTDEBIT/", "DIRECTDEBIT", m_ACHFileDataWriter);
+									currentResult += m_objACHFileOTL.DoOutput(objPayment, "DIRECTDEBIT/", "DIRECTDEBIT", m_ACHFileDataWriter);
 									
-									// result here is the running total for the whole batch. After
-									// one payment fails, later payments neither raise the line
-									// count nor write a trace number.
-									if (result.IsSuccess)
+									// Only a payment whose own output succeeded is counted, traced
+									// and added to the batch amount.
+									if (currentResult.IsSuccess)
 									{
 										iLineCount += 1;
+										dBatchAmount += objPayment.Amount;
 										m_ACHFileDataWriter.Write("<TRACENUMBER>" + objPayment.TraceNumber + "</TRACENUMBER>");
 									}
 								}
 								catch (Exception exc)
 								{
 									m_ACHFileDataWriter.Write("<!-- Unable to output for Payment :" + objPayment.PaymentKey + ": due to exception :" + Converter.ExceptionToString(exc) + ": -->");
-									result += new Result(this, 6922995, ResultSeverity.Warning, "Exception: " + exc.Message + ": in DDBillsACHOutput().", exc);
+									currentResult += new Result(this, 6922995, ResultSeverity.Error, "Exception: " + exc.Message + ": in DDBillsACHOutput().", exc);
 								}
 
 								this.m_ACHFileDataWriter.Write("</EXTRACTDATE>");
+								result += currentResult;
 							}
 						}
 						m_nTotalEntriesCount += iLineCount;
+						// The batch and file totals are the amounts of the entries written, so a
+						// payment on hold or one that failed is not in them.
+						m_dTotalSum += dBatchAmount;
 						this.m_ACHFileDataWriter.Write("<BATCHFOOTER>");
 						this.m_ACHFileDataWriter.Write("<ENTRYCOUNT>" + iLineCount + "</ENTRYCOUNT>");
 						this.m_ACHFileDataWriter.Write("<ENTRYHASH>" + dblRouteSum + "</ENTRYHASH>");
-						this.m_ACHFileDataWriter.Write("<BATCHAMOUNT>" + objPaymentBatch.BatchAmount + "</BATCHAMOUNT>");
+						this.m_ACHFileDataWriter.Write("<BATCHAMOUNT>" + dBatchAmount + "</BATCHAMOUNT>");
 						this.m_ACHFileDataWriter.Write("<BATCHNUMBER>" + m_nTotalBatchCount + "</BATCHNUMBER>");
 						this.m_ACHFileDataWriter.Write("</BATCHFOOTER>");
 						this.m_ACHFileDataWriter.Write("</DIRECTDEBIT>");
@@ -1227,8 +1241,7 @@ namespace Welririx.Core.DataOutput
 				this.m_ACHFileDataWriter.Write("<BATCHCOUNT>" + m_nTotalBatchCount + "</BATCHCOUNT>");
 				this.m_ACHFileDataWriter.Write("<ENTRYCOUNT>" + m_nTotalEntriesCount + "</ENTRYCOUNT>");
 				// m_dEntryHash is the sum of the first eight routing digits over every batch in
-				// the file. It is never reset inside the shown code, so it carries over if the
-				// instance is reused for another file.
+				// the file. ACHFileOutputStart resets it and the other file totals.
 				this.m_ACHFileDataWriter.Write("<ENTRYHASH>" + m_dEntryHash + "</ENTRYHASH>");
 				this.m_ACHFileDataWriter.Write("<TOTALDEBITAMOUNT>" + m_dTotalSum +"</TOTALDEBITAMOUNT>");
 				this.m_ACHFileDataWriter.Write("</FILEFOOTER>");
@@ -1261,7 +1274,7 @@ namespace Welririx.Core.DataOutput
 				objXSLTCompiledTransformer.Load(p_sXSLTTemplateFileAndPath,new XsltSettings(false,true), new System.Xml.XmlUrlResolver());
  
 				//Create Output stream for write
-				FileStream objfsOutPutFile = new FileStream(this.m_sFormattedACHOutputFile, FileMode.Create);
+				using FileStream objfsOutPutFile = new FileStream(this.m_sFormattedACHOutputFile, FileMode.Create);
 
 				//transform the xml file to the output file. 
 				objXSLTCompiledTransformer.Transform((IXPathNavigable)objDataXmldocument, null, objfsOutPutFile);
@@ -1384,7 +1397,7 @@ namespace Welririx.Core.DataOutput
 			try
 			{
 				// opening stream
-				StreamWriter dataWriter = new StreamWriter(p_sXMLOutputDataFile, false);
+				using StreamWriter dataWriter = new StreamWriter(p_sXMLOutputDataFile, false);
 				if (dataWriter != null)
 				{
 					// xml root node
@@ -1629,7 +1642,7 @@ namespace Welririx.Core.DataOutput
 							objXSLTCompiledTransformer.Load(m_sFormatterXSL, new XsltSettings(false,true), new System.Xml.XmlUrlResolver());
 
 							//Create Output stream for write
-							FileStream objfsOutPutFile = new FileStream(p_sPathTransformedFile, FileMode.Create);
+							using FileStream objfsOutPutFile = new FileStream(p_sPathTransformedFile, FileMode.Create);
 
 							//transform the xml file to the output file. 
 							objXSLTCompiledTransformer.Transform((IXPathNavigable)objDataXmldocument, null, objfsOutPutFile);
@@ -1666,7 +1679,7 @@ namespace Welririx.Core.DataOutput
 						objXSLTCompiledTransformer.Load(p_sPathXSLTFileToUse,new XsltSettings(false,true), new System.Xml.XmlUrlResolver());
 
 						//Create Output stream for write
-						FileStream objfsOutPutFile = new FileStream(p_sPathTransformedFile, FileMode.Create);
+						using FileStream objfsOutPutFile = new FileStream(p_sPathTransformedFile, FileMode.Create);
 
 						//transform the xml file to the output file. 
 						objXSLTCompiledTransformer.Transform((IXPathNavigable)objDataXmldocument, null, objfsOutPutFile);
@@ -1855,7 +1868,7 @@ namespace Welririx.Core.DataOutput
 							objXSLTCompiledTransformer.Load(m_sFormatterXSL, new XsltSettings(false,true), new System.Xml.XmlUrlResolver());
 
 							//Create Output stream for write
-							FileStream objfsOutPutFile = new FileStream(p_sPathTransformedFile, FileMode.Create);
+							using FileStream objfsOutPutFile = new FileStream(p_sPathTransformedFile, FileMode.Create);
 
 							//transform the xml file to the output file. 
 							objXSLTCompiledTransformer.Transform((IXPathNavigable)objDataXmldocument, null, objfsOutPutFile);
@@ -1891,7 +1904,7 @@ namespace Welririx.Core.DataOutput
 						objXSLTCompiledTransformer.Load(p_sPathXSLTFileToUse,new XsltSettings(false,true), new System.Xml.XmlUrlResolver());
 
 						//Create Output stream for write
-						FileStream objfsOutPutFile = new FileStream(p_sPathTransformedFile, FileMode.Create);
+						using FileStream objfsOutPutFile = new FileStream(p_sPathTransformedFile, FileMode.Create);
 
 						//transform the xml file to the output file. 
 						objXSLTCompiledTransformer.Transform((IXPathNavigable)objDataXmldocument, null, objfsOutPutFile);

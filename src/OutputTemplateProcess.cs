@@ -45,8 +45,8 @@ namespace Welririx.Core.DataOutput
 			}
 
 			/// <summary>
-			/// The finalizer clears the shared collections, which can empty a collection that is
-			/// still referenced elsewhere.
+			/// The finalizer only drops the references: the collections belong to the business
+			/// objects, which the caller may still hold.
 			/// </summary>
 			~Actor()
 			{
@@ -57,13 +57,11 @@ namespace Welririx.Core.DataOutput
               
 				if (this.m_objComponentCollection != null)
 				{
-					this.m_objComponentCollection.Clear();
 					this.m_objComponentCollection = null;
 				}
 
 				if (this.m_objIteratedCollection != null)
 				{
-					this.m_objIteratedCollection.Clear();
 					this.m_objIteratedCollection = null;
 				}
 			}
@@ -483,9 +481,8 @@ namespace Welririx.Core.DataOutput
             }
 			/// <summary>
 			/// Moves the top iterator forward and refreshes its dependents. At the end, the
-			/// iterator is popped and its collection is cleared. This also empties any actor that
-			/// shares the same collection. A failed result, including when there is no iterator, is
-			/// raised through Assert.
+			/// iterator is popped; its collection, which belongs to the business object, is left as
+			/// it is. A failed result, including when there is no iterator, is raised through Assert.
 			/// </summary>
 			public bool IterateNext()
 			{
@@ -514,8 +511,6 @@ namespace Welririx.Core.DataOutput
 						if (bMovedNext == false)
 						{
 							this.m_alIterationActors.RemoveAt(nIteratorCount - 1);
-							if (objActor.IteratedCollection != null)
-								objActor.IteratedCollection.Clear();
 						}
 					}
 					else
@@ -534,8 +529,9 @@ namespace Welririx.Core.DataOutput
 
 			/// <summary>
 			/// Re-points every actor whose Parent is the iterator at the iterator's current record.
-			/// Collection children re-seed the iterator that iterates them, and object children
-			/// recurse through ResetChildActors. This must run after every move of the iterator, or
+			/// Collection children re-seed the iterator that iterates them, an iterator over the
+			/// record's keyword is re-seeded itself, and object children recurse through
+			/// ResetChildActors. This must run after every move of the iterator, or
 			/// dependent values would still show the previous record.
 			/// </summary>
 			private Result ResetDependentChildActors(Actor objIteratorActor)
@@ -550,7 +546,7 @@ namespace Welririx.Core.DataOutput
 					Actor objActor = (Actor)alScopedActors[ndx];
 					if (objActor.Parent == objIteratorActor.Id)
 					{
-						if (enActorType.COLLECTION == objActor.ActorType)
+						if (enActorType.COLLECTION == objActor.ActorType || enActorType.ITERATOR == objActor.ActorType)
 						{
 							if (objIteratorActor.UnderlyingBusinessObject != null)
 							{
@@ -1069,8 +1065,7 @@ namespace Welririx.Core.DataOutput
 			}
 			/// <summary>
 			/// Adds an actor that holds a personalized component loaded from the actor named in the
-			/// _BOLINK value. That value has to name an existing actor, because objBOLinkActor is
-			/// dereferenced without a null check.
+			/// _BOLINK value. A value that names no existing actor fails.
 			/// </summary>
 			public Result ProcessAgencyActor(string p_sActorId,
 				string p_sActorMoniker,
@@ -1086,13 +1081,10 @@ namespace Welririx.Core.DataOutput
 					ref sActorId,
 					ref sKeywordName);
 
-				if (sActorId.Length > 0)
+				objBOLinkActor = this.GetActorById(sActorId);
+				if (objBOLinkActor == null)
 				{
-					objBOLinkActor = this.GetActorById(sActorId);
-					if (objBOLinkActor == null)
-					{
-						objResult += new Result(this, 6922994L, ResultSeverity.SEVERITY_FATAL, "NULL Existing Actor :" + sActorId + ": for Link Actor :" + p_sActorId + " in ProcessAgencyActor().");
-					}
+					objResult += new Result(this, 6922994L, ResultSeverity.SEVERITY_FATAL, "NULL Existing Actor :" + sActorId + ": for Link Actor :" + p_sActorId + " in ProcessAgencyActor().");
 				}
 
 				if (objResult.IsSuccess)
@@ -1709,9 +1701,8 @@ namespace Welririx.Core.DataOutput
 					// DTD files are not fetched.
 					settings.ProhibitDtd = false;
 					settings.XmlResolver = null;
-					XmlReader reader = XmlReader.Create(m_sOutputTemplateFile, settings);
-
-					doc.Load(reader);
+					using (XmlReader reader = XmlReader.Create(m_sOutputTemplateFile, settings))
+						doc.Load(reader);
 					m_XMLOutputTemplateFile = doc.DocumentElement;
 				}
 				

@@ -31,6 +31,7 @@ namespace Welririx.Billing
 	{
 		int PaymentKey { get; }
 		string TraceNumber { get; }
+		decimal Amount { get; }
 		IAccountDirectDebit AccountDirectDebit { get; }
 	}
 

@@ -23,8 +23,11 @@ namespace Welririx.Tests
 	/// - entry hash: the sum of the eight-digit routing numbers of the entries, per batch and
 	///   over the file;
 	/// - a payment whose direct debit is on hold gets no entry and is not counted;
-	/// - the batch and file totals come from the batch amount (the amount the batch debits);
-	/// - a batch key that loads no batch writes no batch (only a comment) and warns.
+	/// - the batch and file totals are the amounts of the entries written, whatever the stored
+	///   batch amount says;
+	/// - a batch key that loads no batch writes no batch (only a comment) and warns;
+	/// - an entry whose output throws fails the result and is not counted, and a second file on
+	///   the same setup starts its totals anew.
 	/// </summary>
 	public class AchOutputTests : DbTest, IDisposable
 	{
@@ -168,7 +171,8 @@ namespace Welririx.Tests
 				IdentityBanking checking = Bank(DirectDebitAcctType.Checking, "021000021", "C" + acct, "PRE CHK " + acct);
 				IdentityBanking savings = Bank(DirectDebitAcctType.Savings, "011401533", "S" + acct, "PRE SAV " + acct);
 
-				// A batch of three payments; the third account's direct debit is on hold.
+				// A batch of three payments; the third account's direct debit is on hold. The stored
+				// batch amount includes it.
 				IdentityBanking debitChecking = Bank(DirectDebitAcctType.Checking, "091000019", "D" + acct, "DD CHK " + acct);
 				IdentityBanking debitSavings = Bank(DirectDebitAcctType.Savings, "026009593", "E" + acct, "DD SAV " + acct);
 				IdentityBanking heldBank = Bank(DirectDebitAcctType.Checking, "122000247", "H" + acct, "DD HELD " + acct);
@@ -177,7 +181,7 @@ namespace Welririx.Tests
 				int held = DirectDebit(heldBank, "A3" + acct, "HELD " + acct, true);
 				int batchKey = Convert.ToInt32(Provider.ExecuteScalar(
 					"INSERT INTO PAYMENTBATCH (PAYMENTBATCHKEY, BATCHAMOUNT, POSTEDDTTM, MODDTTM) " +
-					"VALUES (nextval('ZEQ_PAYMENTBATCH'), 205.75, '2025-03-14', now()) RETURNING PAYMENTBATCHKEY"));
+					"VALUES (nextval('ZEQ_PAYMENTBATCH'), 305.74, '2025-03-14', now()) RETURNING PAYMENTBATCHKEY"));
 				AddPayment(batchKey, dd1, 125.50m, "091000010000101");
 				AddPayment(batchKey, held, 99.99m, "091000010000102");
 				AddPayment(batchKey, dd2, 80.25m, "091000010000103");
@@ -239,6 +243,28 @@ namespace Welririx.Tests
 				Assert.Equal(02100002 + 01140153 + 09100001 + 02600959, long.Parse(lines[9].Substring(21, 10)));
 				Assert.DoesNotContain(lines, l => l.Contains("HELD") || l.Contains("12200024") || l.EndsWith("091000010000102"));
 				Assert.Equal(4, lines.Count(l => l[0] == '6'));
+
+				// A second file: a pre-note and a payment whose routing numbers hold a letter, each
+				// before a good one.
+				IdentityBanking typo = Bank(DirectDebitAcctType.Checking, "0210000X1", "T" + acct, "PRE TYPO " + acct);
+				int bad = DirectDebit(Bank(DirectDebitAcctType.Checking, "09100001X", "F" + acct, "DD TYPO " + acct), "A4" + acct, "TYPO " + acct, false);
+				int batch2 = Convert.ToInt32(Provider.ExecuteScalar(
+					"INSERT INTO PAYMENTBATCH (PAYMENTBATCHKEY, BATCHAMOUNT, POSTEDDTTM, MODDTTM) " +
+					"VALUES (nextval('ZEQ_PAYMENTBATCH'), 50, '2025-03-21', now()) RETURNING PAYMENTBATCHKEY"));
+				AddPayment(batch2, bad, 10m, "091000010000201");
+				AddPayment(batch2, dd2, 40m, "091000010000202");
+				Assert.True(setup.ACHFileOutputStart(template, data, formatted).IsSuccess);
+				Assert.False(setup.PreNoteACHFileOutput(new ArrayList { typo.IdentityBankingKey, savings.IdentityBankingKey }, new DateTime(2025, 3, 24), new DateTime(2025, 3, 27)).IsSuccess);
+				Assert.False(setup.DDBillsACHOutputStart(batch2, new ArrayList()).IsSuccess);
+				Assert.True(setup.ACHFileOutputEnd(xslt).IsSuccess);
+				XmlDocument doc = new XmlDocument();
+				doc.Load(data);
+				Func<string, string[]> values = path => doc.SelectNodes(path).Cast<XmlNode>().Select(n => n.InnerText.Trim()).ToArray();
+				Assert.Equal(new[] { "1", "1" }, values("//BATCHFOOTER/ENTRYCOUNT"));
+				Assert.Equal(new[] { "091000010000202" }, values("//DIRECTDEBIT/EXTRACTDATE/TRACENUMBER"));
+				Assert.Equal(new[] { "0", "40.00" }, values("//BATCHFOOTER/BATCHAMOUNT"));
+				Assert.Equal(new[] { "2", "2", (01140153 + 02600959).ToString(), "40.00" },
+					values("//FILEFOOTER/BATCHCOUNT|//FILEFOOTER/ENTRYCOUNT|//FILEFOOTER/ENTRYHASH|//FILEFOOTER/TOTALDEBITAMOUNT"));
 			}
 			finally
 			{

@@ -134,6 +134,12 @@ namespace Welririx.Tests
 			new AgencyKeyword().CreateAgencyKeywordsFirstParentBO(KeywordLookupTests.Properties(P(F, "Obj", "Acres")), out dups);
 			Assert.Equal(new object[] { "Acres" }, dups.ToArray());
 			Assert.Equal(1, Count("AGENCYKEYWORD", "PRODUCTFAMILY = @p0", F));
+
+			// An object with no linked parent gets no keyword, and no transaction is left open.
+			r = new AgencyKeyword().CreateAgencyKeywordsFirstParentBO(KeywordLookupTests.Properties(P(F, "Other", "Zone")), out dups);
+			Assert.True(r.IsSuccess, r.Description);
+			Assert.Equal(0, Provider.TransactionDepth);
+			Assert.Equal(1, Count("AGENCYKEYWORD", "PRODUCTFAMILY = @p0", F));
 		}
 
 		[Fact]

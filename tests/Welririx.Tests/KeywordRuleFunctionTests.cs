@@ -214,6 +214,7 @@ namespace Welririx.Tests
 		[InlineData("12345", "2,1,3", "LTOR", 0, 26)]
 		[InlineData("12345", "2,1,3", "RTOL", 0, 28)]
 		[InlineData("1234", "3,2,1,0", "rtol", 0, 10)]
+		[InlineData("12", "3,2,1", "RTOL", 0, 8)]
 		public void MultiplyAndAddWeights(string account, string pattern, string direction, int add, int expected)
 		{
 			Assert.Equal(expected, Invoke("MultiplyAndAdd", account, pattern, direction, add));

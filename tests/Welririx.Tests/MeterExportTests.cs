@@ -172,6 +172,13 @@ namespace Welririx.Tests
 				"MC-3       95        125\n" +
 				"T1\n" +
 				"XC-3       Dog\n", File.ReadAllText(file));
+
+			// A second export on the same setup opens its first route anew.
+			Assert.True(setup.DoMeterOutputStart(Template(), data, file).IsSuccess);
+			r = setup.DoMeterOutput(south.RouteKey, new ArrayList { c.AssetKey }, activity.ReadingExportActivityKey);
+			r += setup.DoMeterOutputEnd(true);
+			Assert.True(r.IsSuccess, r.Description);
+			Assert.Equal("R" + south.RouteKey.ToString().PadRight(10) + "South\nMC-3       95        125\nT1\nXC-3       Dog\n", File.ReadAllText(file));
 		}
 
 		[Fact]

@@ -119,7 +119,10 @@ namespace Welririx.Tests
 			string[][] bo = { new[] { "KeywordRule;Name", "String" }, new[] { "KeywordRule;Category", "String" },
 				new[] { "KeywordRule;RuleParameters", "BUSINESSOBJECTCOLLECTION" }, new[] { "KeywordRule;IsNullRec", "Boolean" },
 				new[] { "KeywordRule;IsLoaded", "Boolean" }, new[] { "RuleParameter;DisplayName", "String" },
-				new[] { "RuleParameter;Order", "Integer" }, new[] { "RuleParameter;Rule", "BUSINESSOBJECT" } };
+				new[] { "RuleParameter;Order", "Integer" }, new[] { "RuleParameter;Rule", "BUSINESSOBJECT" },
+				new[] { "DerivedKeyword;DerivedKeywordRules", "BUSINESSOBJECTCOLLECTION" },
+				new[] { "DerivedKeywordRule;DerivedKeywordRuleParameterValues", "BUSINESSOBJECTCOLLECTION" },
+				new[] { "DerivedKeywordRuleParameterValue;Value", "String" } };
 			DataTable rows = KeywordLookupTests.Properties(bo.Select(b => F + ";" + b[0]).ToArray());
 			for (int i = 0; i < bo.Length; i++) rows.Rows[i]["DataType"] = bo[i][1];
 			ArrayList dups;
@@ -289,6 +292,31 @@ namespace Welririx.Tests
 
 			Assert.True(r.IsSuccess, r.Description);
 			Assert.Equal("<L><P N=\"P1\"><S>12</S></P><P N=\"P2\"><S>12</S></P></L>", output);
+		}
+
+		/// <summary>
+		/// An iterator over a keyword of an outer iterator's record is re-seeded on every move of
+		/// the outer one. Neither the end of an iteration nor the actors' finalizers afterwards
+		/// empty the business object's collections.
+		/// </summary>
+		[Fact]
+		public void IteratorOverAnOuterIteratorsRecordFollowsItAndLeavesTheCollections()
+		{
+			DerivedKeyword keyword = new DerivedKeyword();
+			keyword.DerivedKeywordRules.Add(Step(Rule("ConcatString", KeywordDataType.String, KeywordDataType.String), 1, "a", "b"));
+			keyword.DerivedKeywordRules.Add(Step(Rule("LeftPad", KeywordDataType.String, KeywordDataType.Integer, KeywordDataType.String), 2, "PREVIOUS", "16", "*"));
+			string output;
+			Result r = Run(keyword,
+				"<_ACTOR _ID=\"STEP\" _MONIKER=\"" + F + ".DerivedKeywordRule\" _ITERATES=\"MAIN.KW_" + F + "_DerivedKeyword_DerivedKeywordRules\"/>" +
+				"<_ACTOR _ID=\"VAL\" _MONIKER=\"" + F + ".DerivedKeywordRuleParameterValue\" _ITERATES=\"STEP.KW_" + F + "_DerivedKeywordRule_DerivedKeywordRuleParameterValues\"/>",
+				"<S _ITERATOR=\"STEP\"><V _ITERATOR=\"VAL\"><X><VAL.KW_" + F + "_DerivedKeywordRuleParameterValue_Value/></X></V></S>", out output);
+
+			Assert.True(r.IsSuccess, r.Description);
+			Assert.Equal("<S><V><X>a</X><X>b</X></V><V><X>PREVIOUS</X><X>16</X><X>*</X></V></S>", output);
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			Assert.Equal(2, keyword.DerivedKeywordRules.Count);
+			Assert.Equal(3, ((DerivedKeywordRule)keyword.DerivedKeywordRules[1]).DerivedKeywordRuleParameterValues.Count);
 		}
 
 		#endregion

@@ -16,9 +16,7 @@ namespace Welririx.Core.Data
 		Beginswith,
 		Contains,
 		IsNull,
-		IsNotNull,
-		/// <summary>The value is a word put after the column: "null" gives IS NOT NULL.</summary>
-		PostfixOperator
+		IsNotNull
 	}
 
 	/// <summary>

@@ -138,7 +138,6 @@ namespace Welririx.Core.Data
 						case ComparisonOperator.Contains: terms.Add(c + " ILIKE " + Parameter("%" + Converter.CastToString(op.Value) + "%", col)); break;
 						case ComparisonOperator.IsNull: terms.Add(c + " IS NULL"); break;
 						case ComparisonOperator.IsNotNull: terms.Add(c + " IS NOT NULL"); break;
-						case ComparisonOperator.PostfixOperator: terms.Add(c + " IS NOT NULL"); break;
 					}
 				}
 			return terms.Count == 0 ? string.Empty : " WHERE " + string.Join(" AND ", terms);
