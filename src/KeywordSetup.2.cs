@@ -1651,8 +1651,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							// The result of the copy is not added to the method's result.
-							this.CopyTempFile(p_sXMLOutputDataFile);
+							result += this.CopyTempFile(p_sXMLOutputDataFile);
 						}
 					}
 					else
@@ -1877,7 +1876,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							this.CopyTempFile(p_sXMLOutputDataFile);
+							result += this.CopyTempFile(p_sXMLOutputDataFile);
 						}
 					}
 					else
