@@ -80,7 +80,7 @@ namespace Welririx.Core.DataOutput
 		/// <param name="p_sKeywordName">The Keyword Name to be used for comparison</param>
 		/// <param name="p_bDuplicate">A flag to indicate if this is a Duplicate</param>
 		/// <returns>A Result object</returns>
-		/// <seealso cref="IKeywordSetup.IsDuplicate(int, string)"/>
+		/// <seealso cref="IKeywordSetup.IsDuplicate(int, string, out bool)"/>
 		public Result IsDuplicate(int p_iKeywordKey, string p_sKeywordName, out bool p_bDuplicate)
 		{
 			Result result = Result.Success;
@@ -213,7 +213,7 @@ namespace Welririx.Core.DataOutput
 				if (result.IsSuccess && !result.IsNoDataFound)
 				{
 					// The moniker is the trimmed product family and business object joined by a
-					// dot, for example "Billing.Bill".
+					// dot, for example "Welririx.Billing.Bill".
 					p_sBOMoniker = objBOKeyword.ProductFamily.Trim() + "." + objBOKeyword.BusinessObject.Trim();
 					p_sBOProperty = objBOKeyword.Property.Trim();
 				}
@@ -233,7 +233,7 @@ namespace Welririx.Core.DataOutput
 		/// Gets the moniker and property from eWelririx for business objects
 		/// </summary>
 		/// <param name="moniker">The moniker to set</param>
-		/// <param name="property">The proverty to set</param>
+		/// <param name="property">The property to set</param>
 		/// <returns>The result of the function</returns>
 		public Result GetBoKeywordDetails(out string moniker, out string property)
 		{
@@ -815,7 +815,7 @@ namespace Welririx.Core.DataOutput
 						objDataXmldocument.Load(this.m_sOutputDataXML);
 
 						//You need to convert an XmlDocument to an IXPathNavigable object before you can apply 
-						//the XSLT transformation. Complies XSLT Template
+						//the XSLT transformation. Compiles XSLT Template
 
 						System.Xml.Xsl.XslCompiledTransform objXSLTCompiledTransformer = new System.Xml.Xsl.XslCompiledTransform();
 						// XsltSettings(false, true) turns off the document() function and turns on
@@ -1266,7 +1266,7 @@ namespace Welririx.Core.DataOutput
 				objDataXmldocument.Load(this.m_sACHFileOutputXML);
                 
 				//You need to convert an XmlDocument to an IXPathNavigable object before you can apply 
-				//the XSLT transformation. Complies XSLT Template
+				//the XSLT transformation. Compiles XSLT Template
 				System.Xml.Xsl.XslCompiledTransform objXSLTCompiledTransformer = new System.Xml.Xsl.XslCompiledTransform();
                     				
 				// XsltSettings(false, true) turns off the document() function and turns on
@@ -1440,7 +1440,7 @@ namespace Welririx.Core.DataOutput
 									result += new Result(this, 6922999, ResultSeverity.Warning, "Unable to load Collections :" + iCollectionsKey + ": in DoCollectionsOutput().");
 								}
 
-								// close bill node
+								// close the item node
 								dataWriter.Write("</COLLECTIONS>");
 
 								// Unlike DoBillOutput, this stops at the first failed item. The
@@ -1463,7 +1463,7 @@ namespace Welririx.Core.DataOutput
 						dataWriter.Write("Unable to load OutputTemplateFile :" + p_sXMLOutputTemplateFile + ": due to :" + result.Description + ": in DoCollectionsOutput().");
 					}
 
-					// complete the xml by closing val root node
+					// complete the xml by closing the root node
 					dataWriter.Write("</WELRIRIX>");
 					dataWriter.Close();
 				}
@@ -1542,7 +1542,7 @@ namespace Welririx.Core.DataOutput
 										result += new Result(this, 6922999, ResultSeverity.Warning, "Unable to load Collections :" + Converter.CastToInt(iCollectionsKey) + ": in DoCollectionsOutput().");
 									}
 
-									// close bill node
+									// close the item node
 									dataWriter.Write("</" + m_sRootNode + ">");
 
 									// Each component's children are cleared after output, so their
@@ -1573,7 +1573,7 @@ namespace Welririx.Core.DataOutput
 						dataWriter.Write("Unable to load OutputTemplateFile :" + p_sXMLOutputTemplateFile + ": due to :" + result.Description + ": in DoCollectionsOutput().");
 					}
 
-					// complete the xml by closing val root node
+					// complete the xml by closing the root node
 					dataWriter.Write("</WELRIRIX>");
 					dataWriter.Close();
 				}
@@ -1637,7 +1637,7 @@ namespace Welririx.Core.DataOutput
 							//
 							//This is not required when you move to Shared Source CLI 2.0 - since it will support a 
 							//delegate expression using "tree"
-							//Complies XSLT Template
+							//Compiles XSLT Template
 							System.Xml.Xsl.XslCompiledTransform objXSLTCompiledTransformer = new System.Xml.Xsl.XslCompiledTransform();
 							objXSLTCompiledTransformer.Load(m_sFormatterXSL, new XsltSettings(false,true), new System.Xml.XmlUrlResolver());
 
@@ -1673,7 +1673,7 @@ namespace Welririx.Core.DataOutput
 						//
 						//This is not required when you move to Shared Source CLI 2.0 - since it will support a 
 						//delegate expression using "tree"
-						//Complies XSLT Template
+						//Compiles XSLT Template
 						System.Xml.Xsl.XslCompiledTransform objXSLTCompiledTransformer = new System.Xml.Xsl.XslCompiledTransform();
 						objXSLTCompiledTransformer.Load(p_sPathXSLTFileToUse,new XsltSettings(false,true), new System.Xml.XmlUrlResolver());
 
@@ -1749,7 +1749,7 @@ namespace Welririx.Core.DataOutput
 									result += new Result(this, 6922999, ResultSeverity.Warning, "Unable to load Collections :" + Converter.CastToInt(iCollectionsKey) + ": in DoCollectionsOutput().");
 								}
 
-								// close bill node
+								// close the item node
 								dataWriter.Write("</" + m_sRootNode + ">");
 							}
 							else
@@ -1771,7 +1771,7 @@ namespace Welririx.Core.DataOutput
 						dataWriter.Write("Unable to load OutputTemplateFile :" + p_sXMLOutputTemplateFile + ": due to :" + result.Description + ": in DoCollectionsOutput().");
 					}
 
-					// complete the xml by closing val root node
+					// complete the xml by closing the root node
 					dataWriter.Write("</WELRIRIX>");
 					dataWriter.Close();
 				}
@@ -1862,7 +1862,7 @@ namespace Welririx.Core.DataOutput
 							//
 							//This is not required when you move to Shared Source CLI 2.0 - since it will support a 
 							//delegate expression using "tree"
-							//Complies XSLT Template
+							//Compiles XSLT Template
 							System.Xml.Xsl.XslCompiledTransform objXSLTCompiledTransformer = new System.Xml.Xsl.XslCompiledTransform();
 							objXSLTCompiledTransformer.Load(m_sFormatterXSL, new XsltSettings(false,true), new System.Xml.XmlUrlResolver());
 
@@ -1898,7 +1898,7 @@ namespace Welririx.Core.DataOutput
 						//
 						//This is not required when you move to Shared Source CLI 2.0 - since it will support a 
 						//delegate expression using "tree"
-						//Complies XSLT Template
+						//Compiles XSLT Template
 						System.Xml.Xsl.XslCompiledTransform objXSLTCompiledTransformer = new System.Xml.Xsl.XslCompiledTransform();
 						objXSLTCompiledTransformer.Load(p_sPathXSLTFileToUse,new XsltSettings(false,true), new System.Xml.XmlUrlResolver());
 
@@ -1974,7 +1974,7 @@ namespace Welririx.Core.DataOutput
 										result += new Result(this, 6922999, ResultSeverity.Warning, "Unable to load Collections :" + Converter.CastToInt(iCollectionsKey) + ": in DoCollectionsOutput().");
 									}
 
-									// close bill node
+									// close the item node
 									dataWriter.Write("</" + p_sRootNode + ">");
 								}
 								else
@@ -1996,7 +1996,7 @@ namespace Welririx.Core.DataOutput
 							dataWriter.Write("Unable to load OutputTemplateFile :" + p_sXMLOutputTemplateFile + ": due to :" + result.Description + ": in DoCollectionsOutput().");
 						}
 
-						// complete the xml by closing val root node
+						// complete the xml by closing the root node
 						dataWriter.Write("</WELRIRIX>");
 						dataWriter.Close();
 					}
@@ -2139,8 +2139,8 @@ namespace Welririx.Core.DataOutput
 
 		/// <summary>
 		/// The meter export state is held on the instance between the Start, per-route and End
-		/// calls, so one instance handles one export at a time. DoCollectionsOutput and
-		/// DoComponentOutput replace m_objMEOTL as well.
+		/// calls, so one instance handles one export at a time. DoCollectionsOutput,
+		/// DoComponentOutput and TemplateEditorTestExport replace m_objMEOTL as well.
 		/// </summary>
 		private OutputTemplateProcess m_objMEOTL;
 		private StreamWriter m_DataWriter;
@@ -2159,8 +2159,8 @@ namespace Welririx.Core.DataOutput
 		#region ACH OutputTemplate Variables
 
 		/// <summary>
-		/// The ACH state lives across ACHFileOutputStart, the batch calls and ACHFileOutputEnd. The
-		/// totals and counters are never reset in the shown code.
+		/// The ACH state lives across ACHFileOutputStart, the batch calls and ACHFileOutputEnd;
+		/// ACHFileOutputStart resets the totals and counters.
 		/// </summary>
 		private OutputTemplateProcess m_objACHFileOTL;
 		private StreamWriter m_ACHFileDataWriter;
