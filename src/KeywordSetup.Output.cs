@@ -1171,7 +1171,7 @@ namespace Welririx.Core.DataOutput
 
 									m_ACHFileDataWriter.Write("<TRANSACTIONCODE>" + this.CalculateTransactionCode("DirectDebit", iBankAccountType) + "</TRANSACTIONCODE>");
 				
-									//To get Check Digit use CalculateCheckDigit(string p_nRoutingNumber, bool p_bCalculateCheckDigit), with p_nRoutingNumber as the bankrouting number and 
+									//To get Check Digit use CalculateCheckDigit(string p_sRoutingNumber, bool p_bCalculateCheckDigit), with p_sRoutingNumber as the bankrouting number and 
 									//p_bCalculateCheckDigit is set as true indicates to get the check digit, it is set as false to get first 8 digits.
 									m_ACHFileDataWriter.Write("<ROUTINGNUMBER>" + this.CalculateCheckDigit(objPayment.AccountDirectDebit.IdentityBankingInformation.BankRoutingNumber, false) + "</ROUTINGNUMBER>");
 									m_ACHFileDataWriter.Write("<ROUTINGCHECKDIGIT>" + this.CalculateCheckDigit(objPayment.AccountDirectDebit.IdentityBankingInformation.BankRoutingNumber, true) + "</ROUTINGCHECKDIGIT>");
@@ -1294,10 +1294,10 @@ namespace Welririx.Core.DataOutput
 		/// <summary>
 		/// This method performs the process of calculating Route Summation
 		/// </summary>
-		private Result CalculateRouteSum(string p_nRoutingNumber, ref double p_dRouteSum)
+		private Result CalculateRouteSum(string p_sRoutingNumber, ref double p_dRouteSum)
 		{
 			Result result = Result.Success;
-			string sRoute = p_nRoutingNumber;
+			string sRoute = p_sRoutingNumber;
 			int iRoute = NullDefault.IntDefault;
 
 			// A routing number that is not exactly nine characters adds nothing to either hash
@@ -1320,10 +1320,10 @@ namespace Welririx.Core.DataOutput
 		/// <summary>
 		/// This method performs the process of calculating Check Digit
 		/// </summary>
-		private int CalculateCheckDigit(string p_nRoutingNumber, bool p_bCalculateCheckDigit)
+		private int CalculateCheckDigit(string p_sRoutingNumber, bool p_bCalculateCheckDigit)
 		{
 			int iReturn = NullDefault.IntDefault;
-			string sRoute = p_nRoutingNumber;
+			string sRoute = p_sRoutingNumber;
 
 			// A routing number of any other length returns NullDefault.IntDefault for both the
 			// eight-digit part and the check digit, so the output gets the default value rather
@@ -1516,30 +1516,30 @@ namespace Welririx.Core.DataOutput
 							if(m_sRootNode != NullDefault.StringDefault)
 							{
 								// process all items
-								foreach (Welririx.Core.Business.IComponent p_objComponent in p_objComponentCollection)
+								foreach (Welririx.Core.Business.IComponent objComponent in p_objComponentCollection)
 								{
-									object iCollectionsKey = p_objComponent.PrimaryKey;
+									object objKey = objComponent.PrimaryKey;
 									// write root node with the key
-									dataWriter.Write("<" + m_sRootNode + " ID=\"" + Converter.CastToInt(iCollectionsKey) + "\">");
+									dataWriter.Write("<" + m_sRootNode + " ID=\"" + Converter.CastToInt(objKey) + "\">");
 
 									if (result.IsSuccess)
 									{
 										try
 										{											
 											// generate all output for the collections
-											result += m_objMEOTL.DoOutput(p_objComponent, "//" + m_sRootNode, dataWriter);
+											result += m_objMEOTL.DoOutput(objComponent, "//" + m_sRootNode, dataWriter);
 
 										}
 										catch (Exception exc)
 										{
-											dataWriter.Write("<!-- Unable to output for Collections :" + Converter.CastToInt(iCollectionsKey) + ": due to exception :" + Converter.ExceptionToString(exc) + ": -->");
+											dataWriter.Write("<!-- Unable to output for Collections :" + Converter.CastToInt(objKey) + ": due to exception :" + Converter.ExceptionToString(exc) + ": -->");
 											result += new Result(this, 6922995, ResultSeverity.Warning, "Exception: " + exc.Message + ": in DoCollectionsOutput().", exc);
 										}
 									}
 									else
 									{
-										dataWriter.Write("<!-- Unable to load and process Collections :" + Converter.CastToInt(iCollectionsKey) + ": -->");
-										result += new Result(this, 6922999, ResultSeverity.Warning, "Unable to load Collections :" + Converter.CastToInt(iCollectionsKey) + ": in DoCollectionsOutput().");
+										dataWriter.Write("<!-- Unable to load and process Collections :" + Converter.CastToInt(objKey) + ": -->");
+										result += new Result(this, 6922999, ResultSeverity.Warning, "Unable to load Collections :" + Converter.CastToInt(objKey) + ": in DoCollectionsOutput().");
 									}
 
 									// close the item node
@@ -1547,7 +1547,7 @@ namespace Welririx.Core.DataOutput
 
 									// Each component's children are cleared after output, so their
 									// memory does not build up across a large collection.
-									result += p_objComponent.Children.Clear();
+									result += objComponent.Children.Clear();
 									if (result.HasFailed)
 									{
 										break;
@@ -1726,9 +1726,9 @@ namespace Welririx.Core.DataOutput
 
 							if(m_sRootNode != NullDefault.StringDefault)
 							{
-								object iCollectionsKey = p_objComponent.PrimaryKey;
+								object objKey = p_objComponent.PrimaryKey;
 								// write root node with the key
-								dataWriter.Write("<" + m_sRootNode + " ID=\"" + Converter.CastToInt(iCollectionsKey) + "\">");
+								dataWriter.Write("<" + m_sRootNode + " ID=\"" + Converter.CastToInt(objKey) + "\">");
 
 								if (result.IsSuccess)
 								{
@@ -1739,14 +1739,14 @@ namespace Welririx.Core.DataOutput
 									}
 									catch (Exception exc)
 									{
-										dataWriter.Write("<!-- Unable to output for Collections :" + Converter.CastToInt(iCollectionsKey) + ": due to exception :" + Converter.ExceptionToString(exc) + ": -->");
+										dataWriter.Write("<!-- Unable to output for Collections :" + Converter.CastToInt(objKey) + ": due to exception :" + Converter.ExceptionToString(exc) + ": -->");
 										result += new Result(this, 6922995, ResultSeverity.Warning, "Exception: " + exc.Message + ": in DoCollectionsOutput().", exc);
 									}
 								}
 								else
 								{
-									dataWriter.Write("<!-- Unable to load and process Collections :" + Converter.CastToInt(iCollectionsKey) + ": -->");
-									result += new Result(this, 6922999, ResultSeverity.Warning, "Unable to load Collections :" + Converter.CastToInt(iCollectionsKey) + ": in DoCollectionsOutput().");
+									dataWriter.Write("<!-- Unable to load and process Collections :" + Converter.CastToInt(objKey) + ": -->");
+									result += new Result(this, 6922999, ResultSeverity.Warning, "Unable to load Collections :" + Converter.CastToInt(objKey) + ": in DoCollectionsOutput().");
 								}
 
 								// close the item node
@@ -1950,9 +1950,9 @@ namespace Welririx.Core.DataOutput
 								// from the template, and it is not cached.
 								if(p_sRootNode != NullDefault.StringDefault)
 								{
-									object iCollectionsKey = p_objComponent.PrimaryKey;
+									object objKey = p_objComponent.PrimaryKey;
 									// write root node with the key
-									dataWriter.Write("<" + p_sRootNode + " ID=\"" + Converter.CastToInt(iCollectionsKey) + "\">");
+									dataWriter.Write("<" + p_sRootNode + " ID=\"" + Converter.CastToInt(objKey) + "\">");
 
 									if (result.IsSuccess)
 									{
@@ -1964,14 +1964,14 @@ namespace Welririx.Core.DataOutput
 										}
 										catch (Exception exc)
 										{
-											dataWriter.Write("<!-- Unable to output for Collections :" + Converter.CastToInt(iCollectionsKey) + ": due to exception :" + exc.Message + ": -->");
+											dataWriter.Write("<!-- Unable to output for Collections :" + Converter.CastToInt(objKey) + ": due to exception :" + exc.Message + ": -->");
 											result += new Result(this, 6922995, ResultSeverity.Warning, "Exception: " + exc.Message + ": in DoCollectionsOutput().", exc);
 										}
 									}
 									else
 									{
-										dataWriter.Write("<!-- Unable to load and process Collections :" + Converter.CastToInt(iCollectionsKey) + ": -->");
-										result += new Result(this, 6922999, ResultSeverity.Warning, "Unable to load Collections :" + Converter.CastToInt(iCollectionsKey) + ": in DoCollectionsOutput().");
+										dataWriter.Write("<!-- Unable to load and process Collections :" + Converter.CastToInt(objKey) + ": -->");
+										result += new Result(this, 6922999, ResultSeverity.Warning, "Unable to load Collections :" + Converter.CastToInt(objKey) + ": in DoCollectionsOutput().");
 									}
 
 									// close the item node

@@ -79,12 +79,12 @@ namespace Welririx.Core.DataOutput {
       p_dsKeyword = new DataSet();
       DBOperativeCollection dbWhat = new DBOperativeCollection();
       DBOperativeCollection dbWhere = new DBOperativeCollection();
-      DBOperativeCollection dbOrdby = new DBOperativeCollection();
+      DBOperativeCollection dbOrderBy = new DBOperativeCollection();
       // Uses this collection's TablesProductFamily rather than the fixed family that GetKeywords
       // uses.
       dbWhat.Add(new IDOperativeByCommonID(this.TablesProductFamily, "KEYWORDSETUP"));
       dbWhere.Add(new IDOperativeByCommonID(this.TablesProductFamily, "KeywordSetup.Name", Data.ComparisonOperator.Contains, p_strKeyword));
-      dbOrdby.Add(new IDOperativeByCommonID(this.TablesProductFamily, "KeywordSetup.Name",Data.OrderByDirection.Ascending));
+      dbOrderBy.Add(new IDOperativeByCommonID(this.TablesProductFamily, "KeywordSetup.Name",Data.OrderByDirection.Ascending));
       
       CDBSchema cSchema = null;
       Welririx.Core.Data.DataSource objDataSource = new Welririx.Core.Data.DataSource();
@@ -99,7 +99,7 @@ namespace Welririx.Core.DataOutput {
       }
 
       if (objResult.IsSuccess) {
-        objResult += objDataSource.Select(dbWhat, dbWhere, dbOrdby, ref p_dsKeyword);
+        objResult += objDataSource.Select(dbWhat, dbWhere, dbOrderBy, ref p_dsKeyword);
       }
 
       return objResult;

@@ -42,7 +42,7 @@ namespace Welririx.Core.DataOutput {
         return _keywordSetupBaseData.KEYWORDKEY;
       }
       set {
-        bool iIsChanged = false;
+        bool bIsChanged = false;
         bool bNotify = false;
 
         if (_keywordSetupBaseData.KEYWORDKEY != value) {
@@ -50,7 +50,7 @@ namespace Welririx.Core.DataOutput {
           bNotify = true;
           IsValid = false;
           IsLoaded = false;
-          iIsChanged = true;
+          bIsChanged = true;
         }
 
         if (Component.IsEmptyValue(value)) {
@@ -62,7 +62,7 @@ namespace Welririx.Core.DataOutput {
           _keywordSetupBaseData.KEYWORDKEY = value;
         }
 
-        if (iIsChanged) {
+        if (bIsChanged) {
           NotifyParent();
         }
 
