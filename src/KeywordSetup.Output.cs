@@ -130,13 +130,9 @@ namespace Welririx.Core.DataOutput
 		public Result LoadKeyword(int p_iDetailsKey, KewordType p_Type)
 		{
 			DBOperativeCollection objOperatives = new DBOperativeCollection();
-			DBOperativeCollection objOperatives2 = new DBOperativeCollection();
-			objOperatives.Add(new IDOperativeByCommonID("Core.DataOutput","KeywordSetup"));
-			// Only the second collection, which filters on details key and type, goes to Load. The
-			// first collection is never used.
-			objOperatives2.Add(new IDOperativeByCommonID("Core.DataOutput","KeywordSetup.DetailsKey",ComparisonOperator.Equals,p_iDetailsKey));
-			objOperatives2.Add(new IDOperativeByCommonID("Core.DataOutput","KeywordSetup.Type",ComparisonOperator.Equals,(int)p_Type));
-			return (this.Load(objOperatives2));
+			objOperatives.Add(new IDOperativeByCommonID("Core.DataOutput","KeywordSetup.DetailsKey",ComparisonOperator.Equals,p_iDetailsKey));
+			objOperatives.Add(new IDOperativeByCommonID("Core.DataOutput","KeywordSetup.Type",ComparisonOperator.Equals,(int)p_Type));
+			return (this.Load(objOperatives));
 		}
 
 		/// <summary>
@@ -914,8 +910,6 @@ namespace Welririx.Core.DataOutput
 				dataWriter.Write("Unable to load OutputTemplateFile :" + p_sInputXML + ": due to :" + result.Description + ": in DoBillOutput().");
 			}
 
-			otProcess = null;
-
 			dataWriter.Write("</WELRIRIX>");
 			dataWriter.Close();
 
@@ -1410,9 +1404,8 @@ namespace Welririx.Core.DataOutput
 					{
 						if (p_objAccountDelinquencyCollection != null)
 						{								
-							Welririx.Billing.IAccountDelinquencyCollection collectionDetails = p_objAccountDelinquencyCollection;
 							// process all items
-							foreach (Welririx.Billing.IAccountDelinquency collection in collectionDetails)
+							foreach (Welririx.Billing.IAccountDelinquency collection in p_objAccountDelinquencyCollection)
 							{
 								int iCollectionsKey = collection.AccountDelinquencyKey;
 								// write root node with the key
