@@ -138,7 +138,7 @@ namespace Welririx.Core.DataOutput
 			{
 				IComponent oComponent;
                 Result result = GetChild("Welririx.Core.DataOutput.AgencyKeywordCollection", "AgencyKeywords", out oComponent);
-				if (result[0].Code == 30L )
+				if (result[0].Code == ResultCode.ComponentEmpty)
 				{
 					((Welririx.Core.DataOutput.IAgencyKeywordCollectionBase)(Welririx.Core.DataOutput.IAgencyKeywordCollection)oComponent).Keyword = _keywordSetupBaseData.KEYWORDKEY;
 				}
@@ -155,7 +155,7 @@ namespace Welririx.Core.DataOutput
 			{
 				IComponent oComponent;
                 Result result = GetChild("Welririx.Core.DataOutput.DerivedKeywordRuleParameterValueCollection", "BaseKeywords", out oComponent);
-				if (result[0].Code == 30L )
+				if (result[0].Code == ResultCode.ComponentEmpty)
 				{
 					((Welririx.Core.DataOutput.IDerivedKeywordRuleParameterValueCollectionBase)(Welririx.Core.DataOutput.IDerivedKeywordRuleParameterValueCollection)oComponent).BaseKeyword = _keywordSetupBaseData.KEYWORDKEY;
 				}
@@ -172,7 +172,7 @@ namespace Welririx.Core.DataOutput
 			{
 				IComponent oComponent;
                 Result result = GetChild("Welririx.Core.DataOutput.BOKeywordCollection", "BOKeywords", out oComponent);
-				if (result[0].Code == 30L )
+				if (result[0].Code == ResultCode.ComponentEmpty)
 				{
 					((Welririx.Core.DataOutput.IBOKeywordCollectionBase)(Welririx.Core.DataOutput.IBOKeywordCollection)oComponent).Keyword = _keywordSetupBaseData.KEYWORDKEY;
 				}
@@ -189,7 +189,7 @@ namespace Welririx.Core.DataOutput
 			{
 				IComponent oComponent;
                 Result result = GetChild("Welririx.Core.DataOutput.DerivedKeywordCollection", "DerivedKeywords", out oComponent);
-				if (result[0].Code == 30L )
+				if (result[0].Code == ResultCode.ComponentEmpty)
 				{
 					((Welririx.Core.DataOutput.IDerivedKeywordCollectionBase)(Welririx.Core.DataOutput.IDerivedKeywordCollection)oComponent).Keyword = _keywordSetupBaseData.KEYWORDKEY;
 				}
@@ -962,7 +962,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result( 28011L, ResultSeverity.Error
+						result = new Result( ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error
 											, LoadLocalString( "Component_ErrorInvalidValue", name, "System.String"
 											, Convert.ToString( value ) ) );
 					}
@@ -989,7 +989,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result( 28011L, ResultSeverity.Error
+						result = new Result( ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error
 											, LoadLocalString( "Component_ErrorInvalidValue", name, "System.DateTime"
 											, Convert.ToString( value ) ) );
 					}
@@ -1016,7 +1016,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result( 28011L, ResultSeverity.Error
+						result = new Result( ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error
 											, LoadLocalString( "Component_ErrorInvalidValue", name, "System.String"
 											, Convert.ToString( value ) ) );
 					}
@@ -1047,7 +1047,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result( 28011L, ResultSeverity.Error
+						result = new Result( ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error
 											, LoadLocalString( "Component_ErrorInvalidValue", name, "System.Int32"
 											, Convert.ToString( value ) ) );
 					}
@@ -1074,7 +1074,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result( 28011L, ResultSeverity.Error
+						result = new Result( ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error
 											, LoadLocalString( "Component_ErrorInvalidValue", name, "System.String"
 											, Convert.ToString( value ) ) );
 					}
@@ -1101,7 +1101,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result( 28011L, ResultSeverity.Error
+						result = new Result( ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error
 											, LoadLocalString( "Component_ErrorInvalidValue", name, "System.Int32"
 											, Convert.ToString( value ) ) );
 					}
@@ -1129,7 +1129,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result( 28011L, ResultSeverity.Error
+						result = new Result( ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error
 											, LoadLocalString( "Component_ErrorInvalidValue", name, "System.Int32"
 											, Convert.ToString( value ) ) );
 					}
@@ -1156,7 +1156,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result( 28011L, ResultSeverity.Error
+						result = new Result( ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error
 											, LoadLocalString( "Component_ErrorInvalidValue", name, "System.String"
 											, Convert.ToString( value ) ) );
 					}
@@ -1183,7 +1183,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result( 28011L, ResultSeverity.Error
+						result = new Result( ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error
 											, LoadLocalString( "Component_ErrorInvalidValue", name, "System.DateTime"
 											, Convert.ToString( value ) ) );
 					}
@@ -1215,7 +1215,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result( 28011L, ResultSeverity.Error
+						result = new Result( ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error
 											, LoadLocalString( "Component_ErrorInvalidValue", name, "System.String"
 											, Convert.ToString( value ) ) );
 					}
@@ -1246,7 +1246,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result( 28011L, ResultSeverity.Error
+						result = new Result( ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error
 											, LoadLocalString( "Component_ErrorInvalidValue", name, "System.Int32"
 											, Convert.ToString( value ) ) );
 					}

@@ -131,7 +131,7 @@ namespace Welririx.Core.DataOutput {
 
           }
           else {
-            oReturnValue = new Core.Result(28011, Core.ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", System.Convert.ToString(value)));
+            oReturnValue = new Core.Result(Core.Business.ComponentErrorList.Component_ErrorInvalidValue, Core.ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", System.Convert.ToString(value)));
           }
           break;
         default:
