@@ -1575,7 +1575,7 @@ namespace Welririx.Core.DataOutput
 			{
 				// Any exception, including failing to open the file, ends the method with only a
 				// warning result.
-				result += new Result((long)6922994, ResultSeverity.Warning, exc); 
+				result += new Result(6922994, ResultSeverity.Warning, exc); 
 			}
 
 			return result;
@@ -1771,7 +1771,7 @@ namespace Welririx.Core.DataOutput
 			}
 			catch (Exception exc)
 			{
-				result += new Result((long)6922994, ResultSeverity.Warning, exc); 
+				result += new Result(6922994, ResultSeverity.Warning, exc); 
 			}
 
 			return result;
@@ -1800,7 +1800,7 @@ namespace Welririx.Core.DataOutput
 				// The error text is loaded from the resource file under the key
 				// Error_FileCopyFailed, and the exception message is added to it.
 				ServerApplication.Strings.LoadStringFromResourceFile(ref sErrorMsg, "Error_FileCopyFailed", "Welririx.Core.DataOutput", null);
-				return new Result((long)6922995, sErrorMsg + " " + ex.Message);
+				return new Result(6922995, sErrorMsg + " " + ex.Message);
 			}
 
 			return Result.Success;
@@ -2001,7 +2001,7 @@ namespace Welririx.Core.DataOutput
 			}
 			catch (Exception exc)
 			{
-				result += new Result((long)6922994, ResultSeverity.Warning, exc); 
+				result += new Result(6922994, ResultSeverity.Warning, exc); 
 			}
 
 			return result;
@@ -2044,7 +2044,7 @@ namespace Welririx.Core.DataOutput
 				catch (Exception exc)
 				{
 					result += RollBackTransaction(transactionName);
-					result += new Result((long)2031, ResultSeverity.Error, exc);					
+					result += new Result(2031, ResultSeverity.Error, exc);					
 				}
 			}			
 			return result;
@@ -2082,7 +2082,7 @@ namespace Welririx.Core.DataOutput
 				catch (Exception exc)
 				{
 					result += RollBackTransaction(transactionName);
-					result += new Result((long)2032, ResultSeverity.Error, exc);
+					result += new Result(2032, ResultSeverity.Error, exc);
 				}
 			}
 			return result;
@@ -2120,7 +2120,7 @@ namespace Welririx.Core.DataOutput
 				catch (Exception exc)
 				{
 					result += RollBackTransaction(transactionName);
-					result += new Result((long)2033, ResultSeverity.Error, exc);
+					result += new Result(2033, ResultSeverity.Error, exc);
 				}
 			}
 			return result;

@@ -140,7 +140,7 @@ namespace Welririx.Core.DataOutput
                 Result result = GetChild("Welririx.Core.DataOutput.AgencyKeywordCollection", "AgencyKeywords", out oComponent);
 				if (result[0].Code == ResultCode.ComponentEmpty)
 				{
-					((Welririx.Core.DataOutput.IAgencyKeywordCollectionBase)(Welririx.Core.DataOutput.IAgencyKeywordCollection)oComponent).Keyword = _keywordSetupBaseData.KEYWORDKEY;
+					((Welririx.Core.DataOutput.IAgencyKeywordCollection)oComponent).Keyword = _keywordSetupBaseData.KEYWORDKEY;
 				}
 				return (Welririx.Core.DataOutput.IAgencyKeywordCollection)oComponent; 
 			}
@@ -157,7 +157,7 @@ namespace Welririx.Core.DataOutput
                 Result result = GetChild("Welririx.Core.DataOutput.DerivedKeywordRuleParameterValueCollection", "BaseKeywords", out oComponent);
 				if (result[0].Code == ResultCode.ComponentEmpty)
 				{
-					((Welririx.Core.DataOutput.IDerivedKeywordRuleParameterValueCollectionBase)(Welririx.Core.DataOutput.IDerivedKeywordRuleParameterValueCollection)oComponent).BaseKeyword = _keywordSetupBaseData.KEYWORDKEY;
+					((Welririx.Core.DataOutput.IDerivedKeywordRuleParameterValueCollection)oComponent).BaseKeyword = _keywordSetupBaseData.KEYWORDKEY;
 				}
 				return (Welririx.Core.DataOutput.IDerivedKeywordRuleParameterValueCollection)oComponent; 
 			}
@@ -174,7 +174,7 @@ namespace Welririx.Core.DataOutput
                 Result result = GetChild("Welririx.Core.DataOutput.BOKeywordCollection", "BOKeywords", out oComponent);
 				if (result[0].Code == ResultCode.ComponentEmpty)
 				{
-					((Welririx.Core.DataOutput.IBOKeywordCollectionBase)(Welririx.Core.DataOutput.IBOKeywordCollection)oComponent).Keyword = _keywordSetupBaseData.KEYWORDKEY;
+					((Welririx.Core.DataOutput.IBOKeywordCollection)oComponent).Keyword = _keywordSetupBaseData.KEYWORDKEY;
 				}
 				return (Welririx.Core.DataOutput.IBOKeywordCollection)oComponent; 
 			}
@@ -191,7 +191,7 @@ namespace Welririx.Core.DataOutput
                 Result result = GetChild("Welririx.Core.DataOutput.DerivedKeywordCollection", "DerivedKeywords", out oComponent);
 				if (result[0].Code == ResultCode.ComponentEmpty)
 				{
-					((Welririx.Core.DataOutput.IDerivedKeywordCollectionBase)(Welririx.Core.DataOutput.IDerivedKeywordCollection)oComponent).Keyword = _keywordSetupBaseData.KEYWORDKEY;
+					((Welririx.Core.DataOutput.IDerivedKeywordCollection)oComponent).Keyword = _keywordSetupBaseData.KEYWORDKEY;
 				}
 				return (Welririx.Core.DataOutput.IDerivedKeywordCollection)oComponent; 
 			}
@@ -697,7 +697,7 @@ namespace Welririx.Core.DataOutput
 						oColumn.CommonID = @"AddedBy";
 						oColumn.DataType = "V";
 						oColumn.ParentObject = oTable;
-						oColumn.Length = (short)30;
+						oColumn.Length = 30;
 						
 						oColumn.UseSearchOrder = 0;
 						
@@ -713,7 +713,7 @@ namespace Welririx.Core.DataOutput
 						oColumn.CommonID = @"AddedDateTime";
 						oColumn.DataType = "T";
 						oColumn.ParentObject = oTable;
-						oColumn.Length = (short)0;
+						oColumn.Length = 0;
 						
 						oColumn.UseSearchOrder = 0;
 						
@@ -729,7 +729,7 @@ namespace Welririx.Core.DataOutput
 						oColumn.CommonID = @"Comments";
 						oColumn.DataType = "N";
 						oColumn.ParentObject = oTable;
-						oColumn.Length = (short)0;
+						oColumn.Length = 0;
 						
 						oColumn.UseSearchOrder = 0;
 						
@@ -745,7 +745,7 @@ namespace Welririx.Core.DataOutput
 						oColumn.CommonID = @"DataType";
 						oColumn.DataType = "I";
 						oColumn.ParentObject = oTable;
-						oColumn.Length = (short)0;
+						oColumn.Length = 0;
 						
 						oColumn.UseSearchOrder = 0;
 						
@@ -761,7 +761,7 @@ namespace Welririx.Core.DataOutput
 						oColumn.CommonID = @"DataTypeMoniker";
 						oColumn.DataType = "V";
 						oColumn.ParentObject = oTable;
-						oColumn.Length = (short)200;
+						oColumn.Length = 200;
 						
 						oColumn.UseSearchOrder = 0;
 						
@@ -777,7 +777,7 @@ namespace Welririx.Core.DataOutput
 						oColumn.CommonID = @"DetailsKey";
 						oColumn.DataType = "I";
 						oColumn.ParentObject = oTable;
-						oColumn.Length = (short)0;
+						oColumn.Length = 0;
 						
 						oColumn.UseSearchOrder = 0;
 						
@@ -793,7 +793,7 @@ namespace Welririx.Core.DataOutput
 						oColumn.CommonID = @"KeywordKey";
 						oColumn.DataType = "I";
 						oColumn.ParentObject = oTable;
-						oColumn.Length = (short)0;
+						oColumn.Length = 0;
 						
 						oColumn.UseSearchOrder = 0;
 						
@@ -811,7 +811,7 @@ namespace Welririx.Core.DataOutput
 						oColumn.CommonID = @"LastModifiedBy";
 						oColumn.DataType = "V";
 						oColumn.ParentObject = oTable;
-						oColumn.Length = (short)30;
+						oColumn.Length = 30;
 						
 						oColumn.UseSearchOrder = 0;
 						
@@ -827,7 +827,7 @@ namespace Welririx.Core.DataOutput
 						oColumn.CommonID = @"LastModifiedDateTime";
 						oColumn.DataType = "T";
 						oColumn.ParentObject = oTable;
-						oColumn.Length = (short)0;
+						oColumn.Length = 0;
 						
 						oColumn.UseSearchOrder = 0;
 						
@@ -843,7 +843,7 @@ namespace Welririx.Core.DataOutput
 						oColumn.CommonID = @"Name";
 						oColumn.DataType = "V";
 						oColumn.ParentObject = oTable;
-						oColumn.Length = (short)200;
+						oColumn.Length = 200;
 						
 						oColumn.UseSearchOrder = 0;
 						
@@ -861,7 +861,7 @@ namespace Welririx.Core.DataOutput
 						oColumn.CommonID = @"Type";
 						oColumn.DataType = "I";
 						oColumn.ParentObject = oTable;
-						oColumn.Length = (short)0;
+						oColumn.Length = 0;
 						
 						oColumn.UseSearchOrder = 0;
 						
