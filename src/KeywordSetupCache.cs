@@ -2,8 +2,6 @@ namespace Welririx.Core.DataOutput {
   using IAccessUser = Welririx.Core.AccessControl.IAccessUser;
   using Converter = Welririx.Core.Converter;
   using Dictionary = System.Collections.Generic.Dictionary<string, IKeywordSetup>;
-  using IComponent = Welririx.Core.Business.IComponent;
-  using IReadOnlyComponent = Welririx.Core.Business.IReadOnlyComponent;
   using Result = Welririx.Core.Result;
   using ResultSeverity = Welririx.Core.ResultSeverity;
   using ServerApplication = Welririx.Core.ServerApplication;

@@ -1,12 +1,9 @@
 namespace Welririx.Core.DataOutput {
   using CDBSchema = Welririx.Core.Data.CDBSchema;
-  using ComponentCollection = Welririx.Core.Business.ComponentCollection;
   using DataSet = System.Data.DataSet;
   using DBOperativeCollection = Welririx.Core.Data.DBOperativeCollection;
   using IDOperativeByCommonID = Welririx.Core.Data.IDOperativeByCommonID;
-  using IDOperativeByValue = Welririx.Core.Data.IDOperativeByValue;
   using Result = Welririx.Core.Result;
-  using ResultSeverity = Welririx.Core.ResultSeverity;
   using SchemaLoader = Welririx.Core.Data.SchemaLoader;
   using SerializationInfo = System.Runtime.Serialization.SerializationInfo;
   using Serializable = System.SerializableAttribute;

@@ -1,16 +1,10 @@
 namespace Welririx.Core.DataOutput {
   using System.CodeDom.Compiler;
-  using CDBSchema = Welririx.Core.Data.CDBSchema;
   using Component = Welririx.Core.Business.Component;
   using ComponentCollection = Welririx.Core.Business.ComponentCollection;
-  using DataSet = System.Data.DataSet;
-  using DBOperativeCollection = Welririx.Core.Data.DBOperativeCollection;
   using IComponentData = Welririx.Core.Business.IComponentData;
-  using IDOperativeByCommonID = Welririx.Core.Data.IDOperativeByCommonID;
-  using ISerializable = System.Runtime.Serialization.ISerializable;
   using NullDefault = Welririx.Core.Business.NullDefault;
   using Result = Welririx.Core.Result;
-  using SchemaLoader = Welririx.Core.Data.SchemaLoader;
   using SerializationInfo = System.Runtime.Serialization.SerializationInfo;
   using StreamingContext = System.Runtime.Serialization.StreamingContext;
 
