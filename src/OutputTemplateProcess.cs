@@ -550,7 +550,7 @@ namespace Welririx.Core.DataOutput
 						{
 							if (objIteratorActor.UnderlyingBusinessObject != null)
 							{
-								KeywordDataType enKeywordDataType = (KeywordDataType)0;
+								KeywordDataType enKeywordDataType = KeywordDataType.NULL;
 								object objValue = null;
 
 								// The ref parameter may be replaced by an actor found by moniker.
@@ -584,7 +584,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else if (enActorType.OBJECT == objActor.ActorType)
 						{
-							KeywordDataType enKeywordDataType = (KeywordDataType)0;
+							KeywordDataType enKeywordDataType = KeywordDataType.NULL;
 							object objValue = null;
 							
 							objResult += this.ResolveKeyword(objActor.Relationship,true,ref objIteratorActor,ref enKeywordDataType,out objValue);					
@@ -704,7 +704,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else if (enActorType.COLLECTION != objActor.ActorType)
 						{
-							KeywordDataType enKeywordDataType = (KeywordDataType)0;
+							KeywordDataType enKeywordDataType = KeywordDataType.NULL;
 							object objValue = null;
 							
 							objResult += this.ResolveKeyword(objActor.Relationship,true,ref p_objParentActor,ref enKeywordDataType,out objValue);					
@@ -727,7 +727,7 @@ namespace Welririx.Core.DataOutput
 						{
 							if (p_objParentActor.UnderlyingBusinessObject != null)
 							{
-								KeywordDataType enKeywordDataType = (KeywordDataType)0;
+								KeywordDataType enKeywordDataType = KeywordDataType.NULL;
 								object objValue = null;
 								
 								objResult += this.ResolveKeyword(objActor.Relationship,true,ref p_objParentActor,ref enKeywordDataType,out objValue);								
@@ -839,7 +839,7 @@ namespace Welririx.Core.DataOutput
 				if (objResult.IsSuccess)
 				{
                     object objValueForThisErrorKeyword = null; //for example "30" if _CAUSEDBY="MAIN.KW_MSGVARIABLEVALUE" is Msg Variable 30.
-					KeywordDataType enKeywordDataType = (KeywordDataType)0;
+					KeywordDataType enKeywordDataType = KeywordDataType.NULL;
                     objResult += this.ResolveKeyword(sKeywordNameForThisKeywordInQuestion, true, ref objContainingActor, ref enKeywordDataType, out objValueForThisErrorKeyword);
 					if (objResult.IsSuccess && objValueForThisErrorKeyword != null)
 					{
@@ -902,7 +902,7 @@ namespace Welririx.Core.DataOutput
 				{
 					if (sKeywordName.Length > 0)
 					{
-						KeywordDataType enKeywordDataType = (KeywordDataType)0;
+						KeywordDataType enKeywordDataType = KeywordDataType.NULL;
 
 						objResult += this.ResolveKeyword(sKeywordName,true,ref objParentActor,ref enKeywordDataType,out objIteratedObject);
 						
@@ -991,7 +991,7 @@ namespace Welririx.Core.DataOutput
 
 					
 					object objValue = null;
-					KeywordDataType enKeywordDataType = (KeywordDataType)0;
+					KeywordDataType enKeywordDataType = KeywordDataType.NULL;
 
 					objResult += this.ResolveKeyword(sKeywordName,true,ref objParentActor,ref enKeywordDataType,out objValue);
 					if (objValue == null)
@@ -1400,7 +1400,7 @@ namespace Welririx.Core.DataOutput
 											string keywordName = NullDefault.StringDefault;
 											this.ParsePossibleDerievedKeywordTag(ref parameterKeywordValue, ref actorId, ref keywordName);
 											object parameterResultValue = null;
-											KeywordDataType enKeywordDataType = (KeywordDataType)0;
+											KeywordDataType enKeywordDataType = KeywordDataType.NULL;
 											if (actorId.Length > 0)
 											{
 												Actor objActor = null;
