@@ -136,7 +136,7 @@ namespace Welririx.Core.DataOutput
 				get	{ return this.m_sParentId; }
 			}
 
-            public string child
+            public string Child
             {
                 set { this.m_sChildId = value; }
                 get { return this.m_sChildId; }
@@ -406,7 +406,7 @@ namespace Welririx.Core.DataOutput
 			/// backward. An inner actor therefore hides an outer actor with the same id. Ids are
 			/// matched exactly, and callers upper-case them first.
 			/// </summary>
-			public Actor GetActorById(string p_sIteratorActorId)
+			public Actor GetActorById(string p_sActorId)
 			{
 				Actor objActor	      = null;
 
@@ -415,10 +415,10 @@ namespace Welririx.Core.DataOutput
 					ArrayList alScopedActors = (ArrayList)this.m_alActorsByScope[scopeIndex];
 					for(int ndx = alScopedActors.Count - 1; ndx >= 0; ndx--)
 					{
-						Actor temp = (Actor)alScopedActors[ndx];
-						if (temp.Id.Equals(p_sIteratorActorId))
+						Actor objScopedActor = (Actor)alScopedActors[ndx];
+						if (objScopedActor.Id.Equals(p_sActorId))
 						{
-							objActor = temp;
+							objActor = objScopedActor;
 							break;
 						}
 					}
@@ -441,10 +441,10 @@ namespace Welririx.Core.DataOutput
 					ArrayList alScopedActors = (ArrayList)this.m_alActorsByScope[scopeIndex];
 					for(int ndx = alScopedActors.Count - 1; ndx >= 0; ndx--)
 					{
-						Actor temp = (Actor)alScopedActors[ndx];
-						if (temp.Moniker.Equals(p_sActorMoniker))
+						Actor objScopedActor = (Actor)alScopedActors[ndx];
+						if (objScopedActor.Moniker.Equals(p_sActorMoniker))
 						{
-							objActor = temp;
+							objActor = objScopedActor;
 							break;
 						}
 					}
@@ -469,10 +469,10 @@ namespace Welririx.Core.DataOutput
                 for (int scopeIndex = this.m_alErrorReportersByScope.Count - 1; scopeIndex >= 0; scopeIndex--)
                 {
                    
-                   string temp = Welririx.Core.Converter.CastToString(this.m_alErrorReportersByScope[scopeIndex]);
-                   if (temp != NullDefault.StringDefault)
+                   string sScopeErrorReporter = Welririx.Core.Converter.CastToString(this.m_alErrorReportersByScope[scopeIndex]);
+                   if (sScopeErrorReporter != NullDefault.StringDefault)
                    {
-                       sErrorReport = temp;
+                       sErrorReport = sScopeErrorReporter;
                        break;
                    }
                 }
@@ -575,7 +575,7 @@ namespace Welririx.Core.DataOutput
 								}
 
 								objActor.UnderlyingBusinessObject = objValue;
-								Actor objChildActor = this.GetActorById(objActor.child);
+								Actor objChildActor = this.GetActorById(objActor.Child);
 								if (objChildActor != null)
 								{
 									objChildActor.IteratedCollection = (IComponentCollection)objValue;
@@ -631,7 +631,7 @@ namespace Welririx.Core.DataOutput
 							// runtime type.
 							if (objActor.Moniker.ToUpper().Contains("COLLECTION") == true)
 							{
-								Actor objChildActor = this.GetActorById(objActor.child);
+								Actor objChildActor = this.GetActorById(objActor.Child);
 								if (objChildActor != null)
 								{
 									objChildActor.IteratedCollection = (IComponentCollection)objValue;
@@ -689,7 +689,7 @@ namespace Welririx.Core.DataOutput
 							{
 								if (objResult.IsSuccess && objValue != null)
 								{
-									Actor objChildActor = this.GetActorById(objActor.child);
+									Actor objChildActor = this.GetActorById(objActor.Child);
 									if (objChildActor != null)
 									{
 										objChildActor.IteratedCollection = (IComponentCollection)objValue;
@@ -742,7 +742,7 @@ namespace Welririx.Core.DataOutput
 								{
 									objActor.UnderlyingBusinessObject = objValue;
 
-									Actor objChildActor = this.GetActorById(objActor.child);
+									Actor objChildActor = this.GetActorById(objActor.Child);
 									if (objChildActor != null)
 									{
 										objChildActor.IteratedCollection = (IComponentCollection)objValue;
@@ -789,7 +789,7 @@ namespace Welririx.Core.DataOutput
 				p_sKeywordName = sKeywordName;
 			}
 
-			public Result ProcessDefaultActor(string p_sIteratorActorId,
+			public Result ProcessDefaultActor(string p_sActorId,
 				string p_sActorMoniker,
 				IComponent p_objDefaultBusinessObject)
 			{
@@ -799,7 +799,7 @@ namespace Welririx.Core.DataOutput
 				{
 					this.m_objDefaultActor = new Actor(enActorType.OBJECT);
 					this.m_objDefaultActor.UnderlyingBusinessObject = p_objDefaultBusinessObject;
-					objResult += this.AddNewActor(p_sIteratorActorId,m_objDefaultActor,p_objDefaultBusinessObject.MonikerName);
+					objResult += this.AddNewActor(p_sActorId,m_objDefaultActor,p_objDefaultBusinessObject.MonikerName);
 				}
 				else
 				{
@@ -856,7 +856,7 @@ namespace Welririx.Core.DataOutput
 			/// <summary>
 			/// Builds an iterator over either a collection-typed keyword (ACTOR.KW_X or KW_X) or,
 			/// when the value has no KW_, an existing collection or agency actor named by its id.
-			/// The parent is linked through child, so that resets can re-seed this iterator.
+			/// The parent is linked through Child, so that resets can re-seed this iterator.
 			/// </summary>
 			public Result ProcessIteratorActor(string p_sIteratorActorId,
 				string p_sIteratorMoniker,
@@ -941,7 +941,7 @@ namespace Welririx.Core.DataOutput
 					}
 					if (objParentActor != null)
 					{
-						objParentActor.child = objIteratorActor.Id;
+						objParentActor.Child = objIteratorActor.Id;
 					}
 				}
 
@@ -1056,7 +1056,7 @@ namespace Welririx.Core.DataOutput
 
 								if (objParentActor != null)
 								{
-									objParentActor.child = objActor.Id;
+									objParentActor.Child = objActor.Id;
 								}
 						}
 					}
@@ -1138,7 +1138,7 @@ namespace Welririx.Core.DataOutput
 
                             if (objBOLinkActor != null)
                             {
-                                objBOLinkActor.child = objActor.Id;
+                                objBOLinkActor.Child = objActor.Id;
                             }
                         }
 				
@@ -1317,9 +1317,9 @@ namespace Welririx.Core.DataOutput
 					// because they are written into the output without further encoding.
 					if (value != null && keywordSetup.DataType == KeywordDataType.STRING)
 					{
-						string value1 = XmlUtils.XmlEscapeString(Welririx.Core.Converter.CastToString(value));
-						value1 = XmlUtils.CleanInvalidXmlChars(value1);
-						value = value1; 
+						string sEscapedValue = XmlUtils.XmlEscapeString(Welririx.Core.Converter.CastToString(value));
+						sEscapedValue = XmlUtils.CleanInvalidXmlChars(sEscapedValue);
+						value = sEscapedValue; 
 						
 						
 					}
@@ -1398,7 +1398,7 @@ namespace Welririx.Core.DataOutput
 										{
 											string actorId = NullDefault.StringDefault;
 											string keywordName = NullDefault.StringDefault;
-											this.ParsePossibleDerievedKeywordTag(ref parameterKeywordValue, ref actorId, ref keywordName);
+											this.ParsePossibleDerivedKeywordTag(ref parameterKeywordValue, ref actorId, ref keywordName);
 											object parameterResultValue = null;
 											KeywordDataType enKeywordDataType = KeywordDataType.NULL;
 											if (actorId.Length > 0)
@@ -1536,7 +1536,7 @@ namespace Welririx.Core.DataOutput
 			/// <summary>
 			/// This does the same split as ParsePossibleKeywordTag, for rule parameters.
 			/// </summary>
-			private void ParsePossibleDerievedKeywordTag(ref string p_sKeywordTag,
+			private void ParsePossibleDerivedKeywordTag(ref string p_sKeywordTag,
 				ref string p_sActorId,
 				ref string p_sKeywordName)
 			{
@@ -1571,8 +1571,8 @@ namespace Welririx.Core.DataOutput
 		#endregion
 
 		private IAccessUser m_objCurrentUser  = null;
-		private string m_sNONREQUIREDKWTag    = NullDefault.StringDefault;
-		private XmlNode m_XMLOutputTemplateFile      = null;
+		private string m_sRequiredKWErrorTag  = NullDefault.StringDefault;
+		private XmlNode m_objOutputTemplateRoot      = null;
 		private Actors m_Actors               = null;      
 		private string m_strXsltPath          = NullDefault.StringDefault;
 		private string m_strRootNode          = NullDefault.StringDefault;
@@ -1585,7 +1585,7 @@ namespace Welririx.Core.DataOutput
         {
             get
             {
-                return this.m_XMLOutputTemplateFile;
+                return this.m_objOutputTemplateRoot;
             }
         }
 		public OutputTemplateProcess(string p_sOutputTemplateFile, IAccessUser p_objCurrentUser)
@@ -1598,7 +1598,7 @@ namespace Welririx.Core.DataOutput
 		{
 			this.ClearMemory();
 			this.m_objCurrentUser = null;
-			m_XMLOutputTemplateFile = null;
+			m_objOutputTemplateRoot = null;
 		}
 
 		/// <summary>
@@ -1610,7 +1610,7 @@ namespace Welririx.Core.DataOutput
 		{
 			Result objResult = Result.Success;
 
-			XmlNodeList objKeyWEStuffNodes = this.m_XMLOutputTemplateFile.SelectNodes("//_KWESTUFF/*");
+			XmlNodeList objKeyWEStuffNodes = this.m_objOutputTemplateRoot.SelectNodes("//_KWESTUFF/*");
             string sNodeTag;
 
             foreach (XmlNode objNode in objKeyWEStuffNodes)
@@ -1620,7 +1620,7 @@ namespace Welririx.Core.DataOutput
                 {
                     // These settings read only the first attribute of each element, whatever its
                     // name.
-                    this.m_sNONREQUIREDKWTag = objNode.Attributes[0].Value;
+                    this.m_sRequiredKWErrorTag = objNode.Attributes[0].Value;
                 }
 		        else if (sNodeTag.Equals("_XSLT"))
 				{
@@ -1686,7 +1686,7 @@ namespace Welririx.Core.DataOutput
 			try
 			{
 				// The template is loaded only once per instance, and later calls reuse it.
-				if (m_XMLOutputTemplateFile == null)
+				if (m_objOutputTemplateRoot == null)
 				{
 					XmlDocument doc = new XmlDocument();
 					// No need to validate or resolve Entity references while reading the XML
@@ -1703,11 +1703,11 @@ namespace Welririx.Core.DataOutput
 					settings.XmlResolver = null;
 					using (XmlReader reader = XmlReader.Create(m_sOutputTemplateFile, settings))
 						doc.Load(reader);
-					m_XMLOutputTemplateFile = doc.DocumentElement;
+					m_objOutputTemplateRoot = doc.DocumentElement;
 				}
 				
 
-				if (m_XMLOutputTemplateFile == null)
+				if (m_objOutputTemplateRoot == null)
 				{
 					objResult += new Result(this,6922994L,ResultSeverity.SEVERITY_FATAL,"Unable to load the XML : " + m_sOutputTemplateFile +": in LoadOutputTemplate().");
 				}
@@ -1726,7 +1726,7 @@ namespace Welririx.Core.DataOutput
 		/// <returns></returns>
 		public XmlNodeList GetProcessSpecificNode(string p_MeterExportParameterNodePath)
 		{
-			return this.m_XMLOutputTemplateFile.SelectNodes(p_MeterExportParameterNodePath);
+			return this.m_objOutputTemplateRoot.SelectNodes(p_MeterExportParameterNodePath);
 		}
 
 		/// <summary>
@@ -1762,7 +1762,7 @@ namespace Welririx.Core.DataOutput
 			Result objResult = Result.Success;
 
 			// Exactly one node must match the path, and a root without children writes nothing.
-			XmlNodeList objRootNodes = this.m_XMLOutputTemplateFile.SelectNodes(p_sDataRootNode);
+			XmlNodeList objRootNodes = this.m_objOutputTemplateRoot.SelectNodes(p_sDataRootNode);
 			if (objRootNodes.Count == 1)
 			{
 				XmlNode objRootNode = objRootNodes[0];
@@ -2074,7 +2074,7 @@ namespace Welririx.Core.DataOutput
             Result objResult = Result.Success;
             // p_sActorId is prefixed to the element name, so "X" selects //X_ACTORS. Exactly one
             // _DEFAULT is required.
-            XmlNodeList objActorNodes = this.m_XMLOutputTemplateFile.SelectNodes("//" + p_sActorId + "_ACTORS/_DEFAULT");
+            XmlNodeList objActorNodes = this.m_objOutputTemplateRoot.SelectNodes("//" + p_sActorId + "_ACTORS/_DEFAULT");
             if (objActorNodes.Count == 1)
             {
                 XmlNode objActorNode   = objActorNodes[0];
@@ -2094,9 +2094,9 @@ namespace Welririx.Core.DataOutput
             // declared before it.
             if (objResult.IsSuccess)
             {
-                XmlNodeList objActorNodes1 = this.m_XMLOutputTemplateFile.SelectNodes("//" + p_sActorId + "_ACTORS/*");
+                XmlNodeList objAllActorNodes = this.m_objOutputTemplateRoot.SelectNodes("//" + p_sActorId + "_ACTORS/*");
                 string sNodeTag;
-                foreach (XmlNode objActorNode in objActorNodes1)
+                foreach (XmlNode objActorNode in objAllActorNodes)
                 {
                     sNodeTag = objActorNode.Name.Trim().ToUpper();
                     if (sNodeTag.Equals("_ACTOR"))
@@ -2155,19 +2155,19 @@ namespace Welririx.Core.DataOutput
 
 			try
 			{
-				string BuzObjName = NullDefault.StringDefault;
-				string KeywordName = NullDefault.StringDefault;
-				this.ParsePossibleKeywordTag(ref keyword, ref BuzObjName, ref KeywordName);
+				string sActorId = NullDefault.StringDefault;
+				string sKeywordName = NullDefault.StringDefault;
+				this.ParsePossibleKeywordTag(ref keyword, ref sActorId, ref sKeywordName);
 
 				bool bActorFound = false;
 
-				if (KeywordName.Length > 0)
+				if (sKeywordName.Length > 0)
 				{
                     Actor objActor = null;
 
-					if (BuzObjName.Length > 0)
+					if (sActorId.Length > 0)
 					{
-						objActor = this.m_Actors.GetActorById(BuzObjName);
+						objActor = this.m_Actors.GetActorById(sActorId);
 						if (objActor != null)
 						{
 							bActorFound = true;
@@ -2183,7 +2183,7 @@ namespace Welririx.Core.DataOutput
                         KeywordDataType enKeywordDataType = KeywordDataType.NULL;
                         object objValue = null;
 
-                        objResult += this.m_Actors.ResolveKeyword(KeywordName,true,ref objActor,ref enKeywordDataType,out objValue);
+                        objResult += this.m_Actors.ResolveKeyword(sKeywordName,true,ref objActor,ref enKeywordDataType,out objValue);
                         resolved = false;
                         if (objResult.IsSuccess && objValue != null)
                         {
@@ -2363,7 +2363,7 @@ namespace Welririx.Core.DataOutput
 								{
 									objResult += new Result(6923000L, ResultSeverity.SEVERITY_INFORMATION, setTag);
 								}
-								sRequiredTag = "<" + m_sNONREQUIREDKWTag + ">" + sNodeTag + "</" + m_sNONREQUIREDKWTag + ">";
+								sRequiredTag = "<" + m_sRequiredKWErrorTag + ">" + sNodeTag + "</" + m_sRequiredKWErrorTag + ">";
 								p_sCloseNodeTag = "";
 							}
 						}
