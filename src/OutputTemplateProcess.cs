@@ -826,8 +826,8 @@ namespace Welririx.Core.DataOutput
 				{
                  //this is a case like _CAUSEDBY="MAIN.KW_MSGVARIABLEVALUE", retreive the concerned actor so that
                  //we can later request the value "KW_MSGVARIABLEVALUE" from it. We also wish to process an error
-                 // like _kAUSEDBY="KW_MSGVARIABLEVALUE" where MAIN is assumed,but we select the conttaining actor in
-                 // ResolveKewyord() by passing it null.
+                 // like _CAUSEDBY="KW_MSGVARIABLEVALUE" where MAIN is assumed,but we select the conttaining actor in
+                 // ResolveKeyword() by passing it null.
                     objContainingActor = this.GetActorById(sActorIdForThisKeywordInQuestion);
 					if (objContainingActor == null)
 					
@@ -1010,7 +1010,7 @@ namespace Welririx.Core.DataOutput
 
                         if (objResult.IsSuccess)
                         {
-                            #region Check and Initialize BO  when sRelationshipValue is a Key word i.e Relationship = _KW_BILL
+                            #region Check and Initialize BO  when p_sRelationshipValue is a Key word i.e Relationship = _KW_BILL
                             if (p_bIsCollection == false)
                             {
                                 if (KeywordDataType.BUSINESSOBJECT != enKeywordDataType)
@@ -1639,7 +1639,7 @@ namespace Welririx.Core.DataOutput
 		/// This is the Main processing logic for the MDOTP
 		/// </summary>		
 		/// <param name="p_objDefaultBusinessObject">The default business object.</param>
-		/// <param name="p_Writer">StreamWriter to which the output needs to go.</param>
+		/// <param name="p_OutputFileWriter">StreamWriter to which the output needs to go.</param>
         public Result DoOutput(IComponent p_objDefaultBusinessObject, string p_sActorId, string p_sDataRootNode, StreamWriter p_OutputFileWriter)
 		{
 			Result objResult = Result.Success;
@@ -1671,7 +1671,7 @@ namespace Welririx.Core.DataOutput
 		/// This is the Main processing logic for the MDOTP
 		/// </summary>		
 		/// <param name="p_objDefaultBusinessObject">The default business object.</param>
-		/// <param name="p_Writer">StreamWriter to which the output needs to go.</param>
+		/// <param name="p_OutputFileWriter">StreamWriter to which the output needs to go.</param>
         public Result DoOutput(IComponent p_objDefaultBusinessObject, string p_sDataRootNode, StreamWriter p_OutputFileWriter)
         {
             return this.DoOutput(p_objDefaultBusinessObject, string.Empty, p_sDataRootNode, p_OutputFileWriter);
@@ -2234,7 +2234,7 @@ namespace Welririx.Core.DataOutput
 					p_sCloseNodeTag = "";
 				}
 			}
-			else if (sNodeTag.StartsWith("KW_")) // SINGLE KEYWORD VALUE TApis - MAINLY USED FOR INTERNAL KWS LIKE RANDOM_NBR/MUNI/KW_EVENT_NB etc
+			else if (sNodeTag.StartsWith("KW_")) // SINGLE KEYWORD VALUE TAGS - MAINLY USED FOR INTERNAL KWS LIKE RANDOM_NBR/MUNI/KW_EVENT_NB etc
 			{
 				string resolvedValue = "";
 				objResult = this.ProcessKeywordForText(sNodeTag, ref bResolved, ref resolvedValue);
@@ -2257,7 +2257,7 @@ namespace Welririx.Core.DataOutput
 					}
 				}
 			}
-			else if (sNodeTag.IndexOf(".") > 0)  //  BO PROP TAPis
+			else if (sNodeTag.IndexOf(".") > 0)  //  BO PROP TAGS
 			{
 				string resolvedValue = "";
 
