@@ -189,24 +189,20 @@ namespace Welririx.Core.DataOutput
 				{
 					if (enActorType.OBJECT == this.ActorType)
 					{
-						IComponent objValueObject = (IComponent)value;
-						this.BusinessObject = objValueObject;
+						this.BusinessObject = (IComponent)value;
 					} 
 					else if (enActorType.AGENCYOBJECT == this.ActorType)
 					{
-						IEnhancedComponent objValueObject = (IEnhancedComponent)value;
-						this.AgencyObject = objValueObject;
+						this.AgencyObject = (IEnhancedComponent)value;
 					}
 					else if (enActorType.COLLECTION == this.ActorType)
 					{
-						IComponentCollection objValueObject = (IComponentCollection)value;
-						this.BusinessObjectCollection = objValueObject;
+						this.BusinessObjectCollection = (IComponentCollection)value;
 					}
 					
 					else if (enActorType.ITERATOR == this.ActorType)
 					{
-						IComponentCollection objValueObject = (IComponentCollection)value;
-						this.IteratedCollection = objValueObject;
+						this.IteratedCollection = (IComponentCollection)value;
 					}
 				}
 			}
@@ -230,8 +226,7 @@ namespace Welririx.Core.DataOutput
 				object obj = this.UnderlyingBusinessObject;
 				if (obj != null)
 				{
-					IComponent objComponent = (IComponent)obj;
-					p_objValue = objComponent.GetProperty(p_sBOProperty);
+					p_objValue = ((IComponent)obj).GetProperty(p_sBOProperty);
 				}
 
 				return objResult;
@@ -568,10 +563,9 @@ namespace Welririx.Core.DataOutput
                                         // collection of the actor's moniker is created instead.
                                         // This keeps the child iterator from holding a stale
                                         // collection.
-                                        IComponentCollection objCollection = ServerApplication.NewComponent(objActor.Moniker, m_objCurrentUser) as IComponentCollection;
+                                        objValue = ServerApplication.NewComponent(objActor.Moniker, m_objCurrentUser) as IComponentCollection;
 									
 									
-									objValue = objCollection;
 								}
 
 								objActor.UnderlyingBusinessObject = objValue;
@@ -593,8 +587,7 @@ namespace Welririx.Core.DataOutput
 							{
 								
 									
-									IComponent objNewComponent = ServerApplication.NewComponent(objActor.Moniker, m_objCurrentUser);
-									objValue = objNewComponent;
+									objValue = ServerApplication.NewComponent(objActor.Moniker, m_objCurrentUser);
 								
 							}
 
@@ -711,8 +704,7 @@ namespace Welririx.Core.DataOutput
 							
 							if (objValue == null)
 							{
-									IComponent objNewComponent = Welririx.Core.ServerApplication.NewComponent(objActor.Moniker, m_objCurrentUser);
-									objValue = objNewComponent;
+									objValue = Welririx.Core.ServerApplication.NewComponent(objActor.Moniker, m_objCurrentUser);
 								
 							}
 
@@ -733,8 +725,7 @@ namespace Welririx.Core.DataOutput
 								objResult += this.ResolveKeyword(objActor.Relationship,true,ref p_objParentActor,ref enKeywordDataType,out objValue);								
 								if (objValue == null)
 								{									
-									IComponentCollection objCollection = Welririx.Core.ServerApplication.NewComponent(objActor.Moniker, m_objCurrentUser) as IComponentCollection;
-									objValue = objCollection;
+									objValue = Welririx.Core.ServerApplication.NewComponent(objActor.Moniker, m_objCurrentUser) as IComponentCollection;
 									
 								}
 
@@ -998,13 +989,11 @@ namespace Welririx.Core.DataOutput
 					{
 						if (p_sActorMoniker.Contains("COLLECTION"))
 						{
-							IComponentCollection objCollection = Welririx.Core.ServerApplication.NewComponent(p_sActorMoniker, m_objCurrentUser) as IComponentCollection;
-							objValue = objCollection;
+							objValue = Welririx.Core.ServerApplication.NewComponent(p_sActorMoniker, m_objCurrentUser) as IComponentCollection;
 						}
 						else
 						{
-							IComponent objNewComponent = Welririx.Core.ServerApplication.NewComponent(p_sActorMoniker, m_objCurrentUser);
-							objValue = objNewComponent;
+							objValue = Welririx.Core.ServerApplication.NewComponent(p_sActorMoniker, m_objCurrentUser);
 						}
 					}
 
@@ -1920,8 +1909,7 @@ namespace Welririx.Core.DataOutput
 
 		private Result ProcessBeginIteration(string p_sIteratorId)
 		{
-			string iteratorId = p_sIteratorId.Trim().ToUpper();
-			return this.m_Actors.BeginIteration(iteratorId);
+			return this.m_Actors.BeginIteration(p_sIteratorId.Trim().ToUpper());
 		}
 
 		/// <summary>
@@ -2134,7 +2122,7 @@ namespace Welririx.Core.DataOutput
 			sNodeXML = "<" + p_Node.Name;
 			for (int ndx = 0,nCount = p_Node.Attributes.Count; ndx< nCount; ndx++)
 			{
-				XmlAttribute objAttribute = (XmlAttribute)p_Node.Attributes[ndx];
+				XmlAttribute objAttribute = p_Node.Attributes[ndx];
 				sNodeXML = sNodeXML + " " + objAttribute.Name.Trim().ToUpper();
 				sNodeXML = sNodeXML + "=\"" + objAttribute.Value.Trim().ToUpper() + "\"";
 			}
