@@ -495,12 +495,6 @@ namespace Welririx.Core.DataOutput
 						if (bMovedNext)
 						{
 							objResult += this.ResetDependentChildActors(objActor);
-							// This check has no effect: bMovedNext stays true even when the reset
-							// fails, and the failure shows up only through Assert.
-							if (bMovedNext && objResult.IsSuccess)
-							{
-								bMovedNext = true;
-							}
 						}
 						
 						if (bMovedNext == false)
@@ -1828,7 +1822,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else if (sAttributeKeyName.Equals("_MONIKER"))
 						{
-							sMoniker = p_NodeAttributes[ndx].Value.Trim();;
+							sMoniker = p_NodeAttributes[ndx].Value.Trim();
 						}
 						else if (sAttributeKeyName.Equals("_RELATIONSHIP"))
 						{
@@ -2032,7 +2026,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else if (sAttributeKeyName.Equals("_CAUSEDBYTAG"))
 					{
-						sCausedByTag = p_NodeAttributes[ndx].Value.Trim();;
+						sCausedByTag = p_NodeAttributes[ndx].Value.Trim();
 					}
 				}
 
@@ -2118,8 +2112,7 @@ namespace Welririx.Core.DataOutput
 		/// </summary>
 		private string NodeXML(XmlNode p_Node)
 		{
-			string sNodeXML = NullDefault.StringDefault;
-			sNodeXML = "<" + p_Node.Name;
+			string sNodeXML = "<" + p_Node.Name;
 			for (int ndx = 0,nCount = p_Node.Attributes.Count; ndx< nCount; ndx++)
 			{
 				XmlAttribute objAttribute = p_Node.Attributes[ndx];
@@ -2172,7 +2165,6 @@ namespace Welririx.Core.DataOutput
                         object objValue = null;
 
                         objResult += this.m_Actors.ResolveKeyword(sKeywordName,true,ref objActor,ref enKeywordDataType,out objValue);
-                        resolved = false;
                         if (objResult.IsSuccess && objValue != null)
                         {
                             resolved = true;
