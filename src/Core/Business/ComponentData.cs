@@ -76,7 +76,7 @@ namespace Welririx.Core.Business
 			if (f == null) return;
 			Type t = f.FieldType;
 			if (value == null || value is DBNull)
-				value = t == typeof(string) ? NullDefault.StringDefault : t == typeof(DateTime) ? (object)NullDefault.DateTimeDefault : (t.IsValueType ? Activator.CreateInstance(t) : null);
+				value = t == typeof(string) ? NullDefault.StringDefault : t == typeof(DateTime) ? NullDefault.DateTimeDefault : (t.IsValueType ? Activator.CreateInstance(t) : null);
 			else if (!t.IsInstanceOfType(value))
 				value = t.IsEnum ? Enum.ToObject(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
 			f.SetValue(this, value);
