@@ -160,7 +160,6 @@ namespace Welririx.Billing
 			m_sTableName = "PAYMENT";
 			this.KeyColumns.Add(new DBRef(m_sTableName, "PAYMENTKEY"));
 			this.ParentLinkages.Add(new DBParentLinkage("PAYMENTBATCHKEY", "PAYMENTBATCHKEY", "PAYMENTBATCH"));
-			this.SetDefaultValues();
 		}
 
 		public PaymentCollection(SerializationInfo info, StreamingContext context) : base(info, context)
@@ -168,7 +167,6 @@ namespace Welririx.Billing
 			m_sTableName = "PAYMENT";
 			this.KeyColumns.Add(new DBRef(m_sTableName, "PAYMENTKEY"));
 			this.ParentLinkages.Add(new DBParentLinkage("PAYMENTBATCHKEY", "PAYMENTBATCHKEY", "PAYMENTBATCH"));
-			this.SetDefaultValues();
 		}
 
 		private Payment.PaymentData _paymentData = new Payment.PaymentData();

@@ -20,11 +20,8 @@ namespace Welririx.Core.Data
 	/// </summary>
 	public class SchemaLoader
 	{
-		private readonly CDBProvider m_Provider;
-
 		public SchemaLoader(CDBProvider provider)
 		{
-			m_Provider = provider;
 		}
 
 		public Result GenerateSchemaByCommonID(string productFamily, string commonId, ref CDBSchema schema)
