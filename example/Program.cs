@@ -28,8 +28,7 @@ namespace Welririx.Example
 			// Business-object keywords for the properties listed in KeywordBusinessObjectProperties.xml.
 			DataSet properties;
 			new BOKeyword().ReadBOPropertiesFromXML(out properties).Assert();
-			ArrayList existing;
-			new BOKeyword().CreateBOKeywords(properties.Tables[0], out existing).Assert();
+			new BOKeyword().CreateBOKeywords(properties.Tables[0], out _).Assert();
 
 			DefineAgencyVariable("EXAMPLE_AGENCY_NAME", "City of Welririx");
 

@@ -126,8 +126,7 @@ namespace Welririx.Core.Data
 				{
 					if (!op.HasCondition) continue;
 					string alias;
-					SchemaTable t;
-					SchemaColumn col = Resolve(op, out alias, out t);
+					SchemaColumn col = Resolve(op, out alias, out _);
 					string c = alias + "." + col.Name;
 					switch (op.Operator)
 					{
@@ -150,8 +149,7 @@ namespace Welririx.Core.Data
 				foreach (DBOperative op in order)
 				{
 					string alias;
-					SchemaTable t;
-					SchemaColumn col = Resolve(op, out alias, out t);
+					SchemaColumn col = Resolve(op, out alias, out _);
 					terms.Add(alias + "." + col.Name + (op.Direction == OrderByDirection.Descending ? " DESC" : string.Empty));
 				}
 			if (terms.Count == 0 && fallback != null) terms.Add(fallback);
