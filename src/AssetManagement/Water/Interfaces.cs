@@ -1,4 +1,3 @@
-using Welririx.Core;
 using Welririx.Core.Business;
 
 namespace Welririx.AssetManagement.Water

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using Welririx.Core.AccessControl;
 using Welririx.Core.Data;

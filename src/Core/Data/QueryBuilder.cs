@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Welririx.Core.Business;
 
 namespace Welririx.Core.Data
 {
