@@ -83,8 +83,8 @@ namespace Welririx.Example
 		{
 			KeywordRuleCollection rules = new KeywordRuleCollection();
 			rules.LoadBORules(Family, "KeywordRule").Assert();
-			foreach (KeywordRule stored in rules)
-				if (stored.Name == method) return stored;
+			foreach (KeywordRule known in rules)
+				if (known.Name == method) return known;
 			KeywordRule rule = new KeywordRule();
 			rule.Name = rule.Method = method;
 			rule.ProductFamily = Family;

@@ -29,11 +29,11 @@ namespace Welririx.AssetManagement.Water
 	/// </summary>
 	public interface IMeterReading : IComponent
 	{
-		double GetMinimumHighRegReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFlag);
-		double GetMaximumHighRegReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFlag);
-		double GetMinimumLowRegReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFlag);
-		double GetMaximumLowRegReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFlag);
-		double GetMinimumReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFlag);
-		double GetMaximumReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFlag);
+		double GetMinimumHighRegReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFromLastReading);
+		double GetMaximumHighRegReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFromLastReading);
+		double GetMinimumLowRegReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFromLastReading);
+		double GetMaximumLowRegReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFromLastReading);
+		double GetMinimumReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFromLastReading);
+		double GetMaximumReading(int p_nAssetKey, int p_nDaysBefore, int p_nDaysAfter, int p_nPercent, bool p_bFromLastReading);
 	}
 }

@@ -112,11 +112,11 @@ namespace Welririx.Core.Data
 					foreach (Type t in types)
 					{
 						if (t == null || !typeof(IComponent).IsAssignableFrom(t) || t.ContainsGenericParameters) continue;
-						MethodInfo m = t.GetMethod("GetSchemaTable", BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly);
-						if (m != null)
+						MethodInfo schemaMethod = t.GetMethod("GetSchemaTable", BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly);
+						if (schemaMethod != null)
 						{
 							object[] args = new object[1];
-							m.Invoke(null, args);
+							schemaMethod.Invoke(null, args);
 							SchemaTable st = (SchemaTable)args[0];
 							if (st != null && !tables.ContainsKey(st.ProductFamily + "." + st.Name))
 							{
@@ -124,8 +124,8 @@ namespace Welririx.Core.Data
 								tables[st.ProductFamily + "." + st.CommonID] = st;
 							}
 						}
-						MethodInfo fk = t.GetMethod("GetFKRelationships", BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly);
-						if (fk != null) fk.Invoke(null, new object[] { pool });
+						MethodInfo relationsMethod = t.GetMethod("GetFKRelationships", BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly);
+						if (relationsMethod != null) relationsMethod.Invoke(null, new object[] { pool });
 					}
 				}
 				s_Relations = new List<CRelation>(pool.Values);
