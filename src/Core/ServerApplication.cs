@@ -88,7 +88,7 @@ namespace Welririx.Core
 			}
 		}
 
-		/// <summary>Gives the string of that key of the product family's resource file.</summary>
+		/// <summary>Gives the string of that key from the module's resource file; productFamily and culture are not used.</summary>
 		public Result LoadStringFromResourceFile(ref string text, string key, string productFamily, object culture)
 		{
 			text = Format(key);

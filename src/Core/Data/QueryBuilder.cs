@@ -155,7 +155,7 @@ namespace Welririx.Core.Data
 			return terms.Count == 0 ? string.Empty : " ORDER BY " + string.Join(", ", terms);
 		}
 
-		/// <summary>Builds the whole statement; the where and order parts must be built before From.</summary>
+		/// <summary>Builds the whole statement; the where and order parts are built first, since they add the joins that the FROM clause lists.</summary>
 		public string Statement(bool distinct, string selectList, DBOperativeCollection where, DBOperativeCollection order, string fallbackOrder)
 		{
 			string w = Where(where);
