@@ -198,7 +198,7 @@ namespace Welririx.Tests
 			Assert.Equal("<WELRIRIX>" + RuleXml(rule) + "</WELRIRIX>", Data(Path.Combine(m_Dir, "data.xml")));
 		}
 
-		/// <summary>K12: the root node and XSLT of each call come from that call's template.</summary>
+		/// <summary>The root node and XSLT of each call come from that call's template.</summary>
 		[Fact]
 		public void LaterCallsOnTheSameSetupUseTheirOwnTemplatesRootAndXslt()
 		{
@@ -223,7 +223,7 @@ namespace Welririx.Tests
 			Assert.Equal("A:RULE#" + rule.RuleKey + "=" + rule.Name + "P1P2;", File.ReadAllText(report));
 		}
 
-		/// <summary>K11: a template that can't be loaded is reported in a well-formed data file.</summary>
+		/// <summary>A template that can't be loaded is reported in a well-formed data file.</summary>
 		[Fact]
 		public void ATemplateThatCannotBeLoadedIsReportedInTheDataFile()
 		{

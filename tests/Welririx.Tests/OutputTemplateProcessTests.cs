@@ -98,7 +98,7 @@ namespace Welririx.Tests
 	}
 
 	/// <summary>
-	/// The template process of issue 6, called as KeywordSetup calls it, over stored keyword rules
+	/// The template process, called as KeywordSetup calls it, over stored keyword rules
 	/// with their parameters. Keywords: BO keywords of KeywordRule and RuleParameter, the agency
 	/// keyword of RuleNote, an agency variable, and CODE = LeftPad(ConcatString(MAIN name, "-"), 16, "*").
 	/// </summary>
@@ -276,7 +276,7 @@ namespace Welririx.Tests
 		#region Actors
 
 		/// <summary>
-		/// S2: an iterator under an object actor that itself follows an iterator is re-seeded from
+		/// An iterator under an object actor that itself follows an iterator is re-seeded from
 		/// the object's current record on every move of the outer iterator.
 		/// </summary>
 		[Fact]
@@ -325,8 +325,8 @@ namespace Welririx.Tests
 
 		/// <summary>
 		/// _SHOW keeps or drops a node by a keyword's value; _REQUIRED replaces the node by the
-		/// required tag naming it and reports the _ERRORREPORTER tag (S5: not lost to a later
-		/// keyword attribute; S6: no attribute or stray '>' after the replacement); _NOCLOSETAG
+		/// required tag naming it and reports the _ERRORREPORTER tag (not lost to a later
+		/// keyword attribute; no attribute or stray '>' after the replacement); _NOCLOSETAG
 		/// leaves the tag open; an unresolved reference and a literal attribute are written
 		/// upper-cased.
 		/// </summary>
@@ -366,7 +366,7 @@ namespace Welririx.Tests
 		}
 
 		/// <summary>
-		/// S5: a failed attribute stays failed, whatever follows it: a keyword attribute after a
+		/// A failed attribute stays failed, whatever follows it: a keyword attribute after a
 		/// failed _ITERATOR, or an _ITERATOR after an unknown keyword. The output stops at that node.
 		/// </summary>
 		[Fact]
