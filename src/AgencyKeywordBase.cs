@@ -173,7 +173,7 @@ namespace Welririx.Core.DataOutput {
                 }
                 objectResult = GetChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword", ref childComponent, true);
                 // If the child object is not found, set parent keys on the new child
-                if (objectResult[0].Code == 30) {
+                if (objectResult[0].Code == ResultCode.ComponentEmpty) {
                     ((IKeywordSetupBase)childComponent).KeywordKey = _agencyKeywordBaseData.KEYWORDKEY;
                 }
                 // Child is not null. The information from the object may be need to be written to the parent.

@@ -235,7 +235,7 @@ SetDefaultValues();}
             r = GetChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword", ref cChild, true);
 
             // Determine "return" value or the child cannot be found in the database
-            if(r[0].Code == 30)
+            if(r[0].Code == ResultCode.ComponentEmpty)
             {
                 //Update the key unless the child is a null object.
                 ((IKeywordSetupBase)cChild).KeywordKey = _bOKeywordBaseData.KEYWORDKEY;

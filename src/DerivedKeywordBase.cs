@@ -137,7 +137,7 @@ namespace Welririx.Core.DataOutput
 				
 				Result result = GetChild("Welririx.Core.DataOutput.DerivedKeywordRuleCollection", "DerivedKeywordRules", out child);
 				
-				if(result[0].Code == 30)
+				if(result[0].Code == ResultCode.ComponentEmpty)
 				{
 					((IDerivedKeywordRuleCollectionBase)((IDerivedKeywordRuleCollection)child)).DerivedKeyword = DerivedKeywordKey;
 				}
@@ -164,7 +164,7 @@ namespace Welririx.Core.DataOutput
 				
 				result = GetChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword", out child, true);
 				
-				if(result[0].Code == 30)
+				if(result[0].Code == ResultCode.ComponentEmpty)
 				{
 					((IKeywordSetupBase)((IKeywordSetup)child)).KeywordKey = _derivedKeywordBaseData.KEYWORDKEY;
 				}

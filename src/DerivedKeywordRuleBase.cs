@@ -141,7 +141,7 @@ namespace Welririx.Core.DataOutput
 						_derivedKeywordRuleBaseData.SetNotNull("DERIVEDKEYWORDKEY");
 					}
 					oResult = GetChild("Welririx.Core.DataOutput.DerivedKeyword", "DerivedKeyword", ref oComponent, true);
-					if (oResult[0].Code == 30)
+					if (oResult[0].Code == ResultCode.ComponentEmpty)
 					{
 						((IDerivedKeywordBase)(IDerivedKeyword)oComponent).DerivedKeywordKey = _derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY;
 					}
@@ -263,7 +263,7 @@ namespace Welririx.Core.DataOutput
 					// ********************************************************
 					IComponent oComponent = null;
 					Result oResult = GetChild("Welririx.Core.DataOutput.DerivedKeywordRuleParameterValueCollection", "DerivedKeywordRuleParameterValues", ref oComponent);
-					if (oResult[0].Code == 30)
+					if (oResult[0].Code == ResultCode.ComponentEmpty)
 					{
 						((IDerivedKeywordRuleParameterValueCollectionBase)(IDerivedKeywordRuleParameterValueCollection)oComponent).DerivedKeywordRule = _derivedKeywordRuleBaseData.DERIVEDKEYWORDRULEKEY;
 					}
@@ -347,7 +347,7 @@ namespace Welririx.Core.DataOutput
 						_derivedKeywordRuleBaseData.SetNotNull("RULEKEY");
 					}
 					oResult = GetChild("Welririx.Core.DataOutput.KeywordRule", "Rule", ref oComponent, true);
-					if (oResult[0].Code == 30)
+					if (oResult[0].Code == ResultCode.ComponentEmpty)
 					{
 						((IKeywordRuleBase)(IKeywordRule)oComponent).RuleKey = _derivedKeywordRuleBaseData.RULEKEY;
 					}

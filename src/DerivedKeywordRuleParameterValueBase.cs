@@ -478,7 +478,7 @@ namespace Welririx.Core.DataOutput
 					_underlyingDataStore.SetNotNull("BASEKEYWORDKEY");
 				}
 				r = base.GetChild("Welririx.Core.DataOutput.KeywordSetup", "BaseKeyword", ref c, true );
-				if (r[0].Code == 30 )
+				if (r[0].Code == ResultCode.ComponentEmpty )
 				{
 					((IKeywordSetupBase)c).KeywordKey = _underlyingDataStore.BASEKEYWORDKEY;
 				}
@@ -531,7 +531,7 @@ namespace Welririx.Core.DataOutput
 					_underlyingDataStore.SetNotNull("DERIVEDKEYWORDRULE");
 				}
 				r = base.GetChild("Welririx.Core.DataOutput.DerivedKeywordRule", "DerivedKeywordRule", ref c, true );
-				if (r[0].Code == 30 )
+				if (r[0].Code == ResultCode.ComponentEmpty )
 				{
 					((IDerivedKeywordRuleBase)c).DerivedKeywordRuleKey = _underlyingDataStore.DERIVEDKEYWORDRULE;
 				}
@@ -627,7 +627,7 @@ namespace Welririx.Core.DataOutput
 					_underlyingDataStore.SetNotNull("RULEPARAMETER");
 				}
 				r = base.GetChild("Welririx.Core.DataOutput.RuleParameter", "RuleParameter", ref c, true );
-				if (r[0].Code == 30 )
+				if (r[0].Code == ResultCode.ComponentEmpty )
 				{
 					((IRuleParameterBase)c).RuleParameterKey = _underlyingDataStore.RULEPARAMETER;
 				}
