@@ -681,7 +681,7 @@ namespace Welririx.Core.DataOutput {
                         }
                     }
                     else {
-                        ret = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+                        ret = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
                     }
                     break;
                 } 
@@ -704,7 +704,7 @@ namespace Welririx.Core.DataOutput {
                         }
                     }
                     else {
-                        ret = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
+                        ret = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
                     }
                     break;
                 } 
@@ -727,7 +727,7 @@ namespace Welririx.Core.DataOutput {
                         }
                     }
                     else {
-                        ret = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
+                        ret = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
                     }
                     break;
                 } 
@@ -750,7 +750,7 @@ namespace Welririx.Core.DataOutput {
                         }
                     }
                     else {
-                        ret = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+                        ret = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
                     }
                     break;
                 } 
@@ -773,7 +773,7 @@ namespace Welririx.Core.DataOutput {
                         }
                     }
                     else {
-                        ret = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
+                        ret = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
                     }
                     break;
                 } 
@@ -796,7 +796,7 @@ namespace Welririx.Core.DataOutput {
                         }
                     }
                     else {
-                        ret = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+                        ret = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
                     }
                     break;
                 } 
@@ -819,7 +819,7 @@ namespace Welririx.Core.DataOutput {
                         }
                     }
                     else {
-                        ret = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
+                        ret = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
                     }
                     break;
                 } 
@@ -842,7 +842,7 @@ namespace Welririx.Core.DataOutput {
                         }
                     }
                     else {
-                        ret = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+                        ret = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
                     }
                     break;
                 } 
@@ -865,7 +865,7 @@ namespace Welririx.Core.DataOutput {
                         }
                     }
                     else {
-                        ret = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+                        ret = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
                     }
                     break;
                 } 
@@ -888,7 +888,7 @@ namespace Welririx.Core.DataOutput {
                         }
                     }
                     else {
-                        ret = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+                        ret = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
                     }
                     break;
                 } 

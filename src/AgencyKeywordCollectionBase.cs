@@ -286,7 +286,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						r = new Result(28011, ResultSeverity.Failure, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)) );
+						r = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Failure, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)) );
 					}
 					break;
 				}
@@ -315,7 +315,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						r = new Result(28011, ResultSeverity.Failure, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)) );
+						r = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Failure, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)) );
 					}
 					break;
 				}

@@ -824,7 +824,7 @@ SetDefaultValues();}
                 }
                 else
                 {
-                    oResult = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String" , System.Convert.ToString(value)));
+                    oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String" , System.Convert.ToString(value)));
                 }
                 break;
             }
@@ -859,7 +859,7 @@ SetDefaultValues();}
                 }
                 else
                 {
-                    oResult = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime" , System.Convert.ToString(value)));
+                    oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime" , System.Convert.ToString(value)));
                 }
                 break;
             }
@@ -895,7 +895,7 @@ SetDefaultValues();}
                 }
                 else
                 {
-                    oResult = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32" , System.Convert.ToString(value)));
+                    oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32" , System.Convert.ToString(value)));
                 }
                 break;
             }
@@ -930,7 +930,7 @@ SetDefaultValues();}
                 }
                 else
                 {
-                    oResult = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String" , System.Convert.ToString(value)));
+                    oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String" , System.Convert.ToString(value)));
                 }
                 break;
             }
@@ -965,7 +965,7 @@ SetDefaultValues();}
                 }
                 else
                 {
-                    oResult = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32" , System.Convert.ToString(value)));
+                    oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32" , System.Convert.ToString(value)));
                 }
                 break;
             }
@@ -1000,7 +1000,7 @@ SetDefaultValues();}
                 }
                 else
                 {
-                    oResult = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String" , System.Convert.ToString(value)));
+                    oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String" , System.Convert.ToString(value)));
                 }
                 break;
             }
@@ -1035,7 +1035,7 @@ SetDefaultValues();}
                 }
                 else
                 {
-                    oResult = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime" , System.Convert.ToString(value)));
+                    oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime" , System.Convert.ToString(value)));
                 }
                 break;
             }
@@ -1070,7 +1070,7 @@ SetDefaultValues();}
                 }
                 else
                 {
-                    oResult = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String" , System.Convert.ToString(value)));
+                    oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String" , System.Convert.ToString(value)));
                 }
                 break;
             }
@@ -1105,7 +1105,7 @@ SetDefaultValues();}
                 }
                 else
                 {
-                    oResult = new Result(28011, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String" , System.Convert.ToString(value)));
+                    oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, LoadLocalString("Component_ErrorInvalidValue", name, "System.String" , System.Convert.ToString(value)));
                 }
                 break;
             }

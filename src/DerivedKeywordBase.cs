@@ -594,7 +594,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result =  new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+						result =  new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
 					}
 					break;
 				case "ADDDTTM":
@@ -624,7 +624,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result =  new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
+						result =  new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
 					}
 					break;
 				case "CATEGORY":
@@ -654,7 +654,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result =  new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+						result =  new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
 					}
 					break;
 				case "DERIVEDKEYWORDKEY":
@@ -685,7 +685,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result =  new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
+						result =  new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
 					}
 					break;
 				case "KEYWORDKEY":
@@ -715,7 +715,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result =  new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
+						result =  new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.Int32", Convert.ToString(value)));
 					}
 					break;
 				case "MODBY":
@@ -745,7 +745,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result =  new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+						result =  new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
 					}
 					break;
 				case "MODDTTM":
@@ -775,7 +775,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result =  new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
+						result =  new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.DateTime", Convert.ToString(value)));
 					}
 					break;
 				case "USAGE":
@@ -805,7 +805,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result =  new Result(28011, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
+						result =  new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidValue", name, "System.String", Convert.ToString(value)));
 					}
 					break;
 				default:

@@ -925,7 +925,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							oResult = new Result((long)28011, ResultSeverity.Error, 
+							oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, 
 								LoadLocalString("Component_ErrorInvalidValue",
 								new string[]{name, "System.String", Convert.ToString(value)}));
 						}
@@ -951,7 +951,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							oResult = new Result((long)28011, ResultSeverity.Error, 
+							oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, 
 								LoadLocalString("Component_ErrorInvalidValue",
 								new string[]{name, "System.DateTime", Convert.ToString(value)}));
 						}
@@ -977,7 +977,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							oResult = new Result((long)28011, ResultSeverity.Error, 
+							oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, 
 								LoadLocalString("Component_ErrorInvalidValue",
 								new string[]{name, "System.Int32", Convert.ToString(value)}));
 						}
@@ -1012,7 +1012,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							oResult = new Result((long)28011, ResultSeverity.Error, 
+							oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, 
 								LoadLocalString("Component_ErrorInvalidValue",
 								new string[]{name, "System.Int32", Convert.ToString(value)}));
 						}
@@ -1038,7 +1038,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							oResult = new Result((long)28011, ResultSeverity.Error, 
+							oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, 
 								LoadLocalString("Component_ErrorInvalidValue",
 								new string[]{name, "System.String", Convert.ToString(value)}));
 						}
@@ -1064,7 +1064,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							oResult = new Result((long)28011, ResultSeverity.Error, 
+							oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, 
 								LoadLocalString("Component_ErrorInvalidValue",
 								new string[]{name, "System.DateTime", Convert.ToString(value)}));
 						}
@@ -1090,7 +1090,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							oResult = new Result((long)28011, ResultSeverity.Error, 
+							oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, 
 								LoadLocalString("Component_ErrorInvalidValue",
 								new string[]{name, "System.Int32", Convert.ToString(value)}));
 						}
@@ -1116,7 +1116,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							oResult = new Result((long)28011, ResultSeverity.Error, 
+							oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, 
 								LoadLocalString("Component_ErrorInvalidValue",
 								new string[]{name, "System.Int32", Convert.ToString(value)}));
 						}
@@ -1142,7 +1142,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							oResult = new Result((long)28011, ResultSeverity.Error, 
+							oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, 
 								LoadLocalString("Component_ErrorInvalidValue",
 								new string[]{name, "System.String", Convert.ToString(value)}));
 						}
@@ -1168,7 +1168,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							oResult = new Result((long)28011, ResultSeverity.Error, 
+							oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Error, 
 								LoadLocalString("Component_ErrorInvalidValue",
 								new string[]{name, "System.String", Convert.ToString(value)}));
 						}

@@ -788,7 +788,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.String", Convert.ToString(value)} ));
+						result = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.String", Convert.ToString(value)} ));
 					}
 					break;
 				case "ADDDTTM":
@@ -812,7 +812,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.DateTime", Convert.ToString(value)} ));
+						result = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.DateTime", Convert.ToString(value)} ));
 					}
 					break;
 				case "BASEKEYWORDKEY":
@@ -836,7 +836,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.Int32", Convert.ToString(value)} ));
+						result = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.Int32", Convert.ToString(value)} ));
 					}
 					break;
 				case "DERIVEDKEYWORDRULE":
@@ -860,7 +860,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.Int32", Convert.ToString(value)} ));
+						result = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.Int32", Convert.ToString(value)} ));
 					}
 					break;
 				case "DRVDKWRULEPARAMKEY":
@@ -886,7 +886,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.Int32", Convert.ToString(value)} ));
+						result = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.Int32", Convert.ToString(value)} ));
 					}
 					break;
 				case "MODBY":
@@ -910,7 +910,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.String", Convert.ToString(value)} ));
+						result = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.String", Convert.ToString(value)} ));
 					}
 					break;
 				case "MODDTTM":
@@ -934,7 +934,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.DateTime", Convert.ToString(value)} ));
+						result = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.DateTime", Convert.ToString(value)} ));
 					}
 					break;
 				case "RULEPARAMETER":
@@ -958,7 +958,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.Int32", Convert.ToString(value)} ));
+						result = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.Int32", Convert.ToString(value)} ));
 					}
 					break;
 				case "VALUE":
@@ -982,7 +982,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						result = new Result(28011, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.String", Convert.ToString(value)} ));
+						result = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Warning, base.LoadLocalString("Component_ErrorInvalidValue", new string[]{name, "System.String", Convert.ToString(value)} ));
 					}
 					break;
 				default:
