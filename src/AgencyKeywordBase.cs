@@ -193,7 +193,7 @@ namespace Welririx.Core.DataOutput {
                     _agencyKeywordBaseData.SetDirty("KEYWORDKEY");
                     fireDirty = true;
                 }
-                if (value == null || ((IKeywordSetupBase)value).KeywordKey == 0) {
+                if (value == null || ((IKeywordSetupBase)value).KeywordKey == NullDefault.IntDefault) {
                     RemoveChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword");
                     _agencyKeywordBaseData.KEYWORDKEY = Convert.ToInt32((1));
                 }

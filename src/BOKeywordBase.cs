@@ -267,7 +267,7 @@ SetDefaultValues();}
                 onPropertyChanged = true;
             }
             // If someone intends to nullify the child
-            if(value == null || value.KeywordKey == 0)
+            if(value == null || value.KeywordKey == NullDefault.IntDefault)
             {
                 // Remove setup child relationships, if any
                 // Remove setup key
