@@ -189,17 +189,17 @@ namespace Welririx.Core.DataOutput {
                     LoadByKey();
                 }
                 bool fireDirty = false;
-                if ((value == null && _agencyKeywordBaseData.KEYWORDKEY != NullDefault.IntDefault) || (value != null && _agencyKeywordBaseData.KEYWORDKEY != ((IKeywordSetupBase)value).KeywordKey)) {
+                if ((value == null && _agencyKeywordBaseData.KEYWORDKEY != NullDefault.IntDefault) || (value != null && _agencyKeywordBaseData.KEYWORDKEY != value.KeywordKey)) {
                     _agencyKeywordBaseData.SetDirty("KEYWORDKEY");
                     fireDirty = true;
                 }
-                if (value == null || ((IKeywordSetupBase)value).KeywordKey == NullDefault.IntDefault) {
+                if (value == null || value.KeywordKey == NullDefault.IntDefault) {
                     RemoveChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword");
                     _agencyKeywordBaseData.KEYWORDKEY = Convert.ToInt32((1));
                 }
                 else {
-                    SetChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword", (IComponent)value);
-                    _agencyKeywordBaseData.KEYWORDKEY = ((IKeywordSetupBase)value).KeywordKey;
+                    SetChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword", value);
+                    _agencyKeywordBaseData.KEYWORDKEY = value.KeywordKey;
                 }
                 _agencyKeywordBaseData.SetNotNull("KEYWORDKEY");
                 if (fireDirty == true) {
@@ -361,14 +361,14 @@ namespace Welririx.Core.DataOutput {
             ret = base.CheckChildrenInDatabase();
 
             if (Keyword != null) {
-                resultTemp = ((IComponent)Keyword).CheckInDatabase();
+                resultTemp = Keyword.CheckInDatabase();
                 if (!resultTemp.IsSuccess) {
                     ret = ret.Add(new Result(9359001, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidRecord", "Keyword")));
                     ret = ret.Add(resultTemp);
                 }
                 else if (IsDirty("KEYWORDKEY")
-                            && !((IComponent)Keyword).IsEffective
-                            && ((IReadOnlyComponent)Keyword).IsLoaded) {
+                            && !Keyword.IsEffective
+                            && Keyword.IsLoaded) {
 
                     ret = ret.Add(new Result(2029, ResultSeverity.Error, LoadLocalString("Component_ErrorNotEffective", "Keyword")));
 

@@ -277,8 +277,8 @@ SetDefaultValues();}
             else
             {
                 // Assign the new child value, this also updates the internal key fields
-                SetChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword", (Welririx.Core.Business.IComponent)value);
-                _bOKeywordBaseData.KEYWORDKEY = ((IKeywordSetupBase)value).KeywordKey;
+                SetChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword", value);
+                _bOKeywordBaseData.KEYWORDKEY = value.KeywordKey;
             }
             // Regardless of what our FK gets set to in the block above, we donot want to be null (Only child objects can contain null values)
             _bOKeywordBaseData.SetNotNull("KEYWORDKEY");
@@ -395,7 +395,7 @@ SetDefaultValues();}
     {
         get
         {
-            return (IComponentData)_bOKeywordBaseData;
+            return _bOKeywordBaseData;
         }
     }
 
@@ -447,7 +447,7 @@ SetDefaultValues();}
                 oResult = oResult.Add(oChildResult);
             }
             // If the key has changed, ensure that the new childs are effective
-            else if(this.IsDirty("KEYWORDKEY") && !this.Keyword.IsEffective && ((IReadOnlyComponent)this.Keyword).IsLoaded == true)
+            else if(this.IsDirty("KEYWORDKEY") && !this.Keyword.IsEffective && this.Keyword.IsLoaded == true)
             {
                 oResult = oResult.Add(new Result(2029, ResultSeverity.Error, LoadLocalString("Component_ErrorNotEffective", "Keyword")));
             }

@@ -238,7 +238,7 @@ namespace Welririx.Core.DataOutput
 			dbocFields.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.BusinessObject"));
 
 
-			dbocWhere.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.BOKeywordKey", ComparisonOperator.NotEqualTo, (object)1));
+			dbocWhere.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.BOKeywordKey", ComparisonOperator.NotEqualTo, 1));
 
 			dbocOrder.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.ProductFamily", OrderByDirection.Ascending));
 			dbocOrder.Add(new IDOperativeByCommonID(this.TablesProductFamily, "BOKeyword.BusinessObject", OrderByDirection.Ascending));

@@ -244,7 +244,7 @@ namespace Welririx.Core.DataOutput
 					}
 				}
 				// The keyword key is read before Delete, while this record still refers to it.
-				int iKeywordKey = (Keyword as IKeywordSetup).KeywordKey;
+				int iKeywordKey = Keyword.KeywordKey;
 				if(resReturn.IsSuccess)
 				{
 					//Delete the derived keyword from the derived keyword table

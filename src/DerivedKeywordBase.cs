@@ -139,7 +139,7 @@ namespace Welririx.Core.DataOutput
 				
 				if(result[0].Code == ResultCode.ComponentEmpty)
 				{
-					((IDerivedKeywordRuleCollectionBase)((IDerivedKeywordRuleCollection)child)).DerivedKeyword = DerivedKeywordKey;
+					((IDerivedKeywordRuleCollection)child).DerivedKeyword = DerivedKeywordKey;
 				}
 				
 				return (IDerivedKeywordRuleCollection)child;
@@ -166,11 +166,11 @@ namespace Welririx.Core.DataOutput
 				
 				if(result[0].Code == ResultCode.ComponentEmpty)
 				{
-					((IKeywordSetupBase)((IKeywordSetup)child)).KeywordKey = _derivedKeywordBaseData.KEYWORDKEY;
+					((IKeywordSetup)child).KeywordKey = _derivedKeywordBaseData.KEYWORDKEY;
 				}
 				else if(child != null)
 				{
-					_derivedKeywordBaseData.KEYWORDKEY = ((IKeywordSetupBase)((IKeywordSetup)child)).KeywordKey;
+					_derivedKeywordBaseData.KEYWORDKEY = ((IKeywordSetup)child).KeywordKey;
 					
 					this.InternalOnPropertyChanged("KEYWORDKEY", _derivedKeywordBaseData.KEYWORDKEY);
 				}
@@ -199,7 +199,7 @@ namespace Welririx.Core.DataOutput
 				}
 				else
 				{
-					SetChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword", (IComponent)value);
+					SetChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword", value);
 					
 					_derivedKeywordBaseData.KEYWORDKEY = ((IKeywordSetupBase)value).KeywordKey;
 				}
@@ -304,14 +304,14 @@ namespace Welririx.Core.DataOutput
 			
 			if(this.Keyword != null)
 			{
-				result = ((IComponent)Keyword).CheckInDatabase();
+				result = Keyword.CheckInDatabase();
 				
 				if(!result.IsSuccess)
 				{
 					myResult = myResult.Add(new Result(6926001, ResultSeverity.Critical, LoadLocalString("Component_ErrorInvalidRecord", "Keyword")));
 					myResult = myResult.Add(result);
 				}
-				else if(IsDirty("KEYWORDKEY") && !((IComponent)Keyword).IsEffective && ((IReadOnlyComponent)Keyword).IsLoaded)
+				else if(IsDirty("KEYWORDKEY") && !Keyword.IsEffective && Keyword.IsLoaded)
 				{
 					myResult = myResult.Add(new Result(2029, ResultSeverity.Critical, LoadLocalString("Component_ErrorNotEffective", "Keyword")));
 				}

@@ -243,7 +243,7 @@ namespace Welririx.Core.DataOutput
 				case "DERIVEDKEYWORDKEY":
 					if (value is int)
 					{
-						if ((int?)value != _derivedKeywordBaseData.DERIVEDKEYWORDKEY)
+						if ((int)value != _derivedKeywordBaseData.DERIVEDKEYWORDKEY)
 						{
 							_derivedKeywordBaseData.SetDirty("DERIVEDKEYWORDKEY");
 							this.IsValid = false;
@@ -274,7 +274,7 @@ namespace Welririx.Core.DataOutput
 					}
 					if (value is int)
 					{
-						if ((int?)value != _derivedKeywordBaseData.KEYWORDKEY)
+						if ((int)value != _derivedKeywordBaseData.KEYWORDKEY)
 						{
 							_derivedKeywordBaseData.SetDirty("KEYWORDKEY");
 							_derivedKeywordBaseData.KEYWORDKEY  = (int)value;

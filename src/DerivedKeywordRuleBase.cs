@@ -143,11 +143,11 @@ namespace Welririx.Core.DataOutput
 					oResult = GetChild("Welririx.Core.DataOutput.DerivedKeyword", "DerivedKeyword", ref oComponent, true);
 					if (oResult[0].Code == ResultCode.ComponentEmpty)
 					{
-						((IDerivedKeywordBase)(IDerivedKeyword)oComponent).DerivedKeywordKey = _derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY;
+						((IDerivedKeyword)oComponent).DerivedKeywordKey = _derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY;
 					}
 					else if (oComponent != null)
 					{
-						_derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY = ((IDerivedKeywordBase)(IDerivedKeyword)oComponent).DerivedKeywordKey;
+						_derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY = ((IDerivedKeyword)oComponent).DerivedKeywordKey;
 						InternalOnPropertyChanged("DERIVEDKEYWORDKEY",
 							_derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY);
 					}
@@ -179,7 +179,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						SetChild("Welririx.Core.DataOutput.DerivedKeyword", "DerivedKeyword", (IComponent)value);
+						SetChild("Welririx.Core.DataOutput.DerivedKeyword", "DerivedKeyword", value);
 						_derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY = ((IDerivedKeywordBase)value).DerivedKeywordKey;
 					}
 					_derivedKeywordRuleBaseData.SetNotNull("DERIVEDKEYWORDKEY");
@@ -265,7 +265,7 @@ namespace Welririx.Core.DataOutput
 					Result oResult = GetChild("Welririx.Core.DataOutput.DerivedKeywordRuleParameterValueCollection", "DerivedKeywordRuleParameterValues", ref oComponent);
 					if (oResult[0].Code == ResultCode.ComponentEmpty)
 					{
-						((IDerivedKeywordRuleParameterValueCollectionBase)(IDerivedKeywordRuleParameterValueCollection)oComponent).DerivedKeywordRule = _derivedKeywordRuleBaseData.DERIVEDKEYWORDRULEKEY;
+						((IDerivedKeywordRuleParameterValueCollection)oComponent).DerivedKeywordRule = _derivedKeywordRuleBaseData.DERIVEDKEYWORDRULEKEY;
 					}
 					return (IDerivedKeywordRuleParameterValueCollection)oComponent;
 				}
@@ -349,11 +349,11 @@ namespace Welririx.Core.DataOutput
 					oResult = GetChild("Welririx.Core.DataOutput.KeywordRule", "Rule", ref oComponent, true);
 					if (oResult[0].Code == ResultCode.ComponentEmpty)
 					{
-						((IKeywordRuleBase)(IKeywordRule)oComponent).RuleKey = _derivedKeywordRuleBaseData.RULEKEY;
+						((IKeywordRule)oComponent).RuleKey = _derivedKeywordRuleBaseData.RULEKEY;
 					}
 					else if (oComponent != null)
 					{
-						_derivedKeywordRuleBaseData.RULEKEY = ((IKeywordRuleBase)(IKeywordRule)oComponent).RuleKey;
+						_derivedKeywordRuleBaseData.RULEKEY = ((IKeywordRule)oComponent).RuleKey;
 						InternalOnPropertyChanged("RULEKEY",
 							_derivedKeywordRuleBaseData.RULEKEY);
 					}
@@ -385,7 +385,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						SetChild("Welririx.Core.DataOutput.KeywordRule", "Rule", (IComponent)value);
+						SetChild("Welririx.Core.DataOutput.KeywordRule", "Rule", value);
 						_derivedKeywordRuleBaseData.RULEKEY = ((IKeywordRuleBase)value).RuleKey;
 					}
 					_derivedKeywordRuleBaseData.SetNotNull("RULEKEY");
@@ -562,13 +562,13 @@ namespace Welririx.Core.DataOutput
 				returnResult = base.CheckChildrenInDatabase();
 				if(this.DerivedKeyword != null)
 				{
-					oResult = ((IComponent)this.DerivedKeyword).CheckInDatabase();
+					oResult = this.DerivedKeyword.CheckInDatabase();
 					if(!oResult.IsSuccess) 
 					{
 						returnResult = returnResult.Add(new Result((long)6930000, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidRecord", new string[] {"DerivedKeyword"})));
 						returnResult = returnResult.Add(oResult);
 					}
-					else if (IsDirty("DERIVEDKEYWORDKEY") && !((IComponent)this.DerivedKeyword).IsEffective && ((IReadOnlyComponent)this.DerivedKeyword).IsLoaded)
+					else if (IsDirty("DERIVEDKEYWORDKEY") && !this.DerivedKeyword.IsEffective && this.DerivedKeyword.IsLoaded)
 					{ 
 						returnResult = returnResult.Add(new Result((long)2029, ResultSeverity.Error, LoadLocalString("Component_ErrorNotEffective", new string[] {"DerivedKeyword"})));
 					}
@@ -580,13 +580,13 @@ namespace Welririx.Core.DataOutput
 				}
 				if(Rule != null)
 				{
-					oResult = ((IComponent)Rule).CheckInDatabase();
+					oResult = Rule.CheckInDatabase();
 					if(!oResult.IsSuccess) 
 					{
 						returnResult = returnResult.Add(new Result((long)6930001, ResultSeverity.Error, LoadLocalString("Component_ErrorInvalidRecord", new string[] {"Rule"})));
 						returnResult = returnResult.Add(oResult);
 					}
-					else if (IsDirty("RULEKEY") && !((IComponent)Rule).IsEffective && ((IReadOnlyComponent)Rule).IsLoaded)
+					else if (IsDirty("RULEKEY") && !Rule.IsEffective && Rule.IsLoaded)
 					{ 
 						returnResult = returnResult.Add(new Result((long)2029, ResultSeverity.Error, LoadLocalString("Component_ErrorNotEffective", new string[] {"Rule"})));
 					}
