@@ -168,7 +168,7 @@ namespace Welririx.Core.DataOutput {
                 Result objectResult=null;
                 IComponent childComponent=null;
                 if (_agencyKeywordBaseData.KEYWORDKEY ==  NullDefault.IntDefault) {
-                    _agencyKeywordBaseData.KEYWORDKEY = Convert.ToInt32((1));
+                    _agencyKeywordBaseData.KEYWORDKEY = 1;
                     _agencyKeywordBaseData.SetNotNull("KEYWORDKEY");
                 }
                 objectResult = GetChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword", ref childComponent, true);
@@ -195,7 +195,7 @@ namespace Welririx.Core.DataOutput {
                 }
                 if (value == null || value.KeywordKey == NullDefault.IntDefault) {
                     RemoveChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword");
-                    _agencyKeywordBaseData.KEYWORDKEY = Convert.ToInt32((1));
+                    _agencyKeywordBaseData.KEYWORDKEY = 1;
                 }
                 else {
                     SetChild("Welririx.Core.DataOutput.KeywordSetup", "Keyword", value);

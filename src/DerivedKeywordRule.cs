@@ -348,7 +348,7 @@ namespace Welririx.Core.DataOutput
                             IDerivedKeywordRuleParameterValue ruleParameterValue = GetParameterValue(ruleParameter.RuleParameterKey);
                             if (ruleParameterValue != null)
                             {
-                                string strParam = ruleParameterValue.Value.ToString();
+                                string strParam = ruleParameterValue.Value;
                                 // A value holding "KW_" is passed on as the raw string rather than
                                 // converted, and the first slot is always passed as a string. For
                                 // example, with three parameters, slot 0 stays a string while

@@ -209,10 +209,10 @@ namespace Welririx.Core.DataOutput
 					if (CanAutoLoad(name)) LoadByKey();
 					if(value is Int32 )
 					{
-						if (System.Convert.ToInt32(value) != _derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY) 
+						if ((int)value != _derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY) 
 						{ 
 							_derivedKeywordRuleBaseData.SetDirty("DERIVEDKEYWORDKEY"); 
-							_derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY = System.Convert.ToInt32(value); 
+							_derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY = (int)value; 
 							InternalOnPropertyChanged("DERIVEDKEYWORDKEY", _derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY);
 						}
 						if(IsEmptyValue(value))
@@ -228,12 +228,12 @@ namespace Welririx.Core.DataOutput
 				case "DERIVEDKEYWORDRULEKEY":
 					if(value is Int32 )
 					{
-						if (System.Convert.ToInt32(value) != _derivedKeywordRuleBaseData.DERIVEDKEYWORDRULEKEY) 
+						if ((int)value != _derivedKeywordRuleBaseData.DERIVEDKEYWORDRULEKEY) 
 						{ 
 							_derivedKeywordRuleBaseData.SetDirty("DERIVEDKEYWORDRULEKEY"); 
 							IsValid = false;
 							IsLoaded = false;
-							_derivedKeywordRuleBaseData.DERIVEDKEYWORDRULEKEY = System.Convert.ToInt32(value); 
+							_derivedKeywordRuleBaseData.DERIVEDKEYWORDRULEKEY = (int)value; 
 							NotifyParent();
 							InternalOnPropertyChanged("DERIVEDKEYWORDRULEKEY", _derivedKeywordRuleBaseData.DERIVEDKEYWORDRULEKEY);
 						}
@@ -251,10 +251,10 @@ namespace Welririx.Core.DataOutput
 					if (CanAutoLoad(name)) LoadByKey();
 					if(value is Int32 )
 					{
-						if (System.Convert.ToInt32(value) != _derivedKeywordRuleBaseData.RULEKEY) 
+						if ((int)value != _derivedKeywordRuleBaseData.RULEKEY) 
 						{ 
 							_derivedKeywordRuleBaseData.SetDirty("RULEKEY"); 
-							_derivedKeywordRuleBaseData.RULEKEY = System.Convert.ToInt32(value); 
+							_derivedKeywordRuleBaseData.RULEKEY = (int)value; 
 							InternalOnPropertyChanged("RULEKEY", _derivedKeywordRuleBaseData.RULEKEY);
 						}
 						if(IsEmptyValue(value))
@@ -283,7 +283,7 @@ namespace Welririx.Core.DataOutput
 			_derivedKeywordRuleBaseData.MODBY = NullDefault.StringDefault;
 			_derivedKeywordRuleBaseData.MODDTTM = NullDefault.DateTimeDefault;
 			_derivedKeywordRuleBaseData.RULEKEY = NullDefault.IntDefault;
-			_derivedKeywordRuleBaseData.RULEORDER = Convert.ToInt32(0);
+			_derivedKeywordRuleBaseData.RULEORDER = 0;
 			_derivedKeywordRuleBaseData.SIGNATURE = NullDefault.StringDefault;
 			_derivedKeywordRuleBaseData.USAGE = NullDefault.StringDefault;
 			base.SetDefaultValues();
