@@ -501,9 +501,9 @@ namespace Welririx.Core.DataOutput {
                         scADDBY.CommonID="AddedBy";
                         scADDBY.DataType = "V";
                         scADDBY.ParentObject = oTable;
-                        scADDBY.Length = (short)30;
-                        scADDBY.UseSearchOrder = (short) 0;
-                        scADDBY.ShowSearchOrder = (short) 0;
+                        scADDBY.Length = 30;
+                        scADDBY.UseSearchOrder = 0;
+                        scADDBY.ShowSearchOrder = 0;
                         scADDBY.DefaultValue = "";
                         scADDBY.HasCheckConstraint = false;
 
@@ -513,9 +513,9 @@ namespace Welririx.Core.DataOutput {
                         scADDDTTM.CommonID="AddedDateTime";
                         scADDDTTM.DataType = "T";
                         scADDDTTM.ParentObject = oTable;
-                        scADDDTTM.Length = (short)0;
-                        scADDDTTM.UseSearchOrder = (short) 0;
-                        scADDDTTM.ShowSearchOrder = (short) 0;
+                        scADDDTTM.Length = 0;
+                        scADDDTTM.UseSearchOrder = 0;
+                        scADDDTTM.ShowSearchOrder = 0;
                         scADDDTTM.DefaultValue = "GETDATE()";
                         scADDDTTM.HasCheckConstraint = false;
 
@@ -525,9 +525,9 @@ namespace Welririx.Core.DataOutput {
                         scAGENCYKEYWORDKEY.CommonID="AgencyKeywordKey";
                         scAGENCYKEYWORDKEY.DataType = "I";
                         scAGENCYKEYWORDKEY.ParentObject = oTable;
-                        scAGENCYKEYWORDKEY.Length = (short)0;
-                        scAGENCYKEYWORDKEY.UseSearchOrder = (short) 0;
-                        scAGENCYKEYWORDKEY.ShowSearchOrder = (short) 0;
+                        scAGENCYKEYWORDKEY.Length = 0;
+                        scAGENCYKEYWORDKEY.UseSearchOrder = 0;
+                        scAGENCYKEYWORDKEY.ShowSearchOrder = 0;
                         scAGENCYKEYWORDKEY.DefaultValue = "";
                         scAGENCYKEYWORDKEY.HasCheckConstraint = false;
                         scAGENCYKEYWORDKEY.Key = "PRIMARY";
@@ -540,9 +540,9 @@ namespace Welririx.Core.DataOutput {
                         scAGENCYOBJECT.CommonID="AgencyObject";
                         scAGENCYOBJECT.DataType = "V";
                         scAGENCYOBJECT.ParentObject = oTable;
-                        scAGENCYOBJECT.Length = (short)64;
-                        scAGENCYOBJECT.UseSearchOrder = (short) 0;
-                        scAGENCYOBJECT.ShowSearchOrder = (short) 0;
+                        scAGENCYOBJECT.Length = 64;
+                        scAGENCYOBJECT.UseSearchOrder = 0;
+                        scAGENCYOBJECT.ShowSearchOrder = 0;
                         scAGENCYOBJECT.DefaultValue = "";
                         scAGENCYOBJECT.HasCheckConstraint = false;
 
@@ -552,9 +552,9 @@ namespace Welririx.Core.DataOutput {
                         scKEYWORDKEY.CommonID="Keyword";
                         scKEYWORDKEY.DataType = "I";
                         scKEYWORDKEY.ParentObject = oTable;
-                        scKEYWORDKEY.Length = (short)0;
-                        scKEYWORDKEY.UseSearchOrder = (short) 0;
-                        scKEYWORDKEY.ShowSearchOrder = (short) 0;
+                        scKEYWORDKEY.Length = 0;
+                        scKEYWORDKEY.UseSearchOrder = 0;
+                        scKEYWORDKEY.ShowSearchOrder = 0;
                         scKEYWORDKEY.DefaultValue = "1";
                         scKEYWORDKEY.HasCheckConstraint = false;
                         scKEYWORDKEY.FKey = "Core.DataOutput.KEYWORD";
@@ -567,9 +567,9 @@ namespace Welririx.Core.DataOutput {
                         scMODBY.CommonID="LastModifiedBy";
                         scMODBY.DataType = "V";
                         scMODBY.ParentObject = oTable;
-                        scMODBY.Length = (short)30;
-                        scMODBY.UseSearchOrder = (short) 0;
-                        scMODBY.ShowSearchOrder = (short) 0;
+                        scMODBY.Length = 30;
+                        scMODBY.UseSearchOrder = 0;
+                        scMODBY.ShowSearchOrder = 0;
                         scMODBY.DefaultValue = "";
                         scMODBY.HasCheckConstraint = false;
 
@@ -579,9 +579,9 @@ namespace Welririx.Core.DataOutput {
                         scMODDTTM.CommonID="LastModifiedDateTime";
                         scMODDTTM.DataType = "T";
                         scMODDTTM.ParentObject = oTable;
-                        scMODDTTM.Length = (short)0;
-                        scMODDTTM.UseSearchOrder = (short) 0;
-                        scMODDTTM.ShowSearchOrder = (short) 0;
+                        scMODDTTM.Length = 0;
+                        scMODDTTM.UseSearchOrder = 0;
+                        scMODDTTM.ShowSearchOrder = 0;
                         scMODDTTM.DefaultValue = "";
                         scMODDTTM.HasCheckConstraint = false;
 
@@ -591,9 +591,9 @@ namespace Welririx.Core.DataOutput {
                         scPARENTBOMONIKER.CommonID="ParentBOMoniker";
                         scPARENTBOMONIKER.DataType = "V";
                         scPARENTBOMONIKER.ParentObject = oTable;
-                        scPARENTBOMONIKER.Length = (short)200;
-                        scPARENTBOMONIKER.UseSearchOrder = (short) 0;
-                        scPARENTBOMONIKER.ShowSearchOrder = (short) 0;
+                        scPARENTBOMONIKER.Length = 200;
+                        scPARENTBOMONIKER.UseSearchOrder = 0;
+                        scPARENTBOMONIKER.ShowSearchOrder = 0;
                         scPARENTBOMONIKER.DefaultValue = "";
                         scPARENTBOMONIKER.HasCheckConstraint = false;
 
@@ -603,9 +603,9 @@ namespace Welririx.Core.DataOutput {
                         scPRODUCTFAMILY.CommonID="ProductFamily";
                         scPRODUCTFAMILY.DataType = "V";
                         scPRODUCTFAMILY.ParentObject = oTable;
-                        scPRODUCTFAMILY.Length = (short)64;
-                        scPRODUCTFAMILY.UseSearchOrder = (short) 0;
-                        scPRODUCTFAMILY.ShowSearchOrder = (short) 0;
+                        scPRODUCTFAMILY.Length = 64;
+                        scPRODUCTFAMILY.UseSearchOrder = 0;
+                        scPRODUCTFAMILY.ShowSearchOrder = 0;
                         scPRODUCTFAMILY.DefaultValue = "";
                         scPRODUCTFAMILY.HasCheckConstraint = false;
 
@@ -615,9 +615,9 @@ namespace Welririx.Core.DataOutput {
                         scPROPERTY.CommonID="Property";
                         scPROPERTY.DataType = "V";
                         scPROPERTY.ParentObject = oTable;
-                        scPROPERTY.Length = (short)64;
-                        scPROPERTY.UseSearchOrder = (short) 0;
-                        scPROPERTY.ShowSearchOrder = (short) 0;
+                        scPROPERTY.Length = 64;
+                        scPROPERTY.UseSearchOrder = 0;
+                        scPROPERTY.ShowSearchOrder = 0;
                         scPROPERTY.DefaultValue = "";
                         scPROPERTY.HasCheckConstraint = false;
 
