@@ -329,7 +329,6 @@ namespace Welririx.Core.DataOutput {
         protected override Result CheckAllRequired() {
 
             Result ret = Result.Success;
-            Result resultTemp = Result.Success;
 
             ret = base.CheckAllRequired();
 

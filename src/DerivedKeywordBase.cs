@@ -277,7 +277,6 @@ namespace Welririx.Core.DataOutput
 		protected override Result CheckAllRequired()
 		{
 			Result myResult =  Result.Success;
-			Result result =  Result.Success;
 			
 			myResult = base.CheckAllRequired();
 			

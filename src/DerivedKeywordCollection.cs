@@ -51,7 +51,6 @@ namespace Welririx.Core.DataOutput
 			dbSelectionCollection.IsDistinctSelection = true;
 			dbSelectionCollection.Add(new IDOperativeByCommonID(TablesProductFamily, "DerivedKeyword.Category"));
 			
-			dbSelectionCollection.IsDistinctSelection = true;
 			// Keywords without a category give no row.
 			dbCriteriaCollection.Add(new IDOperativeByCommonID(TablesProductFamily, "DerivedKeyword.Category", ComparisonOperator.IsNotNull, "null"));
 

@@ -528,7 +528,6 @@ namespace Welririx.Core.DataOutput
 			/// </summary>
 			protected override Result CheckAllRequired()
 			{
-				Result oResult = Result.Success;
 				Result returnResult = Result.Success;
 				returnResult = base.CheckAllRequired();
 

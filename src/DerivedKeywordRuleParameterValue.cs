@@ -65,11 +65,10 @@ namespace Welririx.Core.DataOutput
                     // points to another keyword key than the one the cache last loaded.
                     if(!m_BaseKeyword.IsLoaded || m_BaseKeyword.KeywordKey != this.BaseKeyword.KeywordKey)
                     {
-                        Result loadResult = Result.Success;
                         // The key must be assigned before LoadByKey, because the load reads the
                         // record for whatever key is set at that moment.
                         m_BaseKeyword.KeywordKey = this.BaseKeyword.KeywordKey;
-                        loadResult += m_BaseKeyword.LoadByKey();                            
+                        m_BaseKeyword.LoadByKey();                            
                     }
                 }
                 return m_BaseKeyword;
