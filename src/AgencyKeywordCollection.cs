@@ -27,11 +27,7 @@ namespace Welririx.Core.DataOutput
 		/// <returns></returns>
 		public Result LoadDistictAgencyProductFamilies(out DataTable p_dtProductFamilies)
 		{
-			Result _ret = Result.Success;
-			
-			_ret = this.LoadDistictAgencyProductFamilies(null, out p_dtProductFamilies);
-
-			return _ret;
+			return this.LoadDistictAgencyProductFamilies(null, out p_dtProductFamilies);
 		}
 
 		/// <summary>

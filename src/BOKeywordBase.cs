@@ -761,12 +761,7 @@ SetDefaultValues();}
 
     public static string GetTableNameOfChildCollection(string sFKCommonID)
     {
-        string sTableName = null;
-
-
-
-
-        return sTableName;
+        return null;
     }
     #endregion
 

@@ -276,13 +276,9 @@ namespace Welririx.Core.DataOutput
 		/// <returns></returns>
 		public Result LoadDistictBOProductFamilies(out DataTable p_dtProductFamilies)
 		{
-			Result result = Result.Success;
-
 			// A null existing family skips the extra filter in the overload, so every distinct
 			// product family is returned.
-			result = this.LoadDistictBOProductFamilies(null, out p_dtProductFamilies);
-			
-			return result;
+			return this.LoadDistictBOProductFamilies(null, out p_dtProductFamilies);
 		}
 
 		/// <summary>

@@ -328,9 +328,7 @@ namespace Welririx.Core.DataOutput
                                 break;
                             case KeywordDataType.Account:
                             case KeywordDataType.BillingPeriod:
-                                string strMon = "Welririx.Billing.Account";
-                                Object obj = ServerApplication.NewComponent(strMon, UserInfo);
-                                p_arMethodParameterTypes[i] = obj.GetType();
+                                p_arMethodParameterTypes[i] = ServerApplication.NewComponent("Welririx.Billing.Account", UserInfo).GetType();
                                 break;
                             // A None parameter leaves its type slot as it was, yet its value is
                             // still looked up and filled in below.

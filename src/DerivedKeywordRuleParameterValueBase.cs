@@ -764,8 +764,7 @@ namespace Welririx.Core.DataOutput
 		public override Result SetDataValue(string name, object value)
 		{
 			Result result = Result.Success;
-			string sName = name.ToUpper();
-			switch (sName)
+			switch (name.ToUpper())
 			{
 				case "ADDBY":
 					if (CanAutoLoad(name)) LoadByKey();
