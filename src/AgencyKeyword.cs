@@ -91,12 +91,12 @@ namespace Welririx.Core.DataOutput
 						this.ParentBOMoniker = s_ParentBOMoniker;
 						// Drops the owner up to the first dot, so "DBO.LAND.PARCEL" gives
 						// "LAND.PARCEL" as the keyword suffix.
-						string s_PropertyKeyword = s_ParentBOMoniker.Substring (s_ParentBOMoniker.IndexOf(".") + 1);                            
+						string s_ParentBOSuffix = s_ParentBOMoniker.Substring (s_ParentBOMoniker.IndexOf(".") + 1);                            
 						
 						// One keyword per parent, named for example
 						// "KW_DBO.LAND_PARCEL_ACRES:LAND.PARCEL", so the same field can exist once
 						// for each parent without clashing.
-						string s_KeywordName = "KW_" + ProductFamily +"_" + AgencyObject + "_" + Property  + ":" + s_PropertyKeyword;
+						string s_KeywordName = "KW_" + ProductFamily +"_" + AgencyObject + "_" + Property  + ":" + s_ParentBOSuffix;
 				
 						r += Keyword.IsDuplicate ( this.Keyword.KeywordKey, s_KeywordName, out b_IsDuplicate );
 						if( r.IsSuccess )
@@ -400,12 +400,12 @@ namespace Welririx.Core.DataOutput
 			p_alLinkedMonikers = new ArrayList();
 			
 			// Split the input ProductFamily
-			int iStartIndex = ProductFamily.IndexOf(".");
+			int iDotIndex = ProductFamily.IndexOf(".");
 			// ProductFamily must hold "OWNER.FAMILY" with a dot; with no dot IndexOf gives -1 and
 			// Substring throws. Only the first dot splits, so "A.B.C" gives owner "A" and family
 			// "B.C".
-			string sOwner = ProductFamily.Substring(0, iStartIndex);
-			string sFamily = ProductFamily.Substring(iStartIndex + 1);
+			string sOwner = ProductFamily.Substring(0, iDotIndex);
+			string sFamily = ProductFamily.Substring(iDotIndex + 1);
 
 			StringBuilder sbSQL = new StringBuilder();
 			

@@ -62,32 +62,32 @@ namespace Welririx.Core.DataOutput
     {
        
         Result result = Result.Success;
-        ArrayList p_arrDuplicateProperties = new ArrayList();
-        bool p_blnDupNameIsFound = false;
+        ArrayList arrDuplicateProperties = new ArrayList();
+        bool blnDupNameIsFound = false;
 
+            string strPropertyPath;
             string strKeywordName;
-            string strTranKW;
             string strTranBOKW;
 
             //Loop thru each row of the datatble 
             foreach (DataRow row in p_dtProperty.Rows)
             {
-                strKeywordName = Converter.CastToString(row["Property"]);
+                strPropertyPath = Converter.CastToString(row["Property"]);
                 //Parsing the Row  to get ProductFamily, BusinessObject and Properties 
-                this.ProductFamily = strKeywordName.Split(';')[0];
-                this.BusinessObject = strKeywordName.Split(';')[1];
-                this.Property = strKeywordName.Split(';')[2];
+                this.ProductFamily = strPropertyPath.Split(';')[0];
+                this.BusinessObject = strPropertyPath.Split(';')[1];
+                this.Property = strPropertyPath.Split(';')[2];
 
                 //Forming KeywordName for Each row in the DataTable thru Keyword Business Object.
-                strTranKW = "KW_" + this.ProductFamily + "_" + this.BusinessObject + "_" + this.Property;
+                strKeywordName = "KW_" + this.ProductFamily + "_" + this.BusinessObject + "_" + this.Property;
                 //Check for duplicate keyword name.
-                result += Keyword.IsDuplicate(Keyword.KeywordKey, strTranKW, out p_blnDupNameIsFound);
+                result += Keyword.IsDuplicate(Keyword.KeywordKey, strKeywordName, out blnDupNameIsFound);
                 if (!result.IsSuccess)
                 {
                     break;
         }
 
-                if (!p_blnDupNameIsFound)
+                if (!blnDupNameIsFound)
                 {
                     //Start Transaction
                     strTranBOKW = "CreateBOKeyword";
@@ -128,11 +128,11 @@ namespace Welririx.Core.DataOutput
                 }
                 else
                 {
-                    p_arrDuplicateProperties.Add(this.Property);
+                    arrDuplicateProperties.Add(this.Property);
         }
            }
 
-            p_arrProperty = p_arrDuplicateProperties;
+            p_arrProperty = arrDuplicateProperties;
         //Return the result object
         return result;
 
@@ -261,16 +261,16 @@ namespace Welririx.Core.DataOutput
     private Result RemoveKeyword(int p_iKeywordKey)
 	{
         Result result = Result.Success;
-        IKeywordSetup iKeywordSetup = ServerApplication.NewComponent("Welririx.Core.DataOutput.KeywordSetup", this.UserInfo) as IKeywordSetup;
-        if (iKeywordSetup != null)
+        IKeywordSetup objKeywordSetup = ServerApplication.NewComponent("Welririx.Core.DataOutput.KeywordSetup", this.UserInfo) as IKeywordSetup;
+        if (objKeywordSetup != null)
         {
-            iKeywordSetup.KeywordKey = p_iKeywordKey;
-            result += iKeywordSetup.Load();
+            objKeywordSetup.KeywordKey = p_iKeywordKey;
+            result += objKeywordSetup.Load();
             if (result.IsSuccess)
             {
                 if (!result.IsNoDataFound)
                 {
-                    result += iKeywordSetup.Delete();
+                    result += objKeywordSetup.Delete();
                 }
             }
             else
