@@ -161,12 +161,12 @@ namespace Welririx.Core.DataOutput
 			if((resReturn.IsSuccess) && (oResultCollection.Count > 0))
 			{
 				//populate the collection
-				foreach(IDerivedKeywordRuleParameterValue oParameterValues in oResultCollection)
+				foreach(IDerivedKeywordRuleParameterValue oParameterValue in oResultCollection)
 				{
 					// One derived keyword is loaded for each matching parameter value, so a
 					// keyword referenced by several rules or parameters is added more than once.
 					IDerivedKeyword oDerivedKeyword = ServerApplication.NewComponent("Welririx.Core.DataOutput.DerivedKeyword", UserInfo) as IDerivedKeyword;
-					oDerivedKeyword.DerivedKeywordKey = oParameterValues.DerivedKeywordRule.DerivedKeyword.DerivedKeywordKey;
+					oDerivedKeyword.DerivedKeywordKey = oParameterValue.DerivedKeywordRule.DerivedKeyword.DerivedKeywordKey;
 					// Results build up across the loop; after the first failed load no later
 					// keywords are added, though the loop keeps running.
 					resReturn += oDerivedKeyword.LoadByKey();

@@ -162,12 +162,12 @@ namespace Welririx.Core.DataOutput
 					// ********************************************************
 					//  Check if we need to set the record's dirty property
 					// ********************************************************
-					bool bNotifyParent = false;
+					bool bNotify = false;
 					if((value == null && _derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY != NullDefault.IntDefault) ||
 						(value != null && _derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY != ((IDerivedKeywordBase)value).DerivedKeywordKey))
 					{
 						_derivedKeywordRuleBaseData.SetDirty("DERIVEDKEYWORDKEY");
-						bNotifyParent = true;
+						bNotify = true;
 					}
 					// ********************************************************
 					//  Remove the child relationship from the child list if not already removed
@@ -186,7 +186,7 @@ namespace Welririx.Core.DataOutput
 					// ********************************************************
 					//  Set notification
 					// ********************************************************
-					if(bNotifyParent)
+					if(bNotify)
 						InternalOnPropertyChanged("DERIVEDKEYWORDKEY",
 							_derivedKeywordRuleBaseData.DERIVEDKEYWORDKEY);
 				}
@@ -295,11 +295,11 @@ namespace Welririx.Core.DataOutput
 					// ********************************************************
 					//  Check if we need to set the record's dirty property
 					// ********************************************************
-					bool bNotifyParent = false;
+					bool bNotify = false;
 					if(_derivedKeywordRuleBaseData.RULEORDER != value)
 					{
 						_derivedKeywordRuleBaseData.SetDirty("RULEORDER");
-						bNotifyParent = true;
+						bNotify = true;
 					}
 					if(Component.IsEmptyValue(value))
 					{
@@ -315,7 +315,7 @@ namespace Welririx.Core.DataOutput
 					// ********************************************************
 					//  Set notification
 					// ********************************************************
-					if(bNotifyParent)
+					if(bNotify)
 						InternalOnPropertyChanged("RULEORDER",
 							_derivedKeywordRuleBaseData.RULEORDER);
 				}
@@ -368,12 +368,12 @@ namespace Welririx.Core.DataOutput
 					// ********************************************************
 					//  Check if we need to set the record's dirty property
 					// ********************************************************
-					bool bNotifyParent = false;
+					bool bNotify = false;
 					if((value == null && _derivedKeywordRuleBaseData.RULEKEY != NullDefault.IntDefault) ||
 						(value != null && _derivedKeywordRuleBaseData.RULEKEY != ((IKeywordRuleBase)value).RuleKey))
 					{
 						_derivedKeywordRuleBaseData.SetDirty("RULEKEY");
-						bNotifyParent = true;
+						bNotify = true;
 					}
 					// ********************************************************
 					//  Remove the child relationship from the child list if not already removed
@@ -392,7 +392,7 @@ namespace Welririx.Core.DataOutput
 					// ********************************************************
 					//  Set notification
 					// ********************************************************
-					if(bNotifyParent)
+					if(bNotify)
 						InternalOnPropertyChanged("RULEKEY",
 							_derivedKeywordRuleBaseData.RULEKEY);
 				}
@@ -422,11 +422,11 @@ namespace Welririx.Core.DataOutput
 					// ********************************************************
 					//  Check if we need to set the record's dirty property
 					// ********************************************************
-					bool bNotifyParent = false;
+					bool bNotify = false;
 					if(_derivedKeywordRuleBaseData.SIGNATURE != value)
 					{
 						_derivedKeywordRuleBaseData.SetDirty("SIGNATURE");
-						bNotifyParent = true;
+						bNotify = true;
 					}
 					if(Component.IsEmptyValue(value))
 					{
@@ -442,7 +442,7 @@ namespace Welririx.Core.DataOutput
 					// ********************************************************
 					//  Set notification
 					// ********************************************************
-					if(bNotifyParent)
+					if(bNotify)
 						InternalOnPropertyChanged("SIGNATURE",
 							_derivedKeywordRuleBaseData.SIGNATURE);
 				}
@@ -472,11 +472,11 @@ namespace Welririx.Core.DataOutput
 					// ********************************************************
 					//  Check if we need to set the record's dirty property
 					// ********************************************************
-					bool bNotifyParent = false;
+					bool bNotify = false;
 					if(_derivedKeywordRuleBaseData.USAGE != value)
 					{
 						_derivedKeywordRuleBaseData.SetDirty("USAGE");
-						bNotifyParent = true;
+						bNotify = true;
 					}
 					if(Component.IsEmptyValue(value))
 					{
@@ -492,7 +492,7 @@ namespace Welririx.Core.DataOutput
 					// ********************************************************
 					//  Set notification
 					// ********************************************************
-					if(bNotifyParent)
+					if(bNotify)
 						InternalOnPropertyChanged("USAGE",
 							_derivedKeywordRuleBaseData.USAGE);
 				}

@@ -121,8 +121,8 @@ namespace Welririx.Core.DataOutput
                     _derivedKeywordRuleBaseData.DERIVEDKEYWORDRULEKEY = value;
                 }
 
-                if (boolChanged) NotifyParent();
-                if (boolRefChange) InternalOnPropertyChanged("DERIVEDKEYWORDRULEKEY", _derivedKeywordRuleBaseData.DERIVEDKEYWORDRULEKEY);
+                if (boolRefChange) NotifyParent();
+                if (boolChanged) InternalOnPropertyChanged("DERIVEDKEYWORDRULEKEY", _derivedKeywordRuleBaseData.DERIVEDKEYWORDRULEKEY);
             }
         }   
         public virtual Int32 Rule

@@ -601,11 +601,11 @@ namespace Welririx.Core.DataOutput
 					_underlyingDataStore.SetNotNull("DRVDKWRULEPARAMKEY");
 					_underlyingDataStore.DRVDKWRULEPARAMKEY = value;
 				}
-				if (propChanged)
+				if (keyColumnChanged)
 				{
 					NotifyParent();
 				}
-				if (keyColumnChanged)
+				if (propChanged)
 				{
 					InternalOnPropertyChanged("DRVDKWRULEPARAMKEY", _underlyingDataStore.DRVDKWRULEPARAMKEY );
 				}

@@ -33,16 +33,16 @@ namespace Welririx.Core.DataOutput
             // Fills this collection with the parameter-value records whose Value equals the given
             // keyword name exactly.
             Result result = Result.Success;
-            DBOperativeCollection thisCollection = new DBOperativeCollection();
-            DBOperativeCollection valueIDO = new DBOperativeCollection();
+            DBOperativeCollection oSelection = new DBOperativeCollection();
+            DBOperativeCollection oCriteria = new DBOperativeCollection();
 
             // The first operative set names the component whose records are loaded.
-            thisCollection.Add(new IDOperativeByCommonID("Core.DataOutput", "DerivedKeywordRuleParameterValue"));
+            oSelection.Add(new IDOperativeByCommonID("Core.DataOutput", "DerivedKeywordRuleParameterValue"));
             // The second operative set is the filter: Value Equal strKeywordName. For example,
             // "TotalHours" matches only records whose Value is "TotalHours".
-            valueIDO.Add(new IDOperativeByCommonID("Core.DataOutput", "DerivedKeywordRuleParameterValue.Value", ComparisonOperator.Equal, strKeywordName));
+            oCriteria.Add(new IDOperativeByCommonID("Core.DataOutput", "DerivedKeywordRuleParameterValue.Value", ComparisonOperator.Equal, strKeywordName));
             // Load results are accumulated into the returned Result; they are not thrown.
-            result += this.Load(thisCollection, valueIDO, null);
+            result += this.Load(oSelection, oCriteria, null);
 
             return result;
         }

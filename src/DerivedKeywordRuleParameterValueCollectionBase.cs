@@ -173,11 +173,11 @@ namespace Welririx.Core.DataOutput
             set
             {
                 bool bValueChanged = false;
-                bool bTriggerLoad = false;
+                bool bNotifyPropertyChanged = false;
                 if (_derivedKeywordRuleParameterValueBaseData.DRVDKWRULEPARAMKEY != value)
                 {
                     _derivedKeywordRuleParameterValueBaseData.SetDirty("DRVDKWRULEPARAMKEY");
-                    bTriggerLoad = true;
+                    bNotifyPropertyChanged = true;
                     IsValid = false;
                     IsLoaded = false;
                     bValueChanged = true;
@@ -197,7 +197,7 @@ namespace Welririx.Core.DataOutput
                     NotifyParent();
                 }
 
-                if (bTriggerLoad)
+                if (bNotifyPropertyChanged)
                 {
                     InternalOnPropertyChanged("DRVDKWRULEPARAMKEY", _derivedKeywordRuleParameterValueBaseData.DRVDKWRULEPARAMKEY);
                 }
@@ -284,29 +284,29 @@ namespace Welririx.Core.DataOutput
         /// <exception cref="InvalidOperationException">This component is not connected to a database.</exception>        
         public override object GetDataValue(string name)
         {
-            object Return = null;
+            object oReturn = null;
             switch (name.ToUpper())
             {
                 case  "BASEKEYWORDKEY":
                      if (CanAutoLoad(name)) LoadByKey(); 
-                    Return = _derivedKeywordRuleParameterValueBaseData.BASEKEYWORDKEY;
+                    oReturn = _derivedKeywordRuleParameterValueBaseData.BASEKEYWORDKEY;
                     break;
                 case  "DERIVEDKEYWORDRULE":
                      if (CanAutoLoad(name)) LoadByKey(); 
-                    Return = _derivedKeywordRuleParameterValueBaseData.DERIVEDKEYWORDRULE;
+                    oReturn = _derivedKeywordRuleParameterValueBaseData.DERIVEDKEYWORDRULE;
                     break;
                 case  "DRVDKWRULEPARAMKEY":
-                    Return = _derivedKeywordRuleParameterValueBaseData.DRVDKWRULEPARAMKEY;
+                    oReturn = _derivedKeywordRuleParameterValueBaseData.DRVDKWRULEPARAMKEY;
                     break;
                 case  "RULEPARAMETER":
                      if (CanAutoLoad(name)) LoadByKey(); 
-                    Return = _derivedKeywordRuleParameterValueBaseData.RULEPARAMETER;
+                    oReturn = _derivedKeywordRuleParameterValueBaseData.RULEPARAMETER;
                     break;
                 default:
-                    Return = base.GetDataValue(name);
+                    oReturn = base.GetDataValue(name);
                     break;
             }
-            return Return;
+            return oReturn;
         }
 
         /// <summary>
