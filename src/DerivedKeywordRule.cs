@@ -385,7 +385,7 @@ namespace Welririx.Core.DataOutput
             Result returnValue = Result.Success;
             // Sorting by Order keeps the slot positions in GetTypeAndValueOfParameters in step
             // with the parameter sequence the rule's method expects.
-            returnValue += Rule.RuleParameters.SetOrderBy(new Object[2] { "Order", OrderByDirection.Ascending });
+            returnValue += Rule.RuleParameters.SetOrderBy("Order", OrderByDirection.Ascending);
             return returnValue;
         }
         #endregion
