@@ -256,7 +256,7 @@ namespace Welririx.Core.DataOutput
     }   
 
     /// <summary>
-    /// This method is used to the deleting the Keyword Table.
+    /// Deletes the keyword row with the given key.
     /// </summary>
     private Result RemoveKeyword(int p_iKeywordKey)
 	{

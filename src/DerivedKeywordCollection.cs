@@ -143,7 +143,7 @@ namespace Welririx.Core.DataOutput
 		}
 
 		/// <summary>
-		/// Load based on a product rule parameter value
+		/// Adds the derived keywords whose rule parameter values take the given keyword key as their base keyword.
 		/// </summary>
 		public Result LoadDerivedKeywords(int p_iKeywordKey)
 		{

@@ -73,8 +73,8 @@ namespace Welririx.Core.DataOutput
                             {
                                 returnValue += new Result(this, 6930999L, ResultSeverity.Error, "DerivedKeywordRule object Load Fail in ManageDerivedKeywordRules.");
                             }
-                            // The first failed load or removal stops the remaining deletions.
-                            // Earlier removals have already committed in their own transactions.
+                            // The first failed load or removal stops the remaining deletions; the caller's
+                            // rollback undoes earlier ones.
                             if (!returnValue.IsSuccess) break;
                         }
                     }

@@ -15,7 +15,7 @@ namespace Welririx.Core.DataOutput
 {
     /// <summary>
     /// This component represents a KeywordSetup.DerivedType.Value.  This component holds the correct instance of the keyword - whether the keyword is 
-    /// standard, shared or custom.  This component can be retrieved using DerivedKeywordRuleParameterValueCollection.GetDerivedKeywordRulePV()
+    /// standard, shared or custom.
     /// </summary>
     [Serializable()]
 	public class DerivedKeywordRuleParameterValue : DerivedKeywordRuleParameterValueBase, IDerivedKeywordRuleParameterValue
@@ -43,7 +43,6 @@ namespace Welririx.Core.DataOutput
         IKeywordSetup m_BaseKeyword;
         /// <summary>
         /// This property will correctly load the BaseKeyword based on the business object (standard or shared) or the custom field name (custom) of the underlying keyword.
-        /// Kind of the keyword can be accessed by querying the BaseKeyword.Kind property.
         /// </summary>
         /// <remarks>
         /// Use this property to find out the keyword setup related to this object on RunTime.
@@ -77,7 +76,6 @@ namespace Welririx.Core.DataOutput
 
         /// <summary>
         /// This property will correctly load the BaseKeyword based on the business object (standard or shared) or the custom field name (custom) of the underlying keyword.
-        /// Kind of the keyword can be accessed by querying the BaseKeyword.Kind property.
         /// </summary>
         /// <remarks>
         /// Use this property to find out the keyword setup related to this object on RunTime.
@@ -91,8 +89,8 @@ namespace Welririx.Core.DataOutput
                     m_objBaseKeyword = ServerApplication.NewComponent("Welririx.Core.DataOutput.KeywordSetup", this.UserInfo) as IKeywordSetup;
                 }
 
-                //Here the keywordsetup keys gets changed without any of the property of the object has changed. 
-                //So in order to reinitialize the objKeyword object we need to check the right the c nondtiiosn and reintiaite the keyword object.
+                // The keyword key can change while no property of this object does, so reload the cached
+                // keyword when it was never loaded or holds another key.
                 if (!m_objBaseKeyword.IsLoaded || m_objBaseKeyword.KeywordKey != this.BaseKeyword.KeywordKey)
                 {
                     // Assign the key first so that LoadByKey fetches the new record.

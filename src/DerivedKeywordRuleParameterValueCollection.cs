@@ -6,7 +6,6 @@ namespace Welririx.Core.DataOutput
 {
     /// <summary>
     /// This component represents a DerivedKeywordRuleParameterValue collection.  This collection can be passed to a serialized UI.
-    /// This collection can be retrieved using DerivedKeywordRuleEngine.GetDerivedKeywordRuleConfiguration()
     /// </summary>
     [System.Serializable()]
     public class DerivedKeywordRuleParameterValueCollection : DerivedKeywordRuleParameterValueCollectionBase, IDerivedKeywordRuleParameterValueCollection

@@ -310,13 +310,9 @@ namespace Welririx.Core.DataOutput
         }
 
         /// <summary>
-        /// If there is not an initialized schema table in the _schemaTable instance variable, performs a 
-        /// schema operation based on name of file that is passed in.  This also uses a locatization utility
-        /// that is meant to get culture specific schema files.  If for some reason the database component
-        /// files are removed, the method will check for a file name that contains a culture and if it is not found,
-        /// will remove the culture and look for a default file name.
+        /// Returns the schema of DERIVEDKEYWORDRULEPARAMETERVAL.
         /// </summary>
-        /// <param name="oTable">An untyped System.Data.DataTable with the correct schema.</param>
+        /// <param name="oTable">The schema table.</param>
         /// <returns>A Result.</returns>
         public static Result GetSchemaTable(out SchemaTable oTable)
         {
@@ -326,7 +322,7 @@ namespace Welririx.Core.DataOutput
         /// <summary>
         /// This static method returns a schematable associated with the component
         /// </summary>
-        /// <param name="oTable">An untyped System.Data.DataTable with the correct schema.</param>
+        /// <param name="oTable">The schema table.</param>
         protected override Result GetTheSchemaTable(out SchemaTable oTable)
         {
             oTable = null;
