@@ -826,7 +826,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.String",
@@ -865,7 +865,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.DateTime",
@@ -904,7 +904,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.String",
@@ -943,7 +943,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.String",
@@ -982,7 +982,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.String",
@@ -1025,7 +1025,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.Int32",
@@ -1064,7 +1064,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.String",
@@ -1103,7 +1103,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.String",
@@ -1142,7 +1142,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.String",
@@ -1181,7 +1181,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.DateTime",
@@ -1220,7 +1220,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.String",
@@ -1259,7 +1259,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.String",
@@ -1296,7 +1296,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.Int32",
@@ -1335,7 +1335,7 @@ namespace Welririx.Core.DataOutput
 						}
 						else
 						{
-							result = new Result(28011L,
+							result = new Result(ComponentErrorList.Component_ErrorInvalidValue,
 								ResultSeverity.Error,
 								LoadLocalString("Component_ErrorInvalidValue",
 												name, "System.String",

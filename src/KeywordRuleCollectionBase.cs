@@ -149,7 +149,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						oResult = new Result(28011, Welririx.Core.ResultSeverity.Error, base.LoadLocalString( "Component_ErrorInvalidValue", new string[] {name , "System.Int32" , Convert.ToString(value)} ) );
+						oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, Welririx.Core.ResultSeverity.Error, base.LoadLocalString( "Component_ErrorInvalidValue", new string[] {name , "System.Int32" , Convert.ToString(value)} ) );
 					}
 					break;
 				}

@@ -409,7 +409,7 @@ namespace Welririx.Core.DataOutput
 				}
 
 				opResult = GetChild("Welririx.Core.DataOutput.KeywordRule", "Rule", ref child, true);
-				if (opResult[0].Code == 30)
+				if (opResult[0].Code == ResultCode.ComponentEmpty)
 				{
 					((IKeywordRuleBase)child).RuleKey = _ruleParameterBaseData.RULEKEY;
 				}
@@ -436,7 +436,7 @@ namespace Welririx.Core.DataOutput
 					changedFromDefault = true;
 				}
 
-				if (value == null || ((IKeywordRuleBase)value).RuleKey == 0)
+				if (value == null || ((IKeywordRuleBase)value).RuleKey == NullDefault.IntDefault)
 				{
 					RemoveChild("Welririx.Core.DataOutput.KeywordRule", "Rule");
 					_ruleParameterBaseData.RULEKEY = 1;//if set to null, use the DB default value used when record gets added...
@@ -517,7 +517,7 @@ namespace Welririx.Core.DataOutput
 				Welririx.Core.Business.IComponent child = null;
 
 				Result opResult = this.GetChild("Welririx.Core.DataOutput.DerivedKeywordRuleParameterValueCollection", "RuleParameterValues", ref child);
-				if (opResult[0].Code == 30)
+				if (opResult[0].Code == ResultCode.ComponentEmpty)
 				{
 					((IDerivedKeywordRuleParameterValueCollectionBase)child).RuleParameter = _ruleParameterBaseData.RULEPARAMETERKEY;
 				}
@@ -896,7 +896,7 @@ namespace Welririx.Core.DataOutput
 						}
 					} 
 					else opResult = new Welririx.Core.Result(
-							28011, 
+							ComponentErrorList.Component_ErrorInvalidValue, 
 							Welririx.Core.ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name , "System.String" , Convert.ToString(value) ));
 					break;
@@ -921,7 +921,7 @@ namespace Welririx.Core.DataOutput
 						}
 					} 
 					else opResult = new Welririx.Core.Result(
-							28011, 
+							ComponentErrorList.Component_ErrorInvalidValue, 
 							Welririx.Core.ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name , "System.DateTime" , Convert.ToString(value) ));
 					break;
@@ -946,7 +946,7 @@ namespace Welririx.Core.DataOutput
 						}
 					} 
 					else opResult = new Welririx.Core.Result(
-							28011, 
+							ComponentErrorList.Component_ErrorInvalidValue, 
 							Welririx.Core.ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name , "System.String" , Convert.ToString(value) ));
 					break;
@@ -972,7 +972,7 @@ namespace Welririx.Core.DataOutput
 						}
 					} 
 					else opResult = new Welririx.Core.Result(
-							28011, 
+							ComponentErrorList.Component_ErrorInvalidValue, 
 							Welririx.Core.ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name , "System.Int32" , Convert.ToString(value) ));
 					break;
@@ -997,7 +997,7 @@ namespace Welririx.Core.DataOutput
 						}
 					} 
 					else opResult = new Welririx.Core.Result(
-							28011, 
+							ComponentErrorList.Component_ErrorInvalidValue, 
 							Welririx.Core.ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name , "System.String" , Convert.ToString(value) ));
 					break;
@@ -1022,7 +1022,7 @@ namespace Welririx.Core.DataOutput
 						}
 					} 
 					else opResult = new Welririx.Core.Result(
-							28011, 
+							ComponentErrorList.Component_ErrorInvalidValue, 
 							Welririx.Core.ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name , "System.String" , Convert.ToString(value) ));
 					break;
@@ -1047,7 +1047,7 @@ namespace Welririx.Core.DataOutput
 						}
 					} 
 					else opResult = new Welririx.Core.Result(
-							28011, 
+							ComponentErrorList.Component_ErrorInvalidValue, 
 							Welririx.Core.ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name , "System.DateTime" , Convert.ToString(value) ));
 					break;
@@ -1072,7 +1072,7 @@ namespace Welririx.Core.DataOutput
 						}
 					} 
 					else opResult = new Welririx.Core.Result(
-							28011, 
+							ComponentErrorList.Component_ErrorInvalidValue, 
 							Welririx.Core.ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name , "System.String" , Convert.ToString(value) ));
 					break;
@@ -1097,7 +1097,7 @@ namespace Welririx.Core.DataOutput
 						}
 					} 
 					else opResult = new Welririx.Core.Result(
-							28011, 
+							ComponentErrorList.Component_ErrorInvalidValue, 
 							Welririx.Core.ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name , "System.Int32" , Convert.ToString(value) ));
 					break;
@@ -1122,7 +1122,7 @@ namespace Welririx.Core.DataOutput
 						}
 					} 
 					else opResult = new Welririx.Core.Result(
-							28011, 
+							ComponentErrorList.Component_ErrorInvalidValue, 
 							Welririx.Core.ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name , "System.Int32" , Convert.ToString(value) ));
 					break;
@@ -1153,7 +1153,7 @@ namespace Welririx.Core.DataOutput
 						}
 					} 
 					else opResult = new Welririx.Core.Result(
-							28011, 
+							ComponentErrorList.Component_ErrorInvalidValue, 
 							Welririx.Core.ResultSeverity.Warning,
 							LoadLocalString("Component_ErrorInvalidValue", name , "System.Int32" , Convert.ToString(value) ));
 					break;

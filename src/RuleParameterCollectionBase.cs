@@ -186,7 +186,7 @@ namespace Welririx.Core.DataOutput
 					}
 					else
 					{
-						oResult = new Result(28011, ResultSeverity.Severe, LoadLocalString("Component_ErrorInvalidValue", new string[] { name, "System.Int32", Convert.ToString(value) }));
+						oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Severe, LoadLocalString("Component_ErrorInvalidValue", new string[] { name, "System.Int32", Convert.ToString(value) }));
 					}
 					break;
 				case "RULEPARAMETERKEY":
@@ -212,7 +212,7 @@ namespace Welririx.Core.DataOutput
 				}
 				else
 				{
-					oResult = new Result(28011, ResultSeverity.Severe, LoadLocalString("Component_ErrorInvalidValue", new string[] { name, "System.Int32", Convert.ToString(value) }));
+					oResult = new Result(ComponentErrorList.Component_ErrorInvalidValue, ResultSeverity.Severe, LoadLocalString("Component_ErrorInvalidValue", new string[] { name, "System.Int32", Convert.ToString(value) }));
 				}
 					break;
 				default:
