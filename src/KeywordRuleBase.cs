@@ -496,7 +496,7 @@ namespace Welririx.Core.DataOutput
 				Result result = GetChild("Welririx.Core.DataOutput.RuleParameterCollection", "RuleParameters", ref component);
 				if (result[0].Code == ResultCode.ComponentEmpty)
 				{
-					((IRuleParameterCollectionBase)(IRuleParameterCollection) component).Rule = _keywordRuleBaseData.RULEKEY;
+					((IRuleParameterCollectionBase)component).Rule = _keywordRuleBaseData.RULEKEY;
 				}
 				return (IRuleParameterCollection) component;
 			}
@@ -565,7 +565,7 @@ namespace Welririx.Core.DataOutput
 				Result result = GetChild("Welririx.Core.DataOutput.DerivedKeywordRuleCollection", "UsedByDerivedKeywords", ref component);
 				if (result[0].Code == ResultCode.ComponentEmpty)
 				{
-					((IDerivedKeywordRuleCollectionBase)(IDerivedKeywordRuleCollection) component).Rule = _keywordRuleBaseData.RULEKEY;
+					((IDerivedKeywordRuleCollectionBase)component).Rule = _keywordRuleBaseData.RULEKEY;
 				}
 				return (IDerivedKeywordRuleCollection) component;
 			}
@@ -1398,7 +1398,7 @@ namespace Welririx.Core.DataOutput
                         oADDBY.CommonID = "AddedBy";
                         oADDBY.DataType = "V";
                         oADDBY.ParentObject = oTable;
-                        oADDBY.Length = (short)30;
+                        oADDBY.Length = 30;
                         oADDBY.UseSearchOrder = 0;
                         oADDBY.ShowSearchOrder = 0;
                         oADDBY.DefaultValue = "";
@@ -1410,7 +1410,7 @@ namespace Welririx.Core.DataOutput
                         oADDDTTM.CommonID = "AddedDateTime";
                         oADDDTTM.DataType = "T";
                         oADDDTTM.ParentObject = oTable;
-                        oADDDTTM.Length = (short)0;
+                        oADDDTTM.Length = 0;
                         oADDDTTM.UseSearchOrder = 0;
                         oADDDTTM.ShowSearchOrder = 0;
                         oADDDTTM.DefaultValue = "GETDATE()";
@@ -1422,7 +1422,7 @@ namespace Welririx.Core.DataOutput
                         oBUSINESSOBJECT.CommonID = "BusinessObject";
                         oBUSINESSOBJECT.DataType = "V";
                         oBUSINESSOBJECT.ParentObject = oTable;
-                        oBUSINESSOBJECT.Length = (short)64;
+                        oBUSINESSOBJECT.Length = 64;
                         oBUSINESSOBJECT.UseSearchOrder = 0;
                         oBUSINESSOBJECT.ShowSearchOrder = 0;
                         oBUSINESSOBJECT.DefaultValue = "";
@@ -1434,7 +1434,7 @@ namespace Welririx.Core.DataOutput
                         oCATEGORY.CommonID = "Category";
                         oCATEGORY.DataType = "V";
                         oCATEGORY.ParentObject = oTable;
-                        oCATEGORY.Length = (short)32;
+                        oCATEGORY.Length = 32;
                         oCATEGORY.UseSearchOrder = 0;
                         oCATEGORY.ShowSearchOrder = 0;
                         oCATEGORY.DefaultValue = "";
@@ -1446,7 +1446,7 @@ namespace Welririx.Core.DataOutput
                         oCOMMENTS.CommonID = "Comments";
                         oCOMMENTS.DataType = "N";
                         oCOMMENTS.ParentObject = oTable;
-                        oCOMMENTS.Length = (short)0;
+                        oCOMMENTS.Length = 0;
                         oCOMMENTS.UseSearchOrder = 0;
                         oCOMMENTS.ShowSearchOrder = 0;
                         oCOMMENTS.DefaultValue = "";
@@ -1458,7 +1458,7 @@ namespace Welririx.Core.DataOutput
                         oDATATYPE.CommonID = "DataType";
                         oDATATYPE.DataType = "I";
                         oDATATYPE.ParentObject = oTable;
-                        oDATATYPE.Length = (short)0;
+                        oDATATYPE.Length = 0;
                         oDATATYPE.UseSearchOrder = 0;
                         oDATATYPE.ShowSearchOrder = 0;
                         oDATATYPE.DefaultValue = "0";
@@ -1470,7 +1470,7 @@ namespace Welririx.Core.DataOutput
                         oDATATYPEMONIKER.CommonID = "DataTypeMoniker";
                         oDATATYPEMONIKER.DataType = "V";
                         oDATATYPEMONIKER.ParentObject = oTable;
-                        oDATATYPEMONIKER.Length = (short)64;
+                        oDATATYPEMONIKER.Length = 64;
                         oDATATYPEMONIKER.UseSearchOrder = 0;
                         oDATATYPEMONIKER.ShowSearchOrder = 0;
                         oDATATYPEMONIKER.DefaultValue = "";
@@ -1482,7 +1482,7 @@ namespace Welririx.Core.DataOutput
                         oMODBY.CommonID = "LastModifiedBy";
                         oMODBY.DataType = "V";
                         oMODBY.ParentObject = oTable;
-                        oMODBY.Length = (short)30;
+                        oMODBY.Length = 30;
                         oMODBY.UseSearchOrder = 0;
                         oMODBY.ShowSearchOrder = 0;
                         oMODBY.DefaultValue = "";
@@ -1494,7 +1494,7 @@ namespace Welririx.Core.DataOutput
                         oMODDTTM.CommonID = "LastModifiedDateTime";
                         oMODDTTM.DataType = "T";
                         oMODDTTM.ParentObject = oTable;
-                        oMODDTTM.Length = (short)0;
+                        oMODDTTM.Length = 0;
                         oMODDTTM.UseSearchOrder = 0;
                         oMODDTTM.ShowSearchOrder = 0;
                         oMODDTTM.DefaultValue = "";
@@ -1506,7 +1506,7 @@ namespace Welririx.Core.DataOutput
                         oMETHOD.CommonID = "Method";
                         oMETHOD.DataType = "V";
                         oMETHOD.ParentObject = oTable;
-                        oMETHOD.Length = (short)64;
+                        oMETHOD.Length = 64;
                         oMETHOD.UseSearchOrder = 0;
                         oMETHOD.ShowSearchOrder = 0;
                         oMETHOD.DefaultValue = "";
@@ -1518,7 +1518,7 @@ namespace Welririx.Core.DataOutput
                         oNAME.CommonID = "Name";
                         oNAME.DataType = "V";
                         oNAME.ParentObject = oTable;
-                        oNAME.Length = (short)64;
+                        oNAME.Length = 64;
                         oNAME.UseSearchOrder = 0;
                         oNAME.ShowSearchOrder = 0;
                         oNAME.DefaultValue = "";
@@ -1530,7 +1530,7 @@ namespace Welririx.Core.DataOutput
                         oPRODUCTFAMILY.CommonID = "ProductFamily";
                         oPRODUCTFAMILY.DataType = "V";
                         oPRODUCTFAMILY.ParentObject = oTable;
-                        oPRODUCTFAMILY.Length = (short)64;
+                        oPRODUCTFAMILY.Length = 64;
                         oPRODUCTFAMILY.UseSearchOrder = 0;
                         oPRODUCTFAMILY.ShowSearchOrder = 0;
                         oPRODUCTFAMILY.DefaultValue = "";
@@ -1542,7 +1542,7 @@ namespace Welririx.Core.DataOutput
                         oRULEKEY.CommonID = "RuleKey";
                         oRULEKEY.DataType = "I";
                         oRULEKEY.ParentObject = oTable;
-                        oRULEKEY.Length = (short)0;
+                        oRULEKEY.Length = 0;
                         oRULEKEY.UseSearchOrder = 0;
                         oRULEKEY.ShowSearchOrder = 0;
                         oRULEKEY.DefaultValue = "";
@@ -1557,7 +1557,7 @@ namespace Welririx.Core.DataOutput
                         oSIGNATURE.CommonID = "Signature";
                         oSIGNATURE.DataType = "V";
                         oSIGNATURE.ParentObject = oTable;
-                        oSIGNATURE.Length = (short)1024;
+                        oSIGNATURE.Length = 1024;
                         oSIGNATURE.UseSearchOrder = 0;
                         oSIGNATURE.ShowSearchOrder = 0;
                         oSIGNATURE.DefaultValue = "";

@@ -86,7 +86,7 @@ namespace Welririx.Core.DataOutput
 		[ClientVisibilityAttribute(ClientVisibility.VisibilityLevel.Hidden)]
 		public override IComponentData UnderlyingDataStore
 		{
-			get { return (IComponentData) _keywordRuleBaseData; }
+			get { return _keywordRuleBaseData; }
 		}
 
 

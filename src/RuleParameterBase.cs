@@ -225,7 +225,7 @@ namespace Welririx.Core.DataOutput
 					changedFromDefault = true;
 				}
 
-				if ( (KeywordDataType)value == KeywordDataType.UNKNOWN )
+				if (value == KeywordDataType.UNKNOWN)
 				{
 					_ruleParameterBaseData.SetNull("DATATYPE");
 					_ruleParameterBaseData.DATATYPE = Welririx.Core.Business.NullDefault.IntDefault;
@@ -430,21 +430,21 @@ namespace Welririx.Core.DataOutput
 
 				bool changedFromDefault = false;
 				if ((value == null && _ruleParameterBaseData.RULEKEY != NullDefault.IntDefault) || 
-					(value != null && _ruleParameterBaseData.RULEKEY != ((IKeywordRuleBase)value).RuleKey))
+					(value != null && _ruleParameterBaseData.RULEKEY != value.RuleKey))
 				{
 					_ruleParameterBaseData.SetDirty("RULEKEY");
 					changedFromDefault = true;
 				}
 
-				if (value == null || ((IKeywordRuleBase)value).RuleKey == NullDefault.IntDefault)
+				if (value == null || value.RuleKey == NullDefault.IntDefault)
 				{
 					RemoveChild("Welririx.Core.DataOutput.KeywordRule", "Rule");
 					_ruleParameterBaseData.RULEKEY = 1;//if set to null, use the DB default value used when record gets added...
 				}
 				else 
 				{
-					SetChild("Welririx.Core.DataOutput.KeywordRule", "Rule", (Welririx.Core.Business.IComponent)value);
-					_ruleParameterBaseData.RULEKEY = ((IKeywordRuleBase)value).RuleKey;
+					SetChild("Welririx.Core.DataOutput.KeywordRule", "Rule", value);
+					_ruleParameterBaseData.RULEKEY = value.RuleKey;
 				}
 
 				//Anytime you default from [null] to some other value, you need to call
@@ -569,13 +569,13 @@ namespace Welririx.Core.DataOutput
 
 			if (this.Rule != null) 
 			{
-				opInternalResult = ((Welririx.Core.Business.IComponent)this.Rule).CheckInDatabase();
+				opInternalResult = this.Rule.CheckInDatabase();
 				if (!opInternalResult.IsSuccess)
 				{
 					opResult = opResult.Add(new Result(6932004, ResultSeverity.Error, this.LoadLocalString("Component_ErrorInvalidRecord", "Rule")));
 					opResult = opResult.Add(opInternalResult);
 				} 
-				else if (IsDirty("RULEKEY") && !((Welririx.Core.Business.IComponent)this.Rule).IsEffective && ((Welririx.Core.Business.IReadOnlyComponent)this.Rule).IsLoaded)
+				else if (IsDirty("RULEKEY") && !this.Rule.IsEffective && this.Rule.IsLoaded)
 				{
 					opResult = opResult.Add(new Result(2029, ResultSeverity.Error, this.LoadLocalString("Component_ErrorNotEffective", "Rule")));
 				}
