@@ -66,8 +66,7 @@ namespace Welririx.Core.DataOutput
             {
                 // The moniker is ProductFamily and BusinessObject joined by a dot. For example,
                 // "Family" and "Object" give "Family.Object".
-                string strMoniker = ProductFamily + "." + BusinessObject;
-                return strMoniker;
+                return ProductFamily + "." + BusinessObject;
             }
         }
 
@@ -502,9 +501,7 @@ namespace Welririx.Core.DataOutput
             {
                 // String + treats a null operand as empty, so one null argument gives the other
                 // string.
-                var left = string1;
-                var right = string2;
-                returnValue = left + right;
+                returnValue = string1 + string2;
             }
             catch (Exception)
             {
@@ -1182,9 +1179,8 @@ namespace Welririx.Core.DataOutput
         /// </returns>
         public string StripNonNumericFromString(string source)
         {
-            string compString = source;
             string stringNewNumber = string.Empty;
-            foreach (char c in compString)
+            foreach (char c in source)
             {
                 // Char.IsNumber also accepts Unicode numerals such as superscripts and fractions.
                 // NonDigitFilter accepts decimal digits only.
@@ -1493,12 +1489,10 @@ namespace Welririx.Core.DataOutput
         /// </returns>
         public string CurrentTime()
         {
-            var dateTime = DateTime.Now;
-            var time = dateTime.TimeOfDay;
-            int hours = time.Hours;
+            int hours = DateTime.Now.TimeOfDay.Hours;
             // Hours and minutes are not zero-padded, so 9:05 comes out as "9:5". DateTime.Now is
             // read twice, so the two parts can come from different minutes.
-            return (hours).ToString() +
+            return hours.ToString() +
                 ":" + DateTime.Now.TimeOfDay.Minutes.ToString();
         }
 
@@ -2370,7 +2364,6 @@ namespace Welririx.Core.DataOutput
 
             if (!string.IsNullOrEmpty(returnValue))
             {
-                var value = originalString;
                 int charactersToAppendLength = 0;
                 int appendAtPositionsLength = 0;
                 // Every character of separator acts as a delimiter on its own, not the separator
@@ -2410,7 +2403,7 @@ namespace Welririx.Core.DataOutput
                             // Positions index the original string, not the growing result. They
                             // must be ascending and no greater than its length, or Substring
                             // throws.
-                            transformedString = value.Substring(substringStart, int.Parse(appendPosition)) + characterToAppend;
+                            transformedString = originalString.Substring(substringStart, int.Parse(appendPosition)) + characterToAppend;
                         }
                         else if (i == appendAtPositionsArray.Length)
                         {
@@ -2419,7 +2412,7 @@ namespace Welririx.Core.DataOutput
                             int originalSubstringEnd = originalString.Length;
                             // The final piece runs from the last position to the end of the
                             // original string.
-                            string lastChar = value.Substring(int.Parse(appendPosition), originalSubstringEnd - int.Parse(appendPosition));
+                            string lastChar = originalString.Substring(int.Parse(appendPosition), originalSubstringEnd - int.Parse(appendPosition));
                             transformedString += lastChar;
                         }
                         else
@@ -2428,7 +2421,7 @@ namespace Welririx.Core.DataOutput
                             string appendPositionStart = appendAtPositionsArray[i - 1];
                             string appendPositionEnd = appendAtPositionsArray[i];
                             string characterToAppend = charactersToAppendArray[i];
-                            string substring = value.Substring(int.Parse(appendPositionStart), int.Parse(appendPositionEnd) - int.Parse(appendPositionStart));
+                            string substring = originalString.Substring(int.Parse(appendPositionStart), int.Parse(appendPositionEnd) - int.Parse(appendPositionStart));
                             string transformedSubstring = substring + characterToAppend;
                             transformedString += transformedSubstring;
                         }
@@ -2491,8 +2484,7 @@ namespace Welririx.Core.DataOutput
                 p_strParams += oParameter.DisplayName;
                 p_iIndex++;
             }
-            string strSignature = DataType + " " + Name + "( " + p_strParams + " )";
-            return strSignature;
+            return DataType + " " + Name + "( " + p_strParams + " )";
         }
 
         /// <summary>

@@ -665,10 +665,7 @@ namespace Welririx.Core.DataOutput
         /// in the database</returns>
         protected override Result CheckChildrenInDatabase()
         {
-            Result result = Result.Success;
-
-            result = base.CheckChildrenInDatabase();
-            return result;
+            return base.CheckChildrenInDatabase();
         }
         #region GetData
 
@@ -794,8 +791,7 @@ namespace Welririx.Core.DataOutput
 		public override Result SetDataValue(string name, object value)
 		{
 			Result result = Result.Success;
-			string sColName = name.ToUpper();
-			switch (sColName)
+			switch (name.ToUpper())
 			{
                 #region ADDBY
 
@@ -1362,8 +1358,7 @@ namespace Welririx.Core.DataOutput
         /// <returns>Result code.</returns>
         public static Result GetFKRelationships(ref RelationPool oFKRelationships)
         {
-            Result result = Result.Success;
-            return result;
+            return Result.Success;
         }
         #endregion
 

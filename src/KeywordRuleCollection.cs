@@ -537,11 +537,8 @@ namespace Welririx.Core.DataOutput
 		/// <returns></returns>
 		public Result LoadRuleObjects(out DataTable p_dtRuleObjects)
 		{
-			Result objResult = Result.Success;
             //Begin #47219 - System Error (Null)
-            objResult = LoadRuleObjects((string)null, out p_dtRuleObjects);
-
-            return objResult;
+            return LoadRuleObjects(null, out p_dtRuleObjects);
             //End #47219
 		}
 
