@@ -105,7 +105,7 @@ namespace Welririx.Core.DataOutput
             // Any failure rolls everything back. A rule with the same name and parameters is
             // rejected with code 6928999.
             Result oResult = Result.Success;
-            bool blnNamdDuplicateRule = false;
+            bool blnIsSameRuleExist = false;
 
             IKeywordRuleCollection oRuleCollection =
                     ServerApplication.NewComponent(
@@ -113,7 +113,7 @@ namespace Welririx.Core.DataOutput
 
             if (oRuleCollection != null)
             {
-                oResult += oRuleCollection.CheckForDuplicateRule(this, out blnNamdDuplicateRule);
+                oResult += oRuleCollection.CheckForDuplicateRule(this, out blnIsSameRuleExist);
             }
             else
             {
@@ -126,7 +126,7 @@ namespace Welririx.Core.DataOutput
             // instead.
             if (oResult.IsSuccess)
             {
-                if (blnNamdDuplicateRule)
+                if (blnIsSameRuleExist)
                 {
                     oResult += new Result(this, 6928999L,
                         ResultSeverity.Error, "Rule with same name and parameters already exists.");
@@ -210,7 +210,7 @@ namespace Welririx.Core.DataOutput
             // changes are existing ones updated, new ones added, and listed keys deleted. The
             // duplicate check is the same one CreateRule uses, with code 6928999.
             Result oResult = Result.Success;
-            bool blnNamdDuplicateRule = false;
+            bool blnIsSameRuleExist = false;
 
             IKeywordRuleCollection oRuleCollection =
                 ServerApplication.NewComponent(
@@ -218,7 +218,7 @@ namespace Welririx.Core.DataOutput
 
             if (oRuleCollection != null)
             {
-                oResult += oRuleCollection.CheckForDuplicateRule(this, out blnNamdDuplicateRule);
+                oResult += oRuleCollection.CheckForDuplicateRule(this, out blnIsSameRuleExist);
             }
             else
             {
@@ -228,7 +228,7 @@ namespace Welririx.Core.DataOutput
 
             if (oResult.IsSuccess)
             {
-                if (blnNamdDuplicateRule)
+                if (blnIsSameRuleExist)
                 {
                     oResult += new Result(this, 6928999L,
                         ResultSeverity.Error, "Rule with same name and parameters already exists.");
@@ -408,7 +408,7 @@ namespace Welririx.Core.DataOutput
             // parameters are the rows of p_dtRuleParameters with a matching gcKey. The names of
             // rows rejected as duplicates are returned in p_arrDuplicates.
             Result oResult = Result.Success;
-            ArrayList drDuplicates = new ArrayList();
+            ArrayList arrDuplicates = new ArrayList();
             IRuleParameter oParameter;
 
             if (this != null)
@@ -473,7 +473,7 @@ namespace Welririx.Core.DataOutput
                         // failures go into oResult alone.
                         if (oRowResult.Code == 6928999L)
                         {
-                            drDuplicates.Add(Name);
+                            arrDuplicates.Add(Name);
                         }
                     }
                 }
@@ -483,7 +483,7 @@ namespace Welririx.Core.DataOutput
                 oResult += new Result(this, 6928997L,
                     ResultSeverity.Error, "Unable to create Rule object");
             }
-            p_arrDuplicates = drDuplicates;
+            p_arrDuplicates = arrDuplicates;
             return oResult;
         }
 
@@ -1208,16 +1208,16 @@ namespace Welririx.Core.DataOutput
             // The number is formatted with the current culture, and then only '.' characters are
             // dropped. For example, 12.5 becomes 125. A culture that writes another decimal
             // separator leaves that separator in the text.
-            string test = "" + source;
-            string testTemp = string.Empty;
-            for (int index = 0; index < test.Length; index++)
+            string text = "" + source;
+            string digits = string.Empty;
+            for (int index = 0; index < text.Length; index++)
             {
-                if (test[index] != '.')
+                if (text[index] != '.')
                 {
-                    testTemp += test[index];
+                    digits += text[index];
                 }
             }
-            returnValue = Convert.ToDouble(testTemp);
+            returnValue = Convert.ToDouble(digits);
             return returnValue;
         }
 
@@ -1236,16 +1236,16 @@ namespace Welririx.Core.DataOutput
             double returnValue = 0;
             // Same as the double form. For example, 12.50m becomes "1250", because decimal keeps
             // its trailing zeros when formatted.
-            string test = "" + source;
-            string testTemp = string.Empty;
-            for (int index = 0; index < test.Length; index++)
+            string text = "" + source;
+            string digits = string.Empty;
+            for (int index = 0; index < text.Length; index++)
             {
-                if (test[index] != '.')
+                if (text[index] != '.')
                 {
-                    testTemp += test[index];
+                    digits += text[index];
                 }
             }
-            returnValue = Convert.ToDouble(testTemp);
+            returnValue = Convert.ToDouble(digits);
             return returnValue;
         }
 
@@ -1263,16 +1263,16 @@ namespace Welririx.Core.DataOutput
         {
             double returnValue = 0;
             // Same as the double form, using the float's current-culture text.
-            string test = "" + source;
-            string testTemp = string.Empty;
-            for (int index = 0; index < test.Length; index++)
+            string text = "" + source;
+            string digits = string.Empty;
+            for (int index = 0; index < text.Length; index++)
             {
-                if (test[index] != '.')
+                if (text[index] != '.')
                 {
-                    testTemp += test[index];
+                    digits += text[index];
                 }
             }
-            returnValue = Convert.ToDouble(testTemp);
+            returnValue = Convert.ToDouble(digits);
             return returnValue;
         }
 
@@ -1294,16 +1294,16 @@ namespace Welririx.Core.DataOutput
             string returnValue = "";
             // The same removal of '.', returned as text without reparsing, so leading zeros and
             // signs are kept as formatted.
-            string test = "" + source;
-            string testTemp = string.Empty;
-            for (int index = 0; index < test.Length; index++)
+            string text = "" + source;
+            string digits = string.Empty;
+            for (int index = 0; index < text.Length; index++)
             {
-                if (test[index] != '.')
+                if (text[index] != '.')
                 {
-                    testTemp += test[index];
+                    digits += text[index];
                 }
             }
-            returnValue = testTemp;
+            returnValue = digits;
             return returnValue;
         }
 
@@ -1323,16 +1323,16 @@ namespace Welririx.Core.DataOutput
         public string StripDecimalFromDecimalForString(decimal source)
         {
             string returnValue = "";
-            string test = "" + source;
-            string testTemp = string.Empty;
-            for (int index = 0; index < test.Length; index++)
+            string text = "" + source;
+            string digits = string.Empty;
+            for (int index = 0; index < text.Length; index++)
             {
-                if (test[index] != '.')
+                if (text[index] != '.')
                 {
-                    testTemp += test[index];
+                    digits += text[index];
                 }
             }
-            returnValue = testTemp;
+            returnValue = digits;
             return returnValue;
         }
 
@@ -1352,16 +1352,16 @@ namespace Welririx.Core.DataOutput
         public string StripDecimalFromFloatForString(float source)
         {
             string returnValue = "";
-            string test = "" + source;
-            string testTemp = string.Empty;
-            for (int index = 0; index < test.Length; index++)
+            string text = "" + source;
+            string digits = string.Empty;
+            for (int index = 0; index < text.Length; index++)
             {
-                if (test[index] != '.')
+                if (text[index] != '.')
                 {
-                    testTemp += test[index];
+                    digits += text[index];
                 }
             }
-            returnValue = testTemp;
+            returnValue = digits;
             return returnValue;
         }
 
@@ -1527,21 +1527,21 @@ namespace Welririx.Core.DataOutput
             // moves forward when moveForward is true and backward otherwise. If GetBusinessDays
             // fails or returns nothing, the calendar date is returned as computed.
             DateTime businessActualDate = startDate.AddDays(daysToAdd);
-            Result reslt = Result.Success;
-            DateTime[] Date = default(DateTime[]);
+            Result oResult = Result.Success;
+            DateTime[] businessDates = default(DateTime[]);
             if (moveForward)
             {
                 // A start offset of 0 and a count of 1 or -1 ask for the single business date
-                // closest in that direction. That date is taken from Date[0].
-                reslt = Welririx.Core.DateUtils.GetBusinessDays(ref Date, businessActualDate, 0, 1, false, UserInfo);
+                // closest in that direction. That date is taken from businessDates[0].
+                oResult = Welririx.Core.DateUtils.GetBusinessDays(ref businessDates, businessActualDate, 0, 1, false, UserInfo);
             }
             else
             {
-                reslt = Welririx.Core.DateUtils.GetBusinessDays(ref Date, businessActualDate, 0, -1, false, UserInfo);
+                oResult = Welririx.Core.DateUtils.GetBusinessDays(ref businessDates, businessActualDate, 0, -1, false, UserInfo);
             }
-            if (reslt.IsSuccess && Date != null && Date.Length > NullDefault.IntDefault)
+            if (oResult.IsSuccess && businessDates != null && businessDates.Length > NullDefault.IntDefault)
             {
-                businessActualDate = Date[0];
+                businessActualDate = businessDates[0];
             }
             return businessActualDate;
         }
@@ -1700,26 +1700,26 @@ namespace Welririx.Core.DataOutput
             // LTOR, addNumber 0 gives 1*2+2*1+3*2+4*1 = 14. With addNumber 1 the result is 18.
             int result = 0; // variable to store the integer that will be returned.
             int accountLen = accountNumber.Length; // The length of the account
-            string[] m_patternSplit = pattern.Split(','); // Split the string with ','
+            string[] patternSplit = pattern.Split(','); // Split the string with ','
             ArrayList newList = new ArrayList();
             // A shorter pattern is repeated until it is exactly as long as the account number. For
             // example, 5 digits with pattern "2,1" give weights 2,1,2,1,2.
-            if (m_patternSplit.Length < accountLen)
+            if (patternSplit.Length < accountLen)
             {
-                int num1 = accountLen / m_patternSplit.Length;
-                int num2 = accountLen % m_patternSplit.Length;
+                int num1 = accountLen / patternSplit.Length;
+                int num2 = accountLen % patternSplit.Length;
 
                 for (int i = 0; i < num1; i++)
                 {
-                    for (int j = 0; j < m_patternSplit.Length; j++)
+                    for (int j = 0; j < patternSplit.Length; j++)
                     {
-                        newList.Add(m_patternSplit[j]);
+                        newList.Add(patternSplit[j]);
                     }
                 }
 
                 for (int h = 0; h < num2; h++)
                 {
-                    newList.Add(m_patternSplit[h]);
+                    newList.Add(patternSplit[h]);
                 }
             }
             else
@@ -1727,7 +1727,7 @@ namespace Welririx.Core.DataOutput
                 // A longer pattern is cut to the account number's length.
                 for (int i = 0; i < accountLen; i++)
                 {
-                    newList.Add(m_patternSplit[i]);
+                    newList.Add(patternSplit[i]);
                 }
             }
             // RTOL reverses the expanded weight list, not the digits. For "1234" with "3,2,1,0",
@@ -1973,9 +1973,9 @@ namespace Welririx.Core.DataOutput
         {
             // Convert.ToDecimal parses number2 with the current culture and throws when the text
             // is not numeric.
-            decimal nString = Convert.ToDecimal(number2);
+            decimal n2 = Convert.ToDecimal(number2);
 
-            return number1 * nString;
+            return number1 * n2;
         }
 
         /// <summary>
@@ -1996,9 +1996,9 @@ namespace Welririx.Core.DataOutput
         /// </returns>
         public double MultiplyNumbers(double number1, string number2)
         {
-            double nString = Converter.CastToDouble(number2);
+            double n2 = Converter.CastToDouble(number2);
 
-            return number1 * nString;
+            return number1 * n2;
         }
 
         /// <summary>
@@ -2412,8 +2412,8 @@ namespace Welririx.Core.DataOutput
                             int originalSubstringEnd = originalString.Length;
                             // The final piece runs from the last position to the end of the
                             // original string.
-                            string lastChar = originalString.Substring(int.Parse(appendPosition), originalSubstringEnd - int.Parse(appendPosition));
-                            transformedString += lastChar;
+                            string lastSubstring = originalString.Substring(int.Parse(appendPosition), originalSubstringEnd - int.Parse(appendPosition));
+                            transformedString += lastSubstring;
                         }
                         else
                         {
@@ -2468,23 +2468,23 @@ namespace Welririx.Core.DataOutput
         /// </summary>
         private string GetRuleSignature()
         {
-            string p_strParams = "";
-            int p_iIndex = NullDefault.IntDefault;
+            string strParams = "";
+            int iIndex = NullDefault.IntDefault;
 
             foreach (IRuleParameter oParameter in this.RuleParameters)
             {
                 // The index starts at the default and counts up, so the separator is left off only
                 // before the first parameter.
-                if (!p_iIndex.Equals(NullDefault.IntDefault))
+                if (!iIndex.Equals(NullDefault.IntDefault))
                 {
-                    p_strParams += ", ";
+                    strParams += ", ";
                 }
-                p_strParams += oParameter.DataType;
-                p_strParams += " ";
-                p_strParams += oParameter.DisplayName;
-                p_iIndex++;
+                strParams += oParameter.DataType;
+                strParams += " ";
+                strParams += oParameter.DisplayName;
+                iIndex++;
             }
-            return DataType + " " + Name + "( " + p_strParams + " )";
+            return DataType + " " + Name + "( " + strParams + " )";
         }
 
         /// <summary>

@@ -224,7 +224,7 @@ namespace Welririx.Core.DataOutput
         {
             Result objResult = Result.Success;
 
-            string strExchange = Tables.ProductFamily;
+            string sProductFamily = Tables.ProductFamily;
             DBOperativeCollection dbcRulesKeywordSelect = new DBOperativeCollection();
             DBOperativeCollection dbcRulesKeywordConditions = new DBOperativeCollection();
             DBOperativeCollection dbcRulesKeywordOrder = new DBOperativeCollection();
@@ -232,25 +232,25 @@ namespace Welririx.Core.DataOutput
             // A data type of zero or less means "any", and no return-type condition is added.
             if (p_iRuleReturnDataType > 0)
             {
-                dbcRulesKeywordConditions.Add(new IDOperativeByCommonID(strExchange, "KeywordRule.DataType", ComparisonOperator.Equal, p_iRuleReturnDataType));
+                dbcRulesKeywordConditions.Add(new IDOperativeByCommonID(sProductFamily, "KeywordRule.DataType", ComparisonOperator.Equal, p_iRuleReturnDataType));
             }
             if (p_iRuleFirstParameterType > 0)
             {
                 // The first-parameter filter pairs Order = 1 with the data type, so only the
                 // parameter in the first position is tested.
-                dbcRulesKeywordConditions.Add(new IDOperativeByCommonID(strExchange, "KeywordRule.RuleParameters.Order", ComparisonOperator.Equal, 1));
-                dbcRulesKeywordConditions.Add(new IDOperativeByCommonID(strExchange, "KeywordRule.RuleParameters.DataType", ComparisonOperator.Equal, p_iRuleFirstParameterType));
+                dbcRulesKeywordConditions.Add(new IDOperativeByCommonID(sProductFamily, "KeywordRule.RuleParameters.Order", ComparisonOperator.Equal, 1));
+                dbcRulesKeywordConditions.Add(new IDOperativeByCommonID(sProductFamily, "KeywordRule.RuleParameters.DataType", ComparisonOperator.Equal, p_iRuleFirstParameterType));
             }
             // Name and category are trimmed only for this test. A whitespace-only value adds no
             // filter, while a non-empty value is passed untrimmed to Like. Trim is called on both,
             // so neither may be null.
             if (p_sRuleName.Trim() != "")
             {
-                dbcRulesKeywordConditions.Add(new IDOperativeByCommonID(strExchange, "KeywordRule.Name", ComparisonOperator.Like, p_sRuleName));
+                dbcRulesKeywordConditions.Add(new IDOperativeByCommonID(sProductFamily, "KeywordRule.Name", ComparisonOperator.Like, p_sRuleName));
             }
             if (p_sRuleCategory.Trim() != "")
             {
-                dbcRulesKeywordConditions.Add(new IDOperativeByCommonID(strExchange, "KeywordRule.Category", ComparisonOperator.Like, p_sRuleCategory));
+                dbcRulesKeywordConditions.Add(new IDOperativeByCommonID(sProductFamily, "KeywordRule.Category", ComparisonOperator.Like, p_sRuleCategory));
             }
             // Only the condition collection is passed to Load.
             objResult += this.Load(dbcRulesKeywordConditions);
@@ -510,17 +510,17 @@ namespace Welririx.Core.DataOutput
 
 				if (objResult.IsSuccess)
 				{
-					DataSet dsKeywordRule2 = new DataSet();
+					DataSet dsKeywordRuleRows = new DataSet();
 
 					objResult += dsKeywordRule.Select(
 						dbcKeywordRuleSelectFields,
 						dbcKeywordRuleSearchFields,
 						dbcKeywordRuleOrderByFields,
-						ref dsKeywordRule2);
-					if (objResult.IsSuccess && dsKeywordRule2.Tables.Count > 0)
+						ref dsKeywordRuleRows);
+					if (objResult.IsSuccess && dsKeywordRuleRows.Tables.Count > 0)
 					{
 						// Only the first table of the returned DataSet is handed back.
-						p_dtRuleCategories = dsKeywordRule2.Tables[0];
+						p_dtRuleCategories = dsKeywordRuleRows.Tables[0];
 					}
 				}
 
@@ -595,18 +595,18 @@ namespace Welririx.Core.DataOutput
 
 				if (objResult.IsSuccess)
 				{
-					DataSet dsKeywordRule2 = new DataSet();
+					DataSet dsKeywordRuleRows = new DataSet();
 
 					objResult += dsKeywordRule.Select(
 						dbcKeywordRuleSelectFields,
 						dbcKeywordRuleSearchFields,
 						dbcKeywordRuleOrderByFields,
-						ref dsKeywordRule2);
+						ref dsKeywordRuleRows);
 					// The output stays the empty table created above unless the select returns a
 					// table.
-					if (objResult.IsSuccess && dsKeywordRule2.Tables.Count > 0)
+					if (objResult.IsSuccess && dsKeywordRuleRows.Tables.Count > 0)
 					{
-						p_dtRuleObjects = dsKeywordRule2.Tables[0];
+						p_dtRuleObjects = dsKeywordRuleRows.Tables[0];
 					}
 				}
 
@@ -666,18 +666,18 @@ namespace Welririx.Core.DataOutput
 
 				if (objResult.IsSuccess)
 				{
-					DataSet dsKeywordRule2 = new DataSet();
+					DataSet dsKeywordRuleRows = new DataSet();
 
 					objResult += dsKeywordRule.Select(
 						dbcKeywordRuleSelectFields,
 						dbcKeywordRuleSearchFields,
 						dbcKeywordRuleOrderByFields,
-						ref dsKeywordRule2);
-					if (objResult.IsSuccess && dsKeywordRule2.Tables.Count > 0)
+						ref dsKeywordRuleRows);
+					if (objResult.IsSuccess && dsKeywordRuleRows.Tables.Count > 0)
 					{
 						// Only the first table is used, and on any failure the caller keeps the
 						// empty table created at the start.
-						p_dtRuleProductFamilies = dsKeywordRule2.Tables[0];
+						p_dtRuleProductFamilies = dsKeywordRuleRows.Tables[0];
 					}
 				}
 

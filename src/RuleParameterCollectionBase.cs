@@ -103,11 +103,11 @@ namespace Welririx.Core.DataOutput
 				{
 					_ruleParameterBaseData.SetNotNull("RULEPARAMETERKEY");
 					_ruleParameterBaseData.RULEPARAMETERKEY = value;
-				}			if (bOnPropertyChanged)
+				}			if (bParentNotify)
 				{
 					NotifyParent();
 				}
-			if (bParentNotify)
+			if (bOnPropertyChanged)
 			{
 				InternalOnPropertyChanged("RULEPARAMETERKEY", _ruleParameterBaseData.RULEPARAMETERKEY);
 			}
