@@ -1561,7 +1561,6 @@ namespace Welririx.Core.DataOutput
         public DateTime AddBusinessDays(DateTime startDate, int daysToAdd)
         {
             DateTime rtnDate;
-            rtnDate = new DateTime();
             // The array holds one slot per business day, and the last slot is the answer. A
             // daysToAdd of 0 creates an empty array, and indexing slot -1 throws.
             DateTime[] date = new DateTime[Math.Abs(daysToAdd)];

@@ -225,9 +225,7 @@ namespace Welririx.Core.DataOutput
             Result objResult = Result.Success;
 
             string sProductFamily = Tables.ProductFamily;
-            DBOperativeCollection dbcRulesKeywordSelect = new DBOperativeCollection();
             DBOperativeCollection dbcRulesKeywordConditions = new DBOperativeCollection();
-            DBOperativeCollection dbcRulesKeywordOrder = new DBOperativeCollection();
 
             // A data type of zero or less means "any", and no return-type condition is added.
             if (p_iRuleReturnDataType > 0)
@@ -252,7 +250,6 @@ namespace Welririx.Core.DataOutput
             {
                 dbcRulesKeywordConditions.Add(new IDOperativeByCommonID(sProductFamily, "KeywordRule.Category", ComparisonOperator.Like, p_sRuleCategory));
             }
-            // Only the condition collection is passed to Load.
             objResult += this.Load(dbcRulesKeywordConditions);
 
             return objResult;

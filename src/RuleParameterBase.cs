@@ -545,7 +545,6 @@ namespace Welririx.Core.DataOutput
 		protected override Welririx.Core.Result CheckAllRequired()
 		{
 			Welririx.Core.Result opResult = Welririx.Core.Result.Success; 
-			Welririx.Core.Result opRecursiveResult = Welririx.Core.Result.Success; 
 
 			// Check all available record-level required fields
 			opResult = base.CheckAllRequired();
@@ -1189,4 +1188,3 @@ namespace Welririx.Core.DataOutput
 		#endregion
 	}
 }
-#pragma warning restore 1591 //Missing XML comment for publicly visible type or member...
