@@ -670,7 +670,7 @@ namespace Welririx.Core.DataOutput
         /// <returns>Center justified string</returns>
         public string CenterPadL(string source, int maxLength, string padString)
         {
-            string returnValue = string.Empty; // initialize to source
+            string returnValue = string.Empty;
             int rightNumSpaces; // number of spaces on the right of view
             if (source.Length < maxLength)
             {
@@ -701,7 +701,7 @@ namespace Welririx.Core.DataOutput
         /// <returns>Center justified string</returns>
         public string CenterPadL(string source, int maxLength, char padCharacter)
         {
-            string returnValue = string.Empty; // initialize to source
+            string returnValue = string.Empty;
             int rightNumSpaces; // number of spaces on the right of view
             if (source.Length < maxLength)
             {
@@ -729,7 +729,7 @@ namespace Welririx.Core.DataOutput
         /// <returns>Center justified string</returns>
         public string CenterPadR(string source, int maxLength, string padCharacter)
         {
-            string returnValue = string.Empty; // initialize to source
+            string returnValue = string.Empty;
             int rightNumSpaces; // number of spaces on the right of view
             if (source.Length < maxLength)
             {
@@ -759,7 +759,7 @@ namespace Welririx.Core.DataOutput
         /// <returns>Center justified string</returns>
         public string CenterPadR(string source, int maxLength, char padCharacter)
         {
-            string returnValue = string.Empty; // initialize to source
+            string returnValue = string.Empty;
             int rightNumSpaces; // number of spaces on the right of view
             if (source.Length < maxLength)
             {
@@ -2307,14 +2307,10 @@ namespace Welririx.Core.DataOutput
         /// parameter by the other.
         /// </summary>
         /// <param name="numerator">
-        /// The number,
-        /// <conceiver> whose remainder is being calculated.
-        /// </conceiver>
+        /// The number whose remainder is being calculated.
         /// </param>
         /// <param name="divisor">
-        /// The number,
-        /// <conceiver> that will be divide numerator.
-        /// </conceiver>
+        /// The number that the numerator is divided by.
         /// </param>
         /// <returns>
         /// The divided remainder value.

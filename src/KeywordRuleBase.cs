@@ -603,7 +603,7 @@ namespace Welririx.Core.DataOutput
         /// <summary>
         /// Checks to see if all columns listed as Required=true are not null.
         /// </summary>
-        /// <returns>true if the column is not null.</returns>
+        /// <returns>Result holding an Error entry for each required column that is null.</returns>
         protected override Result CheckAllRequired()
         {
             Result result = Result.Success;
@@ -1568,7 +1568,7 @@ namespace Welririx.Core.DataOutput
         }
 
         /// <summary>
-        /// Common Common FK relationship name to collection/classname mapping.
+        /// Common FK relationship name to collection/classname mapping.
         /// </summary>
         /// <param name="sFKCommonID">Common FK relationship name</param>
         /// <returns>class name</returns>
@@ -1603,7 +1603,7 @@ namespace Welririx.Core.DataOutput
             return result;
         }
         #endregion
-        #region GetDefaultValues
+        #region SetDefaultValues
 
         /// <summary>
         /// Sets the default values for each column
